@@ -1,0 +1,718 @@
+namespace com.inspire.rpc.client
+{
+	using System;
+	
+	public class DceTable
+	{
+		protected internal System.Collections.Hashtable ht;
+		
+		public DceTable()
+		{
+			ht = System.Collections.Hashtable.Synchronized(new System.Collections.Hashtable());
+		}
+		public virtual System.Collections.Hashtable getTable()
+		{
+			return ht;
+		}
+		public virtual void push(System.String tag, System.String value_Renamed)
+		{
+			ht[tag] = value_Renamed;
+		}
+		public virtual System.String pop(System.String tag)
+		{
+			System.String str = ((System.String) ht[tag]);
+			return (str == null)?"":str;
+		}
+		public virtual short pop_short(System.String tag)
+		{
+			System.String funcName = "pop_short";
+			short value_Renamed = (short) (0);
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(funcName, tag);
+			else
+			{
+				value_Renamed = System.Int16.Parse(str.Trim());
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+			}
+			return value_Renamed;
+		}
+		public virtual long pop_long(System.String tag)
+		{
+			System.String funcName = "pop_long";
+			long value_Renamed = (long) (0);
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(funcName, tag);
+			else
+			{
+				value_Renamed = System.Int64.Parse(str.Trim());
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+			}
+			return value_Renamed;
+		}
+		public virtual int pop_int(System.String tag)
+		{
+			System.String funcName = "pop_int";
+			int value_Renamed = (int) (0);
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(funcName, tag);
+			else
+			{
+				value_Renamed = System.Int32.Parse(str.Trim());
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+			}
+			return value_Renamed;
+		}
+		public virtual float pop_float(System.String tag)
+		{
+			System.String funcName = "pop_float";
+			float value_Renamed = (float) 0.0;
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(funcName, tag);
+			else
+			{
+				value_Renamed = (float) System.Single.Parse(str.Trim());
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+			}
+			return value_Renamed;
+		}
+		public virtual double pop_double(System.String tag)
+		{
+			System.String funcName = "pop_double";
+			double value_Renamed = 0.0;
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(funcName, tag);
+			else
+			{
+				value_Renamed = System.Double.Parse(str.Trim());
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+			}
+			return value_Renamed;
+		}
+		public virtual char pop_char(System.String tag)
+		{
+			System.String funcName = "pop_char";
+			char value_Renamed = ' ';
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(funcName, tag);
+			else
+			{
+				value_Renamed = str[0];
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+			}
+			return value_Renamed;
+		}
+		public virtual void  pop_short_str(System.String tag, short[] shArrValue, int nRowDim)
+		{
+			
+			System.String functionName = "pop_short_str";
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < shArrValue.Length; i++)
+				{
+					shArrValue[i] = (short) (0);
+				}
+			}
+			else
+			{
+				System.String[] val = constructArray(str);
+				for (i = 0; i < val.Length; i++)
+				{
+					shArrValue[i] = System.Int16.Parse(val[i]);
+				}
+				logGotPrimitiveArray(functionName, tag, System.Convert.ToString(shArrValue[0]), nRowDim);
+			}
+		}
+
+		public virtual void  pop_long_str(System.String tag, long[] lArrValue, int nRowDim)
+		{
+			
+			System.String functionName = "pop_long_str";
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < lArrValue.Length; i++)
+				{
+					lArrValue[i] = (long) (0);
+				}
+			}
+			else
+			{
+				System.String[] val = constructArray(str);
+				for (i = 0; i < val.Length; i++)
+				{
+					lArrValue[i] = System.Int64.Parse(val[i]);
+				}
+				logGotPrimitiveArray(functionName, tag, System.Convert.ToString(lArrValue[0]), nRowDim);
+			}
+		}
+		public virtual void  pop_int_str(System.String tag, int[] nArrValue, int nRowDim)
+		{
+			
+			System.String functionName = "pop_int_str";
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < nArrValue.Length; i++)
+				{
+					nArrValue[i] = (int) (0);
+				}
+			}
+			else
+			{
+				System.String[] val = constructArray(str);
+				for (i = 0; i < val.Length; i++)
+				{
+					nArrValue[i] = System.Int32.Parse(val[i]);
+				}
+				logGotPrimitiveArray(functionName, tag, System.Convert.ToString(nArrValue[0]), nRowDim);
+			}
+		}
+		public virtual void  pop_float_str(System.String tag, float[] fArrValue, int nRowDim)
+		{
+			
+			System.String functionName = "pop_float_str";
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < fArrValue.Length; i++)
+				{
+					fArrValue[i] = (float) 0.0;
+				}
+			}
+			else
+			{
+				System.String[] val = constructArray(str);
+				for (i = 0; i < val.Length; i++)
+				{
+					fArrValue[i] = (float) System.Single.Parse(val[i]);
+				}
+				logGotPrimitiveArray(functionName, tag, System.Convert.ToString(fArrValue[0]), nRowDim);
+			}
+		}
+		public virtual void  pop_double_str(System.String tag, double[] dArrValue, int nRowDim)
+		{
+			
+			System.String functionName = "pop_double_str";
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < dArrValue.Length; i++)
+				{
+					dArrValue[i] = 0.0;
+				}
+			}
+			else
+			{
+				System.String[] val = constructArray(str);
+				for (i = 0; i < val.Length; i++)
+				{
+					dArrValue[i] = System.Double.Parse(val[i]);
+				}
+				logGotPrimitiveArray(functionName, tag, System.Convert.ToString(dArrValue[0]), nRowDim);
+			}
+		}
+		public virtual System.String pop_char_str(System.String tag, long lColDim)
+		{
+			System.String functionName = "pop_char_str";
+			System.String value_Renamed = "";
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(functionName, tag);
+			else
+			{
+				value_Renamed = JConv.nativeToUnicode(trimNTChar(str));
+				logGotString(functionName, tag, value_Renamed);
+			}
+			return value_Renamed;
+		}
+		public virtual void  pop_void_str(System.String tag, sbyte[] byteArrValue, long lRowDim)
+		{
+			
+			System.String functionName = "pop_void_str";
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < byteArrValue.Length; i++)
+				{
+					byteArrValue[i] = 0;
+				}
+			}
+			else
+			{
+				char[] cArr = str.ToCharArray();
+				int len = System.Math.Min(cArr.Length, (int) lRowDim);
+				for (i = 0; i < len; i++)
+				{
+					byteArrValue[i] = (sbyte) cArr[i];
+				}
+				logGotByteArray(functionName, tag, len);
+			}
+		}
+		public virtual void  pop_uvoid_str(System.String tag, System.Byte[] byteArrValue, long lRowDim)
+		{
+			
+			System.String functionName = "pop_uvoid_str";
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < byteArrValue.Length; i++)
+				{
+					byteArrValue[i] = 0;
+				}
+			}
+			else
+			{
+				char[] cArr = str.ToCharArray();
+				int len = System.Math.Min(cArr.Length, (int) lRowDim);
+				for (i = 0; i < len; i++)
+				{
+					byteArrValue[i] = (System.Byte) cArr[i];
+				}
+				logGotByteArray(functionName, tag, len);
+			}
+		}
+		public virtual short[] pop_short_Dstr(System.String tag, int nRowDim)
+		{
+			
+			System.String funcName = "pop_short_Dstr";
+			short[] value_Renamed = new short[nRowDim];
+			int recceivedRowDim = nRowDim;
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound_return(funcName, tag);
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = (short) 0;
+			}
+			else
+			{
+				System.String[] val = constructArray(pop(tag));
+				if (val.Length < nRowDim)
+				{
+					recceivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, recceivedRowDim);
+				}
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = System.Int16.Parse(val[i]);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+			}
+			return value_Renamed;
+		}
+		public virtual long[] pop_long_Dstr(System.String tag, int nRowDim)
+		{
+			
+			System.String funcName = "pop_long_Dstr";
+			long[] value_Renamed = new long[nRowDim];
+			int recceivedRowDim = nRowDim;
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound_return(funcName, tag);
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = (long) 0;
+			}
+			else
+			{
+				System.String[] val = constructArray(pop(tag));
+				if (val.Length < nRowDim)
+				{
+					recceivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, recceivedRowDim);
+				}
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = System.Int64.Parse(val[i]);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+			}
+			return value_Renamed;
+		}
+		public virtual int[] pop_int_Dstr(System.String tag, int nRowDim)
+		{
+			
+			System.String funcName = "pop_int_Dstr";
+			int[] value_Renamed = new int[nRowDim];
+			int recceivedRowDim = nRowDim;
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound_return(funcName, tag);
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = (int) 0;
+			}
+			else
+			{
+				System.String[] val = constructArray(pop(tag));
+				if (val.Length < nRowDim)
+				{
+					recceivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, recceivedRowDim);
+				}
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = System.Int32.Parse(val[i]);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+			}
+			return value_Renamed;
+		}
+		public virtual float[] pop_float_Dstr(System.String tag, int nRowDim)
+		{
+			
+			System.String funcName = "pop_float_Dstr";
+			float[] value_Renamed = new float[nRowDim];
+			int recceivedRowDim = nRowDim;
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound_return(funcName, tag);
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = (float) 0.0;
+			}
+			else
+			{
+				System.String[] val = constructArray(pop(tag));
+				if (val.Length < nRowDim)
+				{
+					recceivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, recceivedRowDim);
+				}
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = (float) System.Single.Parse(val[i]);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+			}
+			return value_Renamed;
+		}
+		public virtual double[] pop_double_Dstr(System.String tag, int nRowDim)
+		{
+			
+			System.String funcName = "pop_double_Dstr";
+			double[] value_Renamed = new double[nRowDim];
+			int recceivedRowDim = nRowDim;
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound_return(funcName, tag);
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = 0.0;
+			}
+			else
+			{
+				System.String[] val = constructArray(pop(tag));
+				if (val.Length < nRowDim)
+				{
+					recceivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, recceivedRowDim);
+				}
+				for (i = 0; i < recceivedRowDim; i++)
+					value_Renamed[i] = System.Double.Parse(val[i]);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+			}
+			return value_Renamed;
+		}
+		
+		public virtual System.String pop_char_Dstr(System.String tag, long lColDim)
+		{
+			System.String functionName = "pop_char_Dstr";
+			System.String value_Renamed = "";
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(functionName, tag);
+			else
+			{
+				value_Renamed = JConv.nativeToUnicode(trimNTChar(str));
+				logGotString(functionName, tag, value_Renamed);
+			}
+			return value_Renamed;
+		}
+		public virtual sbyte[] pop_void_Dstr(System.String tag, int nRowDim)
+		{
+			
+			System.String functionName = "pop_void_Dstr";
+			sbyte[] byteArrValue;
+			int recceivedRowDim = nRowDim;
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound_return(functionName, tag);
+				byteArrValue = new sbyte[recceivedRowDim];
+				for (i = 0; i < recceivedRowDim; i++)
+					byteArrValue[i] = 0;
+			}
+			else
+			{
+				char[] chArr = str.ToCharArray();
+				recceivedRowDim = System.Math.Min(chArr.Length, nRowDim);
+				
+				byteArrValue = new sbyte[recceivedRowDim];
+				
+				for (i = 0; i < recceivedRowDim; i++)
+					byteArrValue[i] = (sbyte) chArr[i];
+				logGotByteArray(functionName, tag, recceivedRowDim);
+			}
+			return byteArrValue;
+		}
+		public virtual System.Object pop_object(System.String tag)
+		{
+			System.String functionName = "pop_object";
+            System.String str = ((System.String)ht[tag]);
+			int i;
+			if (str == null)
+				return null;
+			else
+			{
+				char[] chArr = str.ToCharArray();
+				int len = chArr.Length;
+				sbyte[] byteArrValue = new sbyte[len];
+				for (i = 0; i < len; i++)
+				{
+					byteArrValue[i] = (sbyte) chArr[i];
+				}
+				logGotByteArray(functionName, tag, len);
+				
+				try
+				{
+					System.IO.BinaryReader br = new System.IO.BinaryReader(new System.IO.MemoryStream(SupportClass.ToByteArray(byteArrValue)));
+					try
+					{
+						return SupportClass.Deserialize(br);
+					}
+					finally
+					{
+						br.Close();
+					}
+				}
+				catch (System.IO.IOException ioex)
+				{
+					throw new com.inspire.rpc.shared.DceUnable2ProcessException(ioex.Message);
+				}
+				catch (System.Exception ex)
+				{
+					throw new com.inspire.rpc.shared.DceUnable2ProcessException(ex.Message);
+				}
+			}
+		}
+		public virtual System.Byte[] pop_uvoid_Dstr(System.String tag, int nRowDim)
+		{
+			
+			System.String functionName = "pop_uvoid_Dstr";
+			System.Byte[] byteArrValue;
+			int recceivedRowDim = nRowDim;
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound_return(functionName, tag);
+				byteArrValue = new System.Byte[recceivedRowDim];
+				for (i = 0; i < recceivedRowDim; i++)
+					byteArrValue[i] = 0;
+			}
+			else
+			{
+				char[] chArr = str.ToCharArray();
+				recceivedRowDim = System.Math.Min(chArr.Length, nRowDim);
+				byteArrValue = new System.Byte[recceivedRowDim];
+				for (i = 0; i < recceivedRowDim; i++)
+					byteArrValue[i] = (System.Byte) chArr[i];
+				logGotByteArray(functionName, tag, recceivedRowDim);
+			}
+			return byteArrValue;
+		}
+		public virtual System.String pop_char_Nstr(System.String tag)
+		{
+			
+			System.String functionName = "pop_char_Nstr";
+			System.String value_Renamed = "";
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+				logNotFound(functionName, tag);
+			else
+			{
+				value_Renamed = JConv.nativeToUnicode(trimNTChar(str));
+				logGotString(functionName, tag, value_Renamed);
+			}
+			return value_Renamed;
+		}
+		public virtual void  pop_char_arr(System.String tag, System.String[] sArrValue, long lRowDim, long lColDim)
+		{
+			
+			System.String functionName = "pop_char_arr";
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < sArrValue.Length; i++)
+				{
+					sArrValue[i] = "";
+				}
+			}
+			else
+			{
+				int tmpRowDim = (int) lRowDim;
+				System.String[] outValue = constructArray(str);
+				for (i = 0; i < tmpRowDim; i++)
+				{
+					if (i < outValue.Length)
+						sArrValue[i] = JConv.nativeToUnicode(outValue[i]);
+					else
+						sArrValue[i] = "";
+				}
+				logGotStringArray(functionName, tag, sArrValue[0], tmpRowDim);
+			}
+		}
+		public virtual System.String[] pop_char_Darr(System.String tag, long lRowDim, long lColDim)
+		{
+			
+			System.String functionName = "pop_char_Darr";
+			int value_Renamed_Size = (int) lRowDim;
+			System.String[] value_Renamed = new System.String[value_Renamed_Size];
+			System.String str = ((System.String) ht[tag]);
+			int i;
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				for (i = 0; i < value_Renamed_Size; i++)
+					value_Renamed[i] = "";
+			}
+			else
+			{
+				System.String[] outValue = constructArray(str);
+				if (outValue.Length < value_Renamed_Size)
+				{
+					logNotEnoughLength(functionName, tag, outValue.Length);
+				}
+				for (i = 0; i < value_Renamed_Size; i++)
+					value_Renamed[i] = ((i < outValue.Length)?JConv.nativeToUnicode(outValue[i]):"");
+				logGotStringArray(functionName, tag, value_Renamed[0], value_Renamed_Size);
+			}
+			return value_Renamed;
+		}
+		public virtual System.String[] pop_char_Narr(System.String tag)
+		{
+			
+			System.String functionName = "pop_char_Narr";
+			System.String[] value_Renamed;
+			int vLength;
+			bool putNull = EnvList.getEnv().shouldPutNull();
+			System.String str = ((System.String) ht[tag]);
+			if (str == null)
+			{
+				logNotFound(functionName, tag);
+				vLength = 0;
+				value_Renamed = new System.String[putNull?vLength + 1:vLength];
+			}
+			else
+			{
+				System.String[] val = constructArray(str);
+				vLength = val.Length;
+				value_Renamed = new System.String[putNull?vLength + 1:vLength];
+				for (int i = 0; i < vLength; i++)
+					value_Renamed[i] = JConv.nativeToUnicode(val[i]);
+				logGotStringArray(functionName, tag, value_Renamed[0], vLength);
+			}
+			if (putNull)
+			{
+				value_Renamed[vLength] = null;
+			}
+			return value_Renamed;
+		}
+		private System.String trimNTChar(System.String value_Renamed)
+		{
+			int len = value_Renamed.Length;
+			return (len > 0)?value_Renamed.Substring(0, (len - 1) - (0)):value_Renamed;
+		}
+		public virtual void  print()
+		{
+			System.Collections.IEnumerator enumerator = ht.Keys.GetEnumerator();
+			while (enumerator.MoveNext())
+			{
+				System.Object key = enumerator.Current;
+				System.String value_Renamed = ((System.String) ht[key]);
+				Gateway.log.debug("DceTable.print", "tag: " + key + "|value: " + value_Renamed);
+			}
+		}
+		public virtual bool hasValue(System.String value_Renamed)
+		{
+			return ht.ContainsValue(value_Renamed);
+		}
+		private System.String[] constructArray(System.String value_Renamed)
+		{
+			System.Collections.ArrayList anArray = System.Collections.ArrayList.Synchronized(new System.Collections.ArrayList(10));
+			int start = 0;
+			for (int i = 0; i < value_Renamed.Length; i++)
+			{
+				char ch = value_Renamed[i];
+				if (ch == (char) (0))
+				{
+					anArray.Add(value_Renamed.Substring(start, (i) - (start)));
+					start = i + 1;
+				}
+			}
+			System.String[] arr = new System.String[anArray.Count];
+			anArray.CopyTo(arr);
+			return arr;
+		}
+
+		private System.String trunc(System.String str)
+		{
+			return (str.Length > 500)? (str.Substring(0, (500) - (0)) + "...") : str;
+		}
+		
+		protected internal virtual void  logNotFound(System.String func, System.String tag)
+		{   
+			Gateway.log.warning(func, "tag <" + tag + "> not found in DceTable");
+		}
+		protected internal virtual void  logNotFound_return(System.String func, System.String tag)
+		{   
+			Gateway.log.warning(func, "tag <" + tag + "> not found in DceTable, returning 0s in array");
+		}
+		protected internal virtual void  logNotEnoughLength(System.String func, System.String tag, int len)
+		{   
+			Gateway.log.warning(func, "tag <" + tag + "> was only <" + len + "> long");
+		}
+		protected internal virtual void  logGotPrimitive(System.String func, System.String tag, System.String value_Renamed)
+		{   
+			Gateway.log.debug(func, "got <" + tag + ">=" + value_Renamed);
+		}
+		protected internal virtual void  logGotPrimitiveArray(System.String func, System.String tag, System.String value_Renamed, int len)
+		{   
+			Gateway.log.debug(func, "got <" + tag + ">=" + value_Renamed + ",... " + len + ((len == 1)?" element":" elements"));
+		}
+		protected internal virtual void  logGotString(System.String func, System.String tag, System.String value_Renamed)
+		{   
+			Gateway.log.debug(func, "got <" + tag + ">=\"" + trunc(value_Renamed) + "\"");
+		}
+		protected internal virtual void  logGotStringArray(System.String func, System.String tag, System.String value_Renamed, int len)
+		{   
+			Gateway.log.debug(func, "got <" + tag + ">=\"" + trunc(value_Renamed) + "\",... " + len + ((len == 1)?" element":" elements"));
+		}
+		protected internal virtual void  logGotByteArray(System.String func, System.String tag, int len)
+		{   
+			Gateway.log.debug(func, "got <" + tag + ">, <" + len + ">bytes");
+		}
+	}
+}

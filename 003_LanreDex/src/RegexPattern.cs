@@ -1,0 +1,17 @@
+using System.Text.RegularExpressions;
+
+namespace LanreDex{
+	//write regex pattern match
+	public class RegexPattern:PatternMatch{
+		/// <summary>
+		/// Returns 1 on any case-insensitive match, else 0; a null argument or an invalid pattern
+		/// throws.
+		/// </summary>
+		public int compareExpression(string inputString, string expression){
+			Regex syntax = new Regex(expression, RegexOptions.IgnoreCase);
+			MatchCollection AreaCode = syntax.Matches(inputString);
+			if (AreaCode.Count > 0)return 1;
+			else return 0;
+		}
+	}
+}
