@@ -805,8 +805,8 @@ public class AMLib
     // When the close reports an interrupted configuration or an interrupted old viewer, this
     // viewer's active entry is released as well. The status of that release then replaces the
     // close status. An interrupted close therefore throws only if the release fails.
-    if (status == (uint)AMLibStatus.ConfigurationInterrupted || 
-      status == (uint)AMLibStatus.OldViewerInterrupted)
+    if (status == (uint)AMLibStatus.CONFIG_ACTIVE || 
+      status == (uint)AMLibStatus.NO_SESSION)
       amClientReleaseActiveConfiguration(clientHandle, cfgFile, out status);
 
     checkStatus(status, cfgFile);
@@ -927,24 +927,25 @@ public class AMLib
   /// </summary>
   public static void setClientInstanceVector(IntPtr vector, string[] array)
   {
-    setArrayElement(vector, array, (int) ServiceValueType.Platform);
-    setArrayElement(vector, array, (int) ServiceValueType.Port);
-    setArrayElement(vector, array, (int) ServiceValueType.State);
-    setArrayElement(vector, array, (int) ServiceValueType.Node);
-    setArrayElement(vector, array, (int) ServiceValueType.TypeIdentifier);
-    setArrayElement(vector, array, (int) ServiceValueType.TypeName);
-    setArrayElement(vector, array, (int) ServiceValueType.Identifier);
-    setArrayElement(vector, array, (int) ServiceValueType.StartCommand);
-    setArrayElement(vector, array, (int) ServiceValueType.WorkingDirectory);
-    setArrayElement(vector, array, (int) ServiceValueType.ScriptName);
-    setArrayElement(vector, array, (int) ServiceValueType.RestartWait);
-    setArrayElement(vector, array, (int) ServiceValueType.AliasName);
-    setArrayElement(vector, array, (int) ServiceValueType.RestartCount);
-    setArrayElement(vector, array, (int) ServiceValueType.AtomicLevel);
-    setArrayElement(vector, array, (int) ServiceValueType.AtomicCount);
-    setArrayElement(vector, array, (int) ServiceValueType.OwnId);
-    setArrayElement(vector, array, (int) ServiceValueType.BackupList);
-    setArrayElement(vector, array, (int) ServiceValueType.BackupCount);
+    setArrayElement(vector, array, (int) ServiceAttributes.HOST);
+    setArrayElement(vector, array, (int) ServiceAttributes.INTERFACENAME);
+    setArrayElement(vector, array, (int) ServiceAttributes.STARTDIR);
+    setArrayElement(vector, array, (int) ServiceAttributes.STARTCMD);
+    setArrayElement(vector, array, (int) ServiceAttributes.INSTTYPE);
+    setArrayElement(vector, array, (int) ServiceAttributes.BROKERKEY);
+    setArrayElement(vector, array, (int) ServiceAttributes.SERVERPWD);
+    setArrayElement(vector, array, (int) ServiceAttributes.INITDELAY);
+    setArrayElement(vector, array, (int) ServiceAttributes.REGDELAY);
+    setArrayElement(vector, array, (int) ServiceAttributes.PINGFUNCNAME);
+    setArrayElement(vector, array, (int) ServiceAttributes.PORT);
+    setArrayElement(vector, array, (int) ServiceAttributes.DAPENVNAME);
+    setArrayElement(vector, array, (int) ServiceAttributes.MAXRESTART);
+    setArrayElement(vector, array, (int) ServiceAttributes.SCHEDULE1);
+    setArrayElement(vector, array, (int) ServiceAttributes.SCHEDULE2);
+    setArrayElement(vector, array, (int) ServiceAttributes.DAPENVDIR);
+    setArrayElement(vector, array, (int) ServiceAttributes.ERRFILENAME);
+    setArrayElement(vector, array, (int) ServiceAttributes.ERRFILEDIR);
+    setArrayElement(vector, array, (int) ServiceAttributes.SVCGROUPNAME);
   }
 
   /// <summary>
@@ -953,40 +954,40 @@ public class AMLib
   /// </summary>
   public static void setClientFileVector(IntPtr vector, string[] array)
   {
-    setArrayElement(vector, array, (int) FileValueType.BindingFileName);
-    setArrayElement(vector, array, (int) FileValueType.ReadbuffFileName);
-    setArrayElement(vector, array, (int) FileValueType.WritebuffFileName);
-    setArrayElement(vector, array, (int) FileValueType.ErrorLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.DebugLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.SearchLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.StartLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.StopLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.FailLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.ProcfailLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.SuccessLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.QuickExitLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.PrivateEventCmdFileName);
-    setArrayElement(vector, array, (int) FileValueType.PublicEventCmdFileName);
-    setArrayElement(vector, array, (int) FileValueType.NotifyMapFileName);
-    setArrayElement(vector, array, (int) FileValueType.ScriptFileName);
-    setArrayElement(vector, array, (int) FileValueType.StartLogDate);
-    setArrayElement(vector, array, (int) FileValueType.StartLogTime);
-    setArrayElement(vector, array, (int) FileValueType.AuditLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.AlarmLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.AlarmLogDate);
-    setArrayElement(vector, array, (int) FileValueType.AlarmLogTime);
-    setArrayElement(vector, array, (int) FileValueType.ServerPidFileName);
-    setArrayElement(vector, array, (int) FileValueType.BrokerPidFileName);
-    setArrayElement(vector, array, (int) FileValueType.ServerTimerLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.BrokerTimerLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.FileWatermark);
-    setArrayElement(vector, array, (int) FileValueType.PollLimit);
-    setArrayElement(vector, array, (int) FileValueType.SecurityLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.RegistryPathName);
-    setArrayElement(vector, array, (int) FileValueType.ProcessLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.ReportLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.TraceLogFileName);
-    setArrayElement(vector, array, (int) FileValueType.StatusLogFileName);
+    setArrayElement(vector, array, (int) EnvFileAttributes.ACLFILE);
+    setArrayElement(vector, array, (int) EnvFileAttributes.ALLOWIP);
+    setArrayElement(vector, array, (int) EnvFileAttributes.BROKER);
+    setArrayElement(vector, array, (int) EnvFileAttributes.CLTIMEOUT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.SRVTIMEOUT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.DEBUGLEVEL);
+    setArrayElement(vector, array, (int) EnvFileAttributes.DEDICATED);
+    setArrayElement(vector, array, (int) EnvFileAttributes.DEDICATEDLOGFILE);
+    setArrayElement(vector, array, (int) EnvFileAttributes.EXPORT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.EXTSEARCH);
+    setArrayElement(vector, array, (int) EnvFileAttributes.LOCAL);
+    setArrayElement(vector, array, (int) EnvFileAttributes.LOG);
+    setArrayElement(vector, array, (int) EnvFileAttributes.LOGMAXSIZE);
+    setArrayElement(vector, array, (int) EnvFileAttributes.MSGBUF);
+    setArrayElement(vector, array, (int) EnvFileAttributes.NOFORWARD);
+    setArrayElement(vector, array, (int) EnvFileAttributes.PACKETSIZE);
+    setArrayElement(vector, array, (int) EnvFileAttributes.PWFILE);
+    setArrayElement(vector, array, (int) EnvFileAttributes.RECEIVETIMEOUT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.SECURE);
+    setArrayElement(vector, array, (int) EnvFileAttributes.SERVERNAME);
+    setArrayElement(vector, array, (int) EnvFileAttributes.SERVERPORT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.USERNAME);
+    setArrayElement(vector, array, (int) EnvFileAttributes.CLNTIMEOUT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.SO_LINGER);
+    setArrayElement(vector, array, (int) EnvFileAttributes.EXTCLIENT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.TRNASCRIPT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.CONNTIMEOUT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.LOCALE);
+    setArrayElement(vector, array, (int) EnvFileAttributes.THREADED);
+    setArrayElement(vector, array, (int) EnvFileAttributes.ASYNC_CLEANUP_DELAY);
+    setArrayElement(vector, array, (int) EnvFileAttributes.PACKET4NOFRAGMENT);
+    setArrayElement(vector, array, (int) EnvFileAttributes.TCP_NODELAY);
+    setArrayElement(vector, array, (int) EnvFileAttributes.MYIPADDRESS);
+    setArrayElement(vector, array, (int) EnvFileAttributes.DCE_IPV);
   }
 
   /// <summary>
@@ -1012,7 +1013,7 @@ public class AMLib
     amClientGetServiceIdentifierList(clientHandle, cfgFile, searchKey, searchData, out instanceCount, out status);
     // A missing server is treated as an empty list: the count becomes 0 and no exception is
     // thrown. All other failures throw.
-    if (status == (uint) AMLibStatus.ServerMissing)
+    if (status == (uint) AMLibStatus.NO_MATCH_IN_CFG)
     {
       instanceCount = 0;
       return;
@@ -1042,7 +1043,7 @@ public class AMLib
     uint status;
     amClientGetServerIdentifierList(clientHandle, cfgFile, searchKey, searchData, out instanceCount, out status);
     // A missing server gives a count of 0 rather than an exception, the same as the service list.
-    if (status == (uint) AMLibStatus.ServerMissing)
+    if (status == (uint) AMLibStatus.NO_MATCH_IN_CFG)
     {
       instanceCount = 0;
       return;
@@ -1094,10 +1095,10 @@ public class AMLib
     getArray(node.fileDatas, fileVector, node.fileDatas.Length, buffer);
 
     buffer.Length = 0;
-    buffer.Append(node.attributes[(int)ServiceValueType.Platform]);
+    buffer.Append(node.attributes[(int)ServiceAttributes.HOST]);
     buffer.Append(':');
-    buffer.Append(node.attributes[(int)ServiceValueType.Port]);
-    node.attributes[(int) ServiceValueType.Node] = buffer.ToString();
+    buffer.Append(node.attributes[(int)ServiceAttributes.PORT]);
+    node.attributes[(int) ServiceAttributes.INTERFACENAME] = buffer.ToString();
   }
 
   /// <summary>
@@ -1116,7 +1117,7 @@ public class AMLib
     
     // ClientPidWritten is accepted as a successful load alongside Success. Every other status
     // throws.
-    if (status != (uint) AMLibStatus.ClientPidWritten)
+    if (status != (uint) AMLibStatus.FILE_ALREADY_ACTIVE)
       checkStatus(status);
   }
 
@@ -1185,7 +1186,7 @@ public class AMLib
   /// </summary>
   private static void checkStatus(uint status, string arg)
   {
-    if ((uint) AMLibStatus.Success != status)
+    if ((uint) AMLibStatus.OK != status)
       throw new AMLibException(status, arg);
   }
 

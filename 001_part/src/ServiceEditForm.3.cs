@@ -16,10 +16,10 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	    string masterBrokerIPV = parent.getMasterBrokerIPV();
 	    
-	    chkPacket4NoFragment.Checked = _fileDatas[(int)FileType.PACKET_4_NO_FRAGMENT] == "1";
-	    chkTCPNoDelay.Checked = _fileDatas[(int)FileType.TCP_NO_DELAY] == "1";
+	    chkPacket4NoFragment.Checked = _fileDatas[(int)EnvFileAttributes.PACKET4NOFRAGMENT] == "1";
+	    chkTCPNoDelay.Checked = _fileDatas[(int)EnvFileAttributes.TCP_NODELAY] == "1";
 
-	    if (_fileDatas[(int)FileType.CN_NET_TYPE] == "6")
+	    if (_fileDatas[(int)EnvFileAttributes.DCE_IPV] == "6")
 	    {
 		chkIPv6.Checked = true;
 		if (_serviceType == 2)
@@ -32,7 +32,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		chkIPv6.Checked = false;
 		// For anything other than the primary broker, IPv6 can only be turned on when the master
 		// broker uses IPv6.
-		if (_serviceType != TYPE_PRIMARY_BROKER && masterBrokerIPV != "6")
+		if (_serviceType != ServiceType.MASTER_BROKER && masterBrokerIPV != "6")
 		{
 		    chkIPv6.Enabled = false;
 		}
@@ -42,7 +42,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    // as they were.
 	    try
 	    {
-		string so_linger = _fileDatas[(int)FileType.CN_SO_LINGER_SECONDS];
+		string so_linger = _fileDatas[(int)EnvFileAttributes.SO_LINGER];
 		decimal tmp = decimal.Parse(so_linger);
 		durationSOLinger.Value = tmp;
 		// A non-default linger value unchecks the default box and enables manual entry.
@@ -52,7 +52,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		    durationSOLinger.Enabled = true;
 		}
 
-		so_linger = _fileDatas[(int)FileType.MY_IPv4];
+		so_linger = _fileDatas[(int)EnvFileAttributes.MYIPADDRESS];
 		txtMyIPAddress.Text = so_linger;
 	    }
 	    catch (SystemException)
@@ -63,30 +63,30 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	private void initSecurityTab()
 	{
 	    // Assigns and tests in one step: the box is checked exactly when CONN_SECURE is "1".
-	    if (chkSecure.Checked = (_fileDatas[(int)FileType.CONN_SECURE] == "1"))
+	    if (chkSecure.Checked = (_fileDatas[(int)EnvFileAttributes.SECURE] == "1"))
 	    {
-		txtBrokerKey.Text = _attributes[(int)Attribute.BROKER_KEY];
-		if (_serviceType == TYPE_SERVER_INSTANCE)
+		txtBrokerKey.Text = _attributes[(int)ServiceAttributes.BROKERKEY];
+		if (_serviceType == ServiceType.SERVER_INSTANCE)
 		{
-		    txtUserName.Text = _fileDatas[(int)FileType.CONN_USER];
+		    txtUserName.Text = _fileDatas[(int)EnvFileAttributes.USERNAME];
 		}
 		else
 		{
-		    txtPwdFile.Text = _fileDatas[(int)FileType.CONN_PWFILE];
-		    txtAclFile.Text = _fileDatas[(int)FileType.CONN_ACLFILE];
+		    txtPwdFile.Text = _fileDatas[(int)EnvFileAttributes.PWFILE];
+		    txtAclFile.Text = _fileDatas[(int)EnvFileAttributes.ACLFILE];
 		}
 	    }
 
 	    try
 	    {
-		numRegDelay.Value = decimal.Parse(_attributes[(int)Attribute.REGISTER_DELAY]);
+		numRegDelay.Value = decimal.Parse(_attributes[(int)ServiceAttributes.REGDELAY]);
 	    }
 	    catch (SystemException)
 	    {
 	    }
 	    try
 	    {
-		numInitDelay.Value = decimal.Parse(_attributes[(int)Attribute.INITIAL_DELAY]);
+		numInitDelay.Value = decimal.Parse(_attributes[(int)ServiceAttributes.INITDELAY]);
 	    }
 	    catch (SystemException)
 	    {
@@ -95,7 +95,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    decimal tmp;
 	    try
 	    {
-		tmp = decimal.Parse(_attributes[(int)Attribute.MAX_RESTART]);
+		tmp = decimal.Parse(_attributes[(int)ServiceAttributes.MAXRESTART]);
 		// int.MaxValue or -1 both mean unlimited restarts; on commit, unlimited is always written
 		// as int.MaxValue.
 		chkRestartAlways.Checked = (tmp == int.MaxValue) || (tmp == -1);
@@ -113,12 +113,12 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void initScheduleTab()
 	{
-	    string value = _attributes[(int)Attribute.SCHEDULE_1];
+	    string value = _attributes[(int)ServiceAttributes.SCHEDULE1];
 	    // A stored schedule of the wrong length is replaced with the default string so later
 	    // fixed-position parsing has the expected layout.
 	    if (value.Length != SCHEDULE_STR_LEN)
 	    {
-		_attributes[(int)Attribute.SCHEDULE_1] = DEFAULT_SCHEDULE_STR;
+		_attributes[(int)ServiceAttributes.SCHEDULE1] = DEFAULT_SCHEDULE_STR;
 		optSchedDisable.Checked = true;
 	    }
 	    else
@@ -140,10 +140,10 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		}
 	    }
 
-	    value = _attributes[(int)Attribute.SCHEDULE_2];
+	    value = _attributes[(int)ServiceAttributes.SCHEDULE2];
 	    if (value.Length != SCHEDULE_STR_LEN)
 	    {
-		_attributes[(int)Attribute.SCHEDULE_2] = DEFAULT_SCHEDULE_STR;
+		_attributes[(int)ServiceAttributes.SCHEDULE2] = DEFAULT_SCHEDULE_STR;
 	    }
 	}
 
@@ -156,7 +156,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    StringBuilder buf = new StringBuilder(15, 15);
 	    DataRow row = null;
 	    int pos = 0;
-	    string strExt = _fileDatas[(int)FileType.IP_TABLE];
+	    string strExt = _fileDatas[(int)EnvFileAttributes.EXTCLIENT];
 	    while (pos < strExt.Length)
 	    {
 		pos = readNextIPFromIPTableString(buf, strExt, pos);
@@ -177,7 +177,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	    bool isFrom = true;
 	    pos = 0;
-	    string strTrans = _fileDatas[(int)FileType.TRANS_TABLE];
+	    string strTrans = _fileDatas[(int)EnvFileAttributes.TRNASCRIPT];
 	    while (pos < strTrans.Length)
 	    {
 		pos = readNextIPFromIPTableString(buf, strTrans, pos);
@@ -207,15 +207,15 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void initAttributesForServerInstance(ServiceNode parent)
 	{
-	    _attributes[(int)Attribute.HOST] = parent.attributes[(int)Attribute.HOST];
-	    _attributes[(int)Attribute.HOST_AND_PORT] = parent.attributes[(int)Attribute.HOST] + ','
-		+ parent.attributes[(int)Attribute.PORT];
-	    _fileDatas[(int)FileType.CONN_SECURE] = parent.fileDatas[(int)FileType.CONN_SECURE];
+	    _attributes[(int)ServiceAttributes.HOST] = parent.attributes[(int)ServiceAttributes.HOST];
+	    _attributes[(int)ServiceAttributes.SVCGROUPNAME] = parent.attributes[(int)ServiceAttributes.HOST] + ','
+		+ parent.attributes[(int)ServiceAttributes.PORT];
+	    _fileDatas[(int)EnvFileAttributes.SECURE] = parent.fileDatas[(int)EnvFileAttributes.SECURE];
 	    // The new instance's name service points at its parent's host and port as "host,port".
-	    _fileDatas[(int)FileType.NAME_SERVICE] = _attributes[(int)Attribute.HOST_AND_PORT];
-	    fileDatas[(int)FileType.CN_NET_TYPE] = parent.fileDatas[(int)FileType.CN_NET_TYPE];
+	    _fileDatas[(int)EnvFileAttributes.BROKER] = _attributes[(int)ServiceAttributes.SVCGROUPNAME];
+	    fileDatas[(int)EnvFileAttributes.DCE_IPV] = parent.fileDatas[(int)EnvFileAttributes.DCE_IPV];
 
-	    if (_fileDatas[(int)FileType.CN_NET_TYPE] != "6")
+	    if (_fileDatas[(int)EnvFileAttributes.DCE_IPV] != "6")
 	    {
 		chkIPv6.Enabled = false;
 	    }
@@ -223,30 +223,30 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void initAttributesForMasterBroker()
 	{
-	    _attributes[(int)Attribute.START_CMD] = "broker -e ";
-	    _attributes[(int)Attribute.ENV_FILE_NAME] = "broker.env";
-	    _attributes[(int)Attribute.ERR_FILE_NAME] = "broker.err";
-	    _fileDatas[(int)FileType.LOG_FILE_NAME] = "broker.log";
+	    _attributes[(int)ServiceAttributes.STARTCMD] = "broker -e ";
+	    _attributes[(int)ServiceAttributes.DAPENVNAME] = "broker.env";
+	    _attributes[(int)ServiceAttributes.ERRFILENAME] = "broker.err";
+	    _fileDatas[(int)EnvFileAttributes.LOG] = "broker.log";
 	}
 
 	private void initAttributesForSubBroker(ServiceNode parent)
 	{
-	    _attributes[(int)Attribute.HOST] = parent.attributes[(int)Attribute.HOST];
-	    _attributes[(int)Attribute.START_CMD] = "broker -e ";
-	    _attributes[(int)Attribute.HOST_AND_PORT] = parent.attributes[(int)Attribute.HOST] + ','
-				+ parent.attributes[(int)Attribute.PORT];
-	    _attributes[(int)Attribute.START_DIR] = parent.attributes[(int)Attribute.START_DIR];
-	    _attributes[(int)Attribute.ENV_FILE_DIR] = parent.attributes[(int)Attribute.START_DIR];
-	    _attributes[(int)Attribute.ERR_FILE_DIR] = parent.attributes[(int)Attribute.START_DIR];
-	    _attributes[(int)Attribute.ENV_FILE_NAME] = "sbroker.env";
-	    _attributes[(int)Attribute.ERR_FILE_NAME] = "sbroker.err";
-	    _fileDatas[(int)FileType.LOG_FILE_NAME] = "sbroker.log";
-	    _fileDatas[(int)FileType.NAME_SERVICE] = _attributes[(int)Attribute.HOST_AND_PORT];
-	    _fileDatas[(int)FileType.CONN_SECURE] = parent.fileDatas[(int)FileType.CONN_SECURE];
-	    fileDatas[(int)FileType.CN_NET_TYPE] = parent.fileDatas[(int)FileType.CN_NET_TYPE];
+	    _attributes[(int)ServiceAttributes.HOST] = parent.attributes[(int)ServiceAttributes.HOST];
+	    _attributes[(int)ServiceAttributes.STARTCMD] = "broker -e ";
+	    _attributes[(int)ServiceAttributes.SVCGROUPNAME] = parent.attributes[(int)ServiceAttributes.HOST] + ','
+				+ parent.attributes[(int)ServiceAttributes.PORT];
+	    _attributes[(int)ServiceAttributes.STARTDIR] = parent.attributes[(int)ServiceAttributes.STARTDIR];
+	    _attributes[(int)ServiceAttributes.DAPENVDIR] = parent.attributes[(int)ServiceAttributes.STARTDIR];
+	    _attributes[(int)ServiceAttributes.ERRFILEDIR] = parent.attributes[(int)ServiceAttributes.STARTDIR];
+	    _attributes[(int)ServiceAttributes.DAPENVNAME] = "sbroker.env";
+	    _attributes[(int)ServiceAttributes.ERRFILENAME] = "sbroker.err";
+	    _fileDatas[(int)EnvFileAttributes.LOG] = "sbroker.log";
+	    _fileDatas[(int)EnvFileAttributes.BROKER] = _attributes[(int)ServiceAttributes.SVCGROUPNAME];
+	    _fileDatas[(int)EnvFileAttributes.SECURE] = parent.fileDatas[(int)EnvFileAttributes.SECURE];
+	    fileDatas[(int)EnvFileAttributes.DCE_IPV] = parent.fileDatas[(int)EnvFileAttributes.DCE_IPV];
 
 	    // Sub-brokers inherit the parent's network type, and the IPv6 box is always disabled.
-	    if (_fileDatas[(int)FileType.CN_NET_TYPE] == "6")
+	    if (_fileDatas[(int)EnvFileAttributes.DCE_IPV] == "6")
 	    {
 		chkIPv6.Checked = true;
 		chkIPv6.Enabled = false;
@@ -259,15 +259,15 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void commitGeneralTab()
 	{
-	    _attributes[(int)Attribute.HOST] = txtHost.Text;
+	    _attributes[(int)ServiceAttributes.HOST] = txtHost.Text;
 	    
-	    _attributes[(int)Attribute.START_DIR] = txtStartDir.Text;
-	    _attributes[(int)Attribute.START_CMD] = txtStartCmd.Text;
+	    _attributes[(int)ServiceAttributes.STARTDIR] = txtStartDir.Text;
+	    _attributes[(int)ServiceAttributes.STARTCMD] = txtStartCmd.Text;
 
-	    _attributes[(int)Attribute.ENV_FILE_NAME] = txtEnvFileName.Text;
-	    _attributes[(int)Attribute.ENV_FILE_DIR] = txtEnvFileDir.Text;
+	    _attributes[(int)ServiceAttributes.DAPENVNAME] = txtEnvFileName.Text;
+	    _attributes[(int)ServiceAttributes.DAPENVDIR] = txtEnvFileDir.Text;
 	    
-	    if (_serviceType == TYPE_SERVER_INSTANCE)
+	    if (_serviceType == ServiceType.SERVER_INSTANCE)
 	    {
 		// Server instance.
 		//
@@ -275,19 +275,19 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		// <PORT>
 		if (chkExpPort.Checked)
 		{
-		    _attributes[(int)Attribute.PORT] = txtPort.Text;
-		    _fileDatas[(int)FileType.CONN_SVRPORT] = txtPort.Text;
+		    _attributes[(int)ServiceAttributes.PORT] = txtPort.Text;
+		    _fileDatas[(int)EnvFileAttributes.SERVERPORT] = txtPort.Text;
 		}
 		else
 		{
 		    // With no explicit port, both the attribute and the file entry are cleared.
-		    _attributes[(int)Attribute.PORT] = String.Empty;
-		    _fileDatas[(int)FileType.CONN_SVRPORT] = String.Empty;
+		    _attributes[(int)ServiceAttributes.PORT] = String.Empty;
+		    _fileDatas[(int)EnvFileAttributes.SERVERPORT] = String.Empty;
 		}
 	    
 		// <INTERFACE_NAME>
-		_attributes[(int)Attribute.INTERFACE_NAME] = txtInterfaceName.Text;
-		_fileDatas[(int)FileType.INTERFACE] = (chkVarNameSvr.Checked) ? txtInterfaceName.Text : String.Empty;
+		_attributes[(int)ServiceAttributes.INTERFACENAME] = txtInterfaceName.Text;
+		_fileDatas[(int)EnvFileAttributes.SERVERNAME] = (chkVarNameSvr.Checked) ? txtInterfaceName.Text : String.Empty;
 	    }
 	    else
 	    {
@@ -295,36 +295,36 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		//
 
 		// <PORT>
-		_attributes[(int)Attribute.PORT] = txtPort.Text;
-		_fileDatas[(int)FileType.CONN_SVRPORT] = String.Empty;
+		_attributes[(int)ServiceAttributes.PORT] = txtPort.Text;
+		_fileDatas[(int)EnvFileAttributes.SERVERPORT] = String.Empty;
 	    
 		// <INTERFACE_NAME>
-		_attributes[(int)Attribute.INTERFACE_NAME] = String.Empty;
-		_fileDatas[(int)FileType.INTERFACE] = String.Empty;
+		_attributes[(int)ServiceAttributes.INTERFACENAME] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.SERVERNAME] = String.Empty;
 	    }
 	}
 
 	private void commitFileTab()
 	{
 	    // Error file.
-	    _attributes[(int)Attribute.ERR_FILE_NAME] = txtErrFileName.Text;
-	    _attributes[(int)Attribute.ERR_FILE_DIR] = txtErrFileDir.Text;
+	    _attributes[(int)ServiceAttributes.ERRFILENAME] = txtErrFileName.Text;
+	    _attributes[(int)ServiceAttributes.ERRFILEDIR] = txtErrFileDir.Text;
 
 	    // Log file.
 	    if (chkLogDisable.Checked)
 	    {
-		_fileDatas[(int)FileType.LOG_FILE_NAME] = String.Empty;
-		_fileDatas[(int)FileType.LOG_FILE_SIZE] = String.Empty;
-		_fileDatas[(int)FileType.LOG_DEBUG_LEVEL] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.LOG] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.LOGMAXSIZE] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.DEBUGLEVEL] = String.Empty;
 		// Disabled logging is stored as zero buffers rather than an empty value.
-		_fileDatas[(int)FileType.LOG_BUFFER_NUM] = "0";
+		_fileDatas[(int)EnvFileAttributes.MSGBUF] = "0";
 	    }
 	    else
 	    {
-		_fileDatas[(int)FileType.LOG_FILE_NAME] = txtLogFileName.Text;
-		_fileDatas[(int)FileType.LOG_FILE_SIZE] = numLogMaxSize.Value.ToString();
-		_fileDatas[(int)FileType.LOG_DEBUG_LEVEL] = cmbDbgLvNor.Text + ',' + cmbDbgLvErr.Text;
-		_fileDatas[(int)FileType.LOG_BUFFER_NUM] = numEnvMsgBuf.Value.ToString();
+		_fileDatas[(int)EnvFileAttributes.LOG] = txtLogFileName.Text;
+		_fileDatas[(int)EnvFileAttributes.LOGMAXSIZE] = numLogMaxSize.Value.ToString();
+		_fileDatas[(int)EnvFileAttributes.DEBUGLEVEL] = cmbDbgLvNor.Text + ',' + cmbDbgLvErr.Text;
+		_fileDatas[(int)EnvFileAttributes.MSGBUF] = numEnvMsgBuf.Value.ToString();
 	    }
 	}
 
@@ -332,7 +332,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	{
 	    StringBuilder buf = new StringBuilder();
 
-	    if (serviceType == TYPE_PRIMARY_BROKER)
+	    if (serviceType == ServiceType.MASTER_BROKER)
 	    {
 		// Master broker.
 		buf.Append(txtHost.Text);
@@ -349,7 +349,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		    buf.Append(addr);
 		}
 	    }
-	    _fileDatas[(int)FileType.NAME_SERVICE] = buf.ToString();
+	    _fileDatas[(int)EnvFileAttributes.BROKER] = buf.ToString();
 
 	    buf.Length = 0;
 	    foreach (object addr in noForwardList.Items)
@@ -357,9 +357,9 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		buf.Append(' ');
 		buf.Append(addr);
 	    }
-	    _fileDatas[(int)FileType.BROKER_ADDRESS] = buf.ToString();
+	    _fileDatas[(int)EnvFileAttributes.NOFORWARD] = buf.ToString();
 
-	    _fileDatas[(int)FileType.LOCAL_SERVER] = (chkLocalServer.Checked) ? "1" : String.Empty;
+	    _fileDatas[(int)EnvFileAttributes.LOCAL] = (chkLocalServer.Checked) ? "1" : String.Empty;
 
 	    buf.Length = 0;
 	    foreach (object addr in expBrokerList.Items)
@@ -367,75 +367,75 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		buf.Append(' ');
 		buf.Append(addr);
 	    }
-	    _fileDatas[(int)FileType.EXP_BROKER] = buf.ToString();
+	    _fileDatas[(int)EnvFileAttributes.EXPORT] = buf.ToString();
 
-	    _fileDatas[(int)FileType.EXP_SEARCH] = (chkExtSearch.Checked) ? "1" : String.Empty;
+	    _fileDatas[(int)EnvFileAttributes.EXTSEARCH] = (chkExtSearch.Checked) ? "1" : String.Empty;
 	}
 
 	private void commitRPCTab()
 	{
-	    _fileDatas[(int)FileType.PACKET_SIZE] = (chkPacketSizeDef.Checked) ? String.Empty :
+	    _fileDatas[(int)EnvFileAttributes.PACKETSIZE] = (chkPacketSizeDef.Checked) ? String.Empty :
 		numPacketSize.Value.ToString();
-    	    _fileDatas[(int)FileType.CN_TMOUT_RECV] = (chkRecvTimeoutDef.Checked) ? String.Empty :
+    	    _fileDatas[(int)EnvFileAttributes.RECEIVETIMEOUT] = (chkRecvTimeoutDef.Checked) ? String.Empty :
 		numRecvTimeout.Value.ToString();
-	    _fileDatas[(int)FileType.SV_TMOUT_IDLE] = (chkServerTimeoutDef.Checked) ? String.Empty :
+	    _fileDatas[(int)EnvFileAttributes.SRVTIMEOUT] = (chkServerTimeoutDef.Checked) ? String.Empty :
 		numServerTimeout.Value.ToString();
-	    _fileDatas[(int)FileType.CN_TMOUT_SLIST] = (chkServListTimeoutDef.Checked) ? String.Empty :
+	    _fileDatas[(int)EnvFileAttributes.CLTIMEOUT] = (chkServListTimeoutDef.Checked) ? String.Empty :
 		numServListTimeout.Value.ToString();
-	    _fileDatas[(int)FileType.CN_TMOUT_LOST] = (chkClnTimeoutDef.Checked) ? String.Empty :
+	    _fileDatas[(int)EnvFileAttributes.CLNTIMEOUT] = (chkClnTimeoutDef.Checked) ? String.Empty :
 		numClnTimeout.Value.ToString();
-	    _fileDatas[(int)FileType.CN_TMOUT_CONNECT] = (chkConnTimeoutDef.Checked) ? String.Empty :
+	    _fileDatas[(int)EnvFileAttributes.CONNTIMEOUT] = (chkConnTimeoutDef.Checked) ? String.Empty :
 		numConnTimeout.Value.ToString();
 
-	    _fileDatas[(int)FileType.LOCALE] = txtLocale.Text;
+	    _fileDatas[(int)EnvFileAttributes.LOCALE] = txtLocale.Text;
 	}
 
 	private void commitDedicatedTab()
 	{
-	    _fileDatas[(int)FileType.DEDICATED] = (chkDedicated.Checked) ? numMaxDedConn.Value.ToString() :
+	    _fileDatas[(int)EnvFileAttributes.DEDICATED] = (chkDedicated.Checked) ? numMaxDedConn.Value.ToString() :
 		String.Empty;
-	    _fileDatas[(int)FileType.DEDICATED_LOG] = (chkDedicatedLog.Checked) ? "1" : String.Empty;
+	    _fileDatas[(int)EnvFileAttributes.DEDICATEDLOGFILE] = (chkDedicatedLog.Checked) ? "1" : String.Empty;
 
 	    if (optThreaded.Checked)
 	    {
 		// The default box writes the constant value rather than leaving the entry empty, unlike
 		// the RPC timeouts.
-		_fileDatas[(int)FileType.THREADED] = (chkThreadedDef.Checked) ?
+		_fileDatas[(int)EnvFileAttributes.THREADED] = (chkThreadedDef.Checked) ?
 		    DCE_THREADED_DEFAULT.ToString() : numThreaded.Value.ToString();
-		_fileDatas[(int)FileType.ASYNC_CLEANUP_DELAY] = (chkCleanupDelayDef.Checked) ?
+		_fileDatas[(int)EnvFileAttributes.ASYNC_CLEANUP_DELAY] = (chkCleanupDelayDef.Checked) ?
 		    DCE_ASYNC_CLEANUP_DELAY_DEFAULT.ToString() : numCleanupDelay.Value.ToString();
 	    }
 	    else
 	    {
-		_fileDatas[(int)FileType.THREADED] = String.Empty;
-		_fileDatas[(int)FileType.ASYNC_CLEANUP_DELAY] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.THREADED] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.ASYNC_CLEANUP_DELAY] = String.Empty;
 	    }
 	}
 
 	private void commitOthersTab()
 	{
-	    _fileDatas[(int)FileType.PACKET_4_NO_FRAGMENT] = (chkPacket4NoFragment.Checked) ? "1" : "0";
-	    _fileDatas[(int)FileType.TCP_NO_DELAY] = (chkTCPNoDelay.Checked) ? "1" : "0";
+	    _fileDatas[(int)EnvFileAttributes.PACKET4NOFRAGMENT] = (chkPacket4NoFragment.Checked) ? "1" : "0";
+	    _fileDatas[(int)EnvFileAttributes.TCP_NODELAY] = (chkTCPNoDelay.Checked) ? "1" : "0";
 
 	    if (txtMyIPAddress.Text != "")
 	    {
-		_fileDatas[(int)FileType.MY_IPv4] = txtMyIPAddress.Text;
+		_fileDatas[(int)EnvFileAttributes.MYIPADDRESS] = txtMyIPAddress.Text;
 	    }
 	    else
 	    {
-		_fileDatas[(int)FileType.MY_IPv4] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.MYIPADDRESS] = String.Empty;
 	    }
 
-	    _fileDatas[(int)FileType.CN_SO_LINGER_SECONDS] = (chkSOLinger.Checked) ? DCE_SO_LINGER_DEFAULT.ToString()
+	    _fileDatas[(int)EnvFileAttributes.SO_LINGER] = (chkSOLinger.Checked) ? DCE_SO_LINGER_DEFAULT.ToString()
 		: durationSOLinger.Value.ToString();
 
 	    if (chkIPv6.Checked)
 	    {
-		_fileDatas[(int)FileType.CN_NET_TYPE] = "6";
+		_fileDatas[(int)EnvFileAttributes.DCE_IPV] = "6";
 	    }
 	    else
 	    {
-		_fileDatas[(int)FileType.CN_NET_TYPE] = "4";
+		_fileDatas[(int)EnvFileAttributes.DCE_IPV] = "4";
 	    }
 	}
 
@@ -446,37 +446,37 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		// An empty service password means anonymous: the broker key and user name are then stored
 		// empty.
 		bool isAnonymous = (txtServPwd.TextLength == 0);
-		_attributes[(int)Attribute.BROKER_KEY] = (isAnonymous) ? String.Empty : txtBrokerKey.Text;
-		_fileDatas[(int)FileType.CONN_SECURE] = "1";
-		_fileDatas[(int)FileType.CONN_ALLOW_IP] = txtAllowIP.Text;
-		if (_serviceType == TYPE_SERVER_INSTANCE)
+		_attributes[(int)ServiceAttributes.BROKERKEY] = (isAnonymous) ? String.Empty : txtBrokerKey.Text;
+		_fileDatas[(int)EnvFileAttributes.SECURE] = "1";
+		_fileDatas[(int)EnvFileAttributes.ALLOWIP] = txtAllowIP.Text;
+		if (_serviceType == ServiceType.SERVER_INSTANCE)
 		{
-		    _attributes[(int)Attribute.SERVICE_PASSWORD] = txtServPwd.Text;
-		    _fileDatas[(int)FileType.CONN_ACLFILE] = String.Empty;
-		    _fileDatas[(int)FileType.CONN_PWFILE] = String.Empty;
-		    _fileDatas[(int)FileType.CONN_USER] = (isAnonymous) ? String.Empty : txtUserName.Text;
+		    _attributes[(int)ServiceAttributes.SERVERPWD] = txtServPwd.Text;
+		    _fileDatas[(int)EnvFileAttributes.ACLFILE] = String.Empty;
+		    _fileDatas[(int)EnvFileAttributes.PWFILE] = String.Empty;
+		    _fileDatas[(int)EnvFileAttributes.USERNAME] = (isAnonymous) ? String.Empty : txtUserName.Text;
 		}
 		else
 		{
-		    _attributes[(int)Attribute.SERVICE_PASSWORD] = String.Empty;
-		    _fileDatas[(int)FileType.CONN_ACLFILE] = txtAclFile.Text;
-		    _fileDatas[(int)FileType.CONN_PWFILE] = txtPwdFile.Text;
-		    _fileDatas[(int)FileType.CONN_USER] = String.Empty;
+		    _attributes[(int)ServiceAttributes.SERVERPWD] = String.Empty;
+		    _fileDatas[(int)EnvFileAttributes.ACLFILE] = txtAclFile.Text;
+		    _fileDatas[(int)EnvFileAttributes.PWFILE] = txtPwdFile.Text;
+		    _fileDatas[(int)EnvFileAttributes.USERNAME] = String.Empty;
 		}
 	    }
 	    else
 	    {
-		_attributes[(int)Attribute.BROKER_KEY] = String.Empty;
-		_attributes[(int)Attribute.SERVICE_PASSWORD] = String.Empty;
-		_fileDatas[(int)FileType.CONN_SECURE] = String.Empty;
-		_fileDatas[(int)FileType.CONN_ALLOW_IP] = String.Empty;
-		_fileDatas[(int)FileType.CONN_ACLFILE] = String.Empty;
-		_fileDatas[(int)FileType.CONN_PWFILE] = String.Empty;
-		_fileDatas[(int)FileType.CONN_USER] = String.Empty;
+		_attributes[(int)ServiceAttributes.BROKERKEY] = String.Empty;
+		_attributes[(int)ServiceAttributes.SERVERPWD] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.SECURE] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.ALLOWIP] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.ACLFILE] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.PWFILE] = String.Empty;
+		_fileDatas[(int)EnvFileAttributes.USERNAME] = String.Empty;
 	    }
-	    _attributes[(int)Attribute.REGISTER_DELAY] = numRegDelay.Value.ToString();
-	    _attributes[(int)Attribute.INITIAL_DELAY] = numInitDelay.Value.ToString();
-	    _attributes[(int)Attribute.MAX_RESTART] = chkRestartAlways.Checked ? Int32.MaxValue.ToString() :
+	    _attributes[(int)ServiceAttributes.REGDELAY] = numRegDelay.Value.ToString();
+	    _attributes[(int)ServiceAttributes.INITDELAY] = numInitDelay.Value.ToString();
+	    _attributes[(int)ServiceAttributes.MAXRESTART] = chkRestartAlways.Checked ? Int32.MaxValue.ToString() :
 		numMaxRestart.Value.ToString();
 	}
 
@@ -496,7 +496,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		buf.Append(rows[i][colExtIp]);
 		buf.Append(' ');
 	    }
-	    _fileDatas[(int)FileType.IP_TABLE] = buf.ToString();
+	    _fileDatas[(int)EnvFileAttributes.EXTCLIENT] = buf.ToString();
 
 	    buf.Length = 0;
 	    rows = tblTrans.Rows;
@@ -510,7 +510,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		buf.Append(rows[i][colTransIpTo]);
 		buf.Append(' ');
 	    }
-	    _fileDatas[(int)FileType.TRANS_TABLE] = buf.ToString();
+	    _fileDatas[(int)EnvFileAttributes.TRNASCRIPT] = buf.ToString();
 	}
 
 	private void validateGeneralTab()
@@ -587,7 +587,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void validateNameServTab()
 	{
-	    if (_serviceType != TYPE_PRIMARY_BROKER)
+	    if (_serviceType != ServiceType.MASTER_BROKER)
 	    {
 		if (brokerList.Items.Count == 0)
 		{
@@ -649,7 +649,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    }
 
 	    // Brokers also require both a password file and an ACL file.
-	    if (_serviceType != TYPE_SERVER_INSTANCE)
+	    if (_serviceType != ServiceType.SERVER_INSTANCE)
 	    {
 		if (txtPwdFile.TextLength == 0)
 		{
@@ -779,13 +779,13 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    {
 	    default:
 		return;
-	    case SCHEDULE_1:
-		attrIndex = (int)Attribute.SCHEDULE_1;
-		otherIndex = (int)Attribute.SCHEDULE_2;
+	    case SCHEDULE1:
+		attrIndex = (int)ServiceAttributes.SCHEDULE1;
+		otherIndex = (int)ServiceAttributes.SCHEDULE2;
 		break;
-	    case SCHEDULE_2:
-		attrIndex = (int)Attribute.SCHEDULE_2;
-		otherIndex = (int)Attribute.SCHEDULE_1;
+	    case SCHEDULE2:
+		attrIndex = (int)ServiceAttributes.SCHEDULE2;
+		otherIndex = (int)ServiceAttributes.SCHEDULE1;
 		break;
 	    }
 

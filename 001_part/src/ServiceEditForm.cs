@@ -247,6 +247,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		private const byte SCHEDULE2 = 2;
 		private const string KEY_TAB = "{TAB}";
 		private const string DEFAULT_SCHEDULE_STR = "00:00:0000:2359";
+		private const int SCHEDULE_STR_LEN = 15;
 
 		private const string INVALID_HOST_MSG     = "Invalid hostname specified.";
 		private const string INVALID_PORT_MSG     = "Invalid port specified.";
@@ -429,7 +430,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 			// schedule option.
 			switch (_serviceType)
 			{
-			case AMConfig.SERVER:
+			case ServiceType.SERVER_INSTANCE:
 				frmExtClient.Enabled = false;
 				frmTrans.Enabled = false;
 				break;
@@ -439,7 +440,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 				chkVarNameSvr.Enabled = false;
 				frmNameServ.Enabled = false;
 				// Only a master broker loses the broker list; a sub-broker keeps it.
-				if (_serviceType == AMConfig.MASTERBROKER)
+				if (_serviceType == ServiceType.MASTER_BROKER)
 				{
 					frmBrokerList.Enabled = false;
 				}
@@ -488,15 +489,15 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 			// attribute empty except slots 24 and 25.
 			switch (serviceType)
 			{
-			case AMConfig.SERVER :
+			case ServiceType.SERVER_INSTANCE :
 				txtConfigName.Text = ((ServiceNode)parent).config.filePath.fullPath;
 				initAttributesForServerInstance((ServiceNode)parent);
 				break;
-			case AMConfig.MASTERBROKER :
+			case ServiceType.MASTER_BROKER :
 				txtConfigName.Text = ((AMConfig)parent).filePath.fullPath;
 				initAttributesForMasterBroker();
 				break;
-			case AMConfig.SUBBROKER :
+			case ServiceType.SUB_BROKER :
 				txtConfigName.Text = ((ServiceNode)parent).config.filePath.fullPath;
 				initAttributesForSubBroker((ServiceNode)parent);
 				break;

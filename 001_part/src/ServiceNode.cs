@@ -28,7 +28,7 @@ public class ServiceNode : TreeNode
 	/// <summary>
 	/// "ENV" nodes get the full file-data array; any other type gets the shorter ERR layout.
 	/// </summary>
-	public ServiceNode(AMConfig config, string fileType) : this(config, (fileType == "ENV") ? (int)FileType.SIZE : (int)FileType.ERR_SIZE)
+	public ServiceNode(AMConfig config, string fileType) : this(config, (fileType == "ENV") ? (int)EnvFileAttributes.TOTAL : (int)DapFileAttributes.TOTAL)
 	{
 	}
 
@@ -45,7 +45,7 @@ public class ServiceNode : TreeNode
 		
 		// Holds the instance name going in; capacity is limited to 2048 characters.
 		StringBuilder buf = new StringBuilder(80, 2048);
-		buf.Append(_attributes[(int)Attribute.INSTANCE_NAME]);
+		buf.Append(_attributes[(int)ServiceAttributes.UUID]);
 
 		if (_serviceType == TYPE_SERVER_INSTANCE)
 		{
@@ -67,7 +67,7 @@ public class ServiceNode : TreeNode
 		    }
 
 		    AMLib.getServerInstanceData(_config.connection.clientHandle, config.filePath.fullPath,
-			_attributes[(int)Attribute.INSTANCE_NAME], out vector, out lines);
+			_attributes[(int)ServiceAttributes.UUID], out vector, out lines);
 		    
 		    AMLib.loadInstanceNode(this, vector, lines, buf);
 		}
@@ -89,7 +89,7 @@ public class ServiceNode : TreeNode
 		    }
 
 		    AMLib.getServiceData(_config.connection.clientHandle, config.filePath.fullPath,
-			_attributes[(int)Attribute.INSTANCE_NAME], out vector, out lines);
+			_attributes[(int)ServiceAttributes.UUID], out vector, out lines);
 		    
 		    AMLib.loadBrokerNode(this, vector, lines, buf);
 		}
@@ -119,25 +119,25 @@ public class ServiceNode : TreeNode
 	{
 	    sendCommand("ICmd_Start");
 	    // The status is set locally without waiting for a reply from the service.
-	    _attributes[(int)Attribute.STATUS] = SERVICE_BOOT.ToString();
+	    _attributes[(int)ServiceAttributes.STATUS] = SERVICE_BOOT.ToString();
 	}
 
 	public void stop()
 	{
 	    sendCommand("ICmd_Stop");
-	    _attributes[(int)Attribute.STATUS] = SERVICE_SHUTDOWN.ToString();
+	    _attributes[(int)ServiceAttributes.STATUS] = SERVICE_SHUTDOWN.ToString();
 	}
 
 	private void sendCommand(string command)
 	{
 	    AMLib.sendServiceCommand(_config.connection.clientHandle, _config.filePath.fullPath,
-		_attributes[(int)Attribute.INSTANCE_NAME], command);
+		_attributes[(int)ServiceAttributes.UUID], command);
 	}
 
 	public void getLog(StringBuilder buf, byte type)
 	{
 	    AMLib.getServerFile(_config.connection.clientHandle, _config.filePath.fullPath,
-		_attributes[(int)Attribute.INSTANCE_NAME], type, buf);
+		_attributes[(int)ServiceAttributes.UUID], type, buf);
 	}
 
 	public byte serviceType
