@@ -59,6 +59,7 @@ public class MonitorForm : System.Windows.Forms.Form
 		InitializeComponent();
 
 		this.Load += new EventHandler(this.MonitorForm_Load);
+		this.Shown += new EventHandler(this.MonitorForm_Shown);
 		this.Closing += new System.ComponentModel.CancelEventHandler(this.MonitorForm_Closing);
 		this.mnuFile.Popup += new EventHandler(this.mnu_Popup);
 		this.mnuConfig.Popup += new EventHandler(this.mnu_Popup);
@@ -234,6 +235,10 @@ public class MonitorForm : System.Windows.Forms.Form
 			this.updateTimer.Interval = env.updateTime * 1000;
 			this.updateTimer.Start();
 		}
+	}
+
+	private void MonitorForm_Shown(object sender, System.EventArgs e)
+	{
 		if (argHost != null && argPort != null)
 			connect(argHost, argPort);
 	}

@@ -158,6 +158,7 @@ public class RemoteFileForm : System.Windows.Forms.Form
 		{
 			DriveDirInfo info = conn.getDriveDirInfo(string.Empty, string.Empty, FILE_FILTER);
 			this.cmbDrives.Items.AddRange(info.driveList);
+			this.cmbDrives.SelectedIndex = info.driveList.Length > 0 ? 0 : -1;
 			show(info);
 		}
 		catch (AMException x)
