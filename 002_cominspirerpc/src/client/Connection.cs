@@ -331,9 +331,9 @@ namespace com.inspire.rpc.client
             Process p = Process.GetCurrentProcess();
             // Only processes whose OS variable starts with "win" get entries; otherwise the
             // returned collection is empty.
-            if (Environment.GetEnvironmentVariable("OS").ToLower().Substring(0, 3).Equals("win"))
+            if (System.Environment.GetEnvironmentVariable("OS").ToLower().Substring(0, 3).Equals("win"))
             {
-                foreach (System.Collections.DictionaryEntry envvar in Environment.GetEnvironmentVariables())
+                foreach (System.Collections.DictionaryEntry envvar in System.Environment.GetEnvironmentVariables())
                 {
                     props.Add((string)envvar.Key, (string)envvar.Value);
                 }

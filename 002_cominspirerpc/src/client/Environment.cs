@@ -481,17 +481,14 @@ namespace com.inspire.rpc.client
 			{
 				// Only on Windows is the process environment copied. On other systems
 				// envProperties stays empty, so only direct environment lookups apply.
-				if (System.Environment.GetEnvironmentVariable("OS").ToLower().Substring(0, (3) - (0)).Equals("win"))
+				System.String os = System.Environment.GetEnvironmentVariable("OS");
+				if (os != null && os.ToLower().StartsWith("win"))
 				{
 					for (System.Collections.IEnumerator enumeration = System.Environment.GetEnvironmentVariables().GetEnumerator(); enumeration.MoveNext(); )
 					{
 						System.Collections.DictionaryEntry e = (System.Collections.DictionaryEntry) enumeration.Current;
 						envProperties.Add((System.String)e.Key, (System.String)e.Value);
 					}
-				}
-				else
-				{
-					System.Diagnostics.Process procs = System.Diagnostics.Process.Start("sh -c set");
 				}
 			}
 			catch (System.IO.IOException e)

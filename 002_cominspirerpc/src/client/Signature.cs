@@ -17,9 +17,6 @@ namespace com.inspire.rpc.client
 		{
 			lock (typeof(Signature))
 			{
-				// The seed is milliseconds since the Unix epoch. 621355968000000000 is the tick
-				// count of that epoch, and ticks/10000 turns ticks into milliseconds.
-				rnd = new System.Random((System.Int32) ((System.DateTime.Now.Ticks - 621355968000000000) / 10000));
 				sbyte[] randomBytes = new sbyte[16];
 				nextRandomBytes(randomBytes);
 				// Masking with 15 and OR-ing 64 puts 4 in the high nibble of byte 6. Masking with
@@ -56,7 +53,9 @@ namespace com.inspire.rpc.client
 			}
 		}
 		
-		private static System.Random rnd;
+		// Seeded once, with milliseconds since the Unix epoch. 621355968000000000 is the tick
+		// count of that epoch, and ticks/10000 turns ticks into milliseconds.
+		private static System.Random rnd = new System.Random((System.Int32) ((System.DateTime.Now.Ticks - 621355968000000000) / 10000));
 		
 		public static void  nextRandomBytes(sbyte[] bytes)
 		{
