@@ -604,6 +604,8 @@ namespace com.inspire.rpc.client
 					{
 						fos1.Write(SupportClass.ToByteArray(buffer), 0, read);
 					}
+					// the buffered bytes must reach the memory stream before it is read
+					fos1.Flush();
 					
 					sbyte[] byteArr = SupportClass.ToSByteArray(temp_MemoryStream.ToArray());
 					// Same two-field layout as push_object: content under tag, length under
