@@ -298,6 +298,23 @@ public class MonitorForm : System.Windows.Forms.Form
 			= this.mnuViewLog.Enabled = this.mnuViewErrLog.Enabled = node != null;
 	}
 
+	/// <summary>
+	/// Runs one command of the first commit's code; an AMException is shown, and gives false.
+	/// </summary>
+	private static bool command(MethodInvoker action)
+	{
+		try
+		{
+			action();
+			return true;
+		}
+		catch (AMException x)
+		{
+			x.showErrorMessage();
+			return false;
+		}
+	}
+
 	private ServiceNode selectedService
 	{
 		get { return this.configTree.SelectedNode as ServiceNode; }
@@ -323,14 +340,7 @@ public class MonitorForm : System.Windows.Forms.Form
 	{
 		if (_conn == null)
 			return;
-		try
-		{
-			_conn.close(false);
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		command(delegate { _conn.close(false); });
 		_conn = null;
 		this.Text = AMMessage.MESSSAGE_TITLE;
 	}
@@ -383,14 +393,7 @@ public class MonitorForm : System.Windows.Forms.Form
 		{
 			if (f.ShowDialog(this) != DialogResult.OK || !canOpen(f.filePath))
 				return;
-			try
-			{
-				showConfig(_conn.newConfig(f.filePath));
-			}
-			catch (AMException x)
-			{
-				x.showErrorMessage();
-			}
+			command(delegate { showConfig(_conn.newConfig(f.filePath)); });
 		}
 	}
 
@@ -398,16 +401,12 @@ public class MonitorForm : System.Windows.Forms.Form
 	{
 		if (!canOpen(filePath))
 			return;
-		try
+		command(delegate
 		{
 			AMConfig config = _conn.openConfig(filePath);
 			config.loadServiceNodeTree();
 			showConfig(config);
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		});
 	}
 
 	private void mnuOpen_Click(object sender, System.EventArgs e)
@@ -421,16 +420,9 @@ public class MonitorForm : System.Windows.Forms.Form
 
 	private void mnuOpenActive_Click(object sender, System.EventArgs e)
 	{
-		FilePath[] list;
-		try
-		{
-			list = _conn.getActiveConfigList();
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
+		FilePath[] list = null;
+		if (!command(delegate { list = _conn.getActiveConfigList(); }))
 			return;
-		}
 		using (SelectListForm f = new SelectListForm())
 		{
 			f.Text = "Active Configurations";
@@ -445,17 +437,11 @@ public class MonitorForm : System.Windows.Forms.Form
 
 	private bool save()
 	{
-		try
+		return command(delegate
 		{
 			_config.save();
 			_changed = false;
-			return true;
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-			return false;
-		}
+		});
 	}
 
 	private void mnuSave_Click(object sender, System.EventArgs e)
@@ -472,16 +458,12 @@ public class MonitorForm : System.Windows.Forms.Form
 			if (f.exists && MessageBox.Show(this, AMMessage.ERROR_OVERWRITE, AMMessage.MESSSAGE_TITLE,
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 				return;
-			try
+			command(delegate
 			{
 				_config.saveAs(f.filePath);
 				_config.Text = f.filePath.fileName;
 				_changed = false;
-			}
-			catch (AMException x)
-			{
-				x.showErrorMessage();
-			}
+			});
 		}
 	}
 
@@ -506,15 +488,8 @@ public class MonitorForm : System.Windows.Forms.Form
 				break;
 			}
 		}
-		try
-		{
-			_config.close(false);
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
+		if (!command(delegate { _config.close(false); }))
 			return false;
-		}
 		_config = null;
 		this.configTree.Nodes.Clear();
 		this.serviceList.Items.Clear();
@@ -537,28 +512,20 @@ public class MonitorForm : System.Windows.Forms.Form
 
 	private void mnuLoad_Click(object sender, System.EventArgs e)
 	{
-		try
+		command(delegate
 		{
 			_config.startManagement();
 			updateTree();
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		});
 	}
 
 	private void mnuUnload_Click(object sender, System.EventArgs e)
 	{
-		try
+		command(delegate
 		{
 			_config.stopManagement();
 			updateTree();
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		});
 	}
 
 	private string askPassword(string title)
@@ -583,14 +550,7 @@ public class MonitorForm : System.Windows.Forms.Form
 			AMMessage.showError(AMMessage.PASSWORDS_NO_MATCH);
 			return;
 		}
-		try
-		{
-			_config.lockup(password);
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		command(delegate { _config.lockup(password); });
 	}
 
 	private void mnuUnlock_Click(object sender, System.EventArgs e)
@@ -598,14 +558,7 @@ public class MonitorForm : System.Windows.Forms.Form
 		string password = askPassword("Unlock Configuration");
 		if (password == null)
 			return;
-		try
-		{
-			_config.unlock(password);
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		command(delegate { _config.unlock(password); });
 	}
 
 	//------------------
@@ -618,16 +571,12 @@ public class MonitorForm : System.Windows.Forms.Form
 		{
 			if (f.ShowDialog(this) != DialogResult.OK)
 				return;
-			try
+			command(delegate
 			{
 				this.configTree.SelectedNode = _config.addNewService(parent, f.attributes, f.fileDatas, serviceType);
 				_changed = true;
 				refreshList();
-			}
-			catch (AMException x)
-			{
-				x.showErrorMessage();
-			}
+			});
 		}
 	}
 
@@ -653,16 +602,12 @@ public class MonitorForm : System.Windows.Forms.Form
 		{
 			if (f.ShowDialog(this) != DialogResult.OK)
 				return;
-			try
+			command(delegate
 			{
 				node.update(f.attributes, f.fileDatas);
 				_changed = true;
 				refreshList();
-			}
-			catch (AMException x)
-			{
-				x.showErrorMessage();
-			}
+			});
 		}
 	}
 
@@ -681,85 +626,58 @@ public class MonitorForm : System.Windows.Forms.Form
 		{
 			if (f.ShowDialog(this) != DialogResult.OK)
 				return;
-			try
+			command(delegate
 			{
 				this.configTree.SelectedNode = _config.addNewService(node.Parent, f.attributes, f.fileDatas, node.serviceType);
 				_changed = true;
 				refreshList();
-			}
-			catch (AMException x)
-			{
-				x.showErrorMessage();
-			}
+			});
 		}
 	}
 
 	private void mnuRemove_Click(object sender, System.EventArgs e)
 	{
-		try
+		command(delegate
 		{
 			_config.removeService(selectedService);
 			_changed = true;
 			refreshList();
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		});
 	}
 
 	private void mnuStart_Click(object sender, System.EventArgs e)
 	{
-		try
+		command(delegate
 		{
 			selectedService.start();
 			refreshList();
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		});
 	}
 
 	private void mnuStop_Click(object sender, System.EventArgs e)
 	{
-		try
+		command(delegate
 		{
 			selectedService.stop();
 			refreshList();
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		});
 	}
 
 	private void mnuPing_Click(object sender, System.EventArgs e)
 	{
-		try
+		command(delegate
 		{
 			selectedService.ping();
 			updateTree();
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
-		}
+		});
 	}
 
 	private void showLog(byte type)
 	{
 		ServiceNode node = selectedService;
 		StringBuilder buf = new StringBuilder(ServerFile.MAXSIZE);
-		try
-		{
-			node.getLog(buf, type);
-		}
-		catch (AMException x)
-		{
-			x.showErrorMessage();
+		if (!command(delegate { node.getLog(buf, type); }))
 			return;
-		}
 		using (LogInfoForm f = new LogInfoForm())
 		{
 			f.Text = node.Text + (type == ServerFile.LOG ? " - Log" : " - Error Log");
@@ -792,17 +710,10 @@ public class MonitorForm : System.Windows.Forms.Form
 	{
 		if (_config == null)
 			return;
-		try
-		{
-			updateTree();
-		}
-		catch (AMException x)
-		{
-			// The timer waits while the message is shown, so one failure gives one message.
-			this.updateTimer.Stop();
-			x.showErrorMessage();
-			this.updateTimer.Start();
-		}
+		// The timer waits while a message is shown, so one failure gives one message.
+		this.updateTimer.Stop();
+		command(new MethodInvoker(updateTree));
+		this.updateTimer.Start();
 	}
 
 	private void refreshList()
