@@ -27,7 +27,7 @@ public class RpcClientTests : IDisposable
 		serverPort = freePort();
 		standIn = new RpcStandIn(brokerPort, serverPort, INTERFACE);
 		com.inspire.rpc.client.Environment.setEnv(envFile("env",
-			"DCE_BROKER=127.0.0.1," + brokerPort + "\nDCE_DEBUGLEVEL=DEBUG,ERROR\nDCE_LOG=" + Path.Combine(dir, "rpc.log") + "\nDCE_CLTIMEOUT=0\n"));
+			"DCE_BROKER=127.0.0.1," + brokerPort + "\nDCE_DEBUGLEVEL=DEBUG,ERROR\nDCE_LOG=" + Path.Combine(dir, "rpc.log") + "\nDCE_CLTIMEOUT=0\nDCE_LANG=utf-8\n"));
 	}
 
 	public void Dispose()
