@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using com.inspire.rpc.client;
 using com.inspire.rpc.shared;
 using Xunit;
@@ -18,6 +19,7 @@ public class RpcClientTests : IDisposable
 	private readonly string dir;
 	private readonly RpcStandIn standIn;
 	private readonly int serverPort;
+	private readonly string envText;
 
 	public RpcClientTests()
 	{
@@ -26,8 +28,9 @@ public class RpcClientTests : IDisposable
 		int brokerPort = freePort();
 		serverPort = freePort();
 		standIn = new RpcStandIn(brokerPort, serverPort, INTERFACE);
-		com.inspire.rpc.client.Environment.setEnv(envFile("env",
-			"DCE_BROKER=127.0.0.1," + brokerPort + "\nDCE_DEBUGLEVEL=DEBUG,ERROR\nDCE_LOG=" + Path.Combine(dir, "rpc.log") + "\nDCE_CLTIMEOUT=0\nDCE_LANG=utf-8\n"));
+		envText = "DCE_BROKER=127.0.0.1," + brokerPort + "\nDCE_DEBUGLEVEL=DEBUG,ERROR\nDCE_LOG=" + Path.Combine(dir, "rpc.log") + "\nDCE_LANG=utf-8\n";
+		// Server lists are not cached, as each test has its own server behind the same interface name.
+		com.inspire.rpc.client.Environment.setEnv(envFile("env", envText + "DCE_CLTIMEOUT=0\n"));
 	}
 
 	public void Dispose()
@@ -208,11 +211,15 @@ public class RpcClientTests : IDisposable
 	}
 
 	[Fact]
-	public void ABadServerReportedToTheBrokerIsNoLongerListed()
+	public async Task ABadServerReportedToTheBrokerIsNoLongerListed()
 	{
 		RpcConnection rc = connect();
+		// From here on the server list that this lookup cached is served (DCE_CLTIMEOUT at its default).
+		com.inspire.rpc.client.Environment.setEnv(envFile("cached.env", envText));
 		rc.removeBadServer(INTERFACE);
-		Assert.Throws<DceNoServerException>(() => connect());
+		Task<Exception> lookup = Task.Run(() => Record.Exception(() => connect()));
+		Assert.True(lookup == await Task.WhenAny(lookup, Task.Delay(10000)), "the lookup did not return");
+		Assert.IsType<DceNoServerException>(await lookup);
 		rc.close();
 	}
 

@@ -43,9 +43,7 @@ namespace com.inspire.rpc.client
 
 		public virtual string[] getStringArray(string tag)
 		{
-			// This always returns null; values stored with putStringArray are never read back
-			// through it.
-			return null;
+			return (string[])asyncTable[tag];
 		}
 		
 		public virtual void putStringArray(string key, string[] array)

@@ -331,16 +331,13 @@ namespace com.inspire.rpc.client
             Process p = Process.GetCurrentProcess();
             // Only processes whose OS variable starts with "win" get entries; otherwise the
             // returned collection is empty.
-            if (System.Environment.GetEnvironmentVariable("OS").ToLower().Substring(0, 3).Equals("win"))
+            string os = System.Environment.GetEnvironmentVariable("OS");
+            if (os != null && os.ToLower().StartsWith("win"))
             {
                 foreach (System.Collections.DictionaryEntry envvar in System.Environment.GetEnvironmentVariables())
                 {
                     props.Add((string)envvar.Key, (string)envvar.Value);
                 }
-            }
-            else
-            {
-                Process proc = Process.Start("sh -c set");
             }
             return props;
         }

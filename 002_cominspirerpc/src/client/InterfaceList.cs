@@ -5,8 +5,8 @@ namespace com.inspire.rpc.client
 
 	/// <summary>
 	/// The server lists of each interface, as the brokers give them. A list is asked for again
-	/// once Interface.isValid() says it has expired (DCE_CLTIMEOUT), or when the caller's last
-	/// list failed.
+	/// once Interface.isValid() says it has expired (DCE_CLTIMEOUT), when one of its lists holds
+	/// no server any more (removeBadServer), or when the caller's last list failed.
 	/// </summary>
 	public class InterfaceList
 	{
@@ -32,7 +32,7 @@ namespace com.inspire.rpc.client
 		{
 			string key = keyOf(intfName, broker);
 			Interface intf = (Interface) cache[key];
-			if (intf != null && lastServerList == null && intf.getServerListCount() > 0 && intf.isValid())
+			if (intf != null && lastServerList == null && intf.getServerListCount() > 0 && intf.isValid() && holdsServers(intf))
 				return intf;
 
 			Env env = EnvList.getEnv();
@@ -70,6 +70,14 @@ namespace com.inspire.rpc.client
 			intf = new Interface(intfName, lists);
 			cache[key] = intf;
 			return intf;
+		}
+
+		private static bool holdsServers(Interface intf)
+		{
+			for (int i = 0; i < intf.getServerListCount(); i++)
+				if (intf.getServerList(i).getServerCount() == 0)
+					return false;
+			return true;
 		}
 
 		public static void replaceInterface(Interface intf)
