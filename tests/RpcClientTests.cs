@@ -1,8 +1,11 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using com.inspire.rpc.client;
@@ -107,6 +110,19 @@ public class RpcClientTests : IDisposable
 	}
 
 	[Fact]
+	public void ServerListsDoNotAllStartOnTheSameServer()
+	{
+		HashSet<long> first = new HashSet<long>();
+		for (int i = 0; i < 50; i++)
+		{
+			ServerList list = (ServerList)Activator.CreateInstance(typeof(ServerList), BindingFlags.Instance | BindingFlags.NonPublic,
+				null, new object[] { "127.0.0.1+a#1#1|127.0.0.1+b#2#1|", null }, null);
+			first.Add(list.getLeastAccessedServer().getPort());
+		}
+		Assert.Equal(2, first.Count);
+	}
+
+	[Fact]
 	public void EveryPushKindComesBackForItsPop()
 	{
 		RpcConnection rc = connect();
@@ -127,6 +143,7 @@ public class RpcClientTests : IDisposable
 		rc.push_uvoid_str("u", new byte[] { 200, 1 }, 2);
 		rc.push_char_arr("ca", new[] { "one", "three" }, 2, 4);
 		rc.push_char_Narr("na", new[] { "a", "bb", "ccc" }, 3);
+		rc.getConnection().pushField("ne", "");
 		DceTable t = rc.submit(INTERFACE, "echo");
 
 		Assert.Equal(12, t.pop_short("s"));
@@ -148,7 +165,30 @@ public class RpcClientTests : IDisposable
 		Assert.Equal(new byte[] { 200, 1 }, t.pop_uvoid_Dstr("u", 2));
 		Assert.Equal(new[] { "one", "thre" }, t.pop_char_Darr("ca", 2, 4));
 		Assert.Equal(new[] { "a", "bb", "ccc" }, t.pop_char_Narr("na"));
+		Assert.Empty(t.pop_char_Narr("ne"));
 		Assert.True(rc.isClosed());      // not dedicated: closed after the call
+	}
+
+	[Fact]
+	public void NumbersTravelWithADecimalPointWhateverTheCulture()
+	{
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			RpcConnection rc = connect();
+			rc.push_double("d", 2.25);
+			rc.push_float_str("fa", new[] { 0.5f }, 1);
+			DceTable t = rc.submit(INTERFACE, "echo");
+			Assert.True(t.hasValue("2.25\0"));
+			Assert.True(t.hasValue("0.5\0"));
+			Assert.Equal(2.25, t.pop_double("d"));
+			Assert.Equal(new[] { 0.5f }, t.pop_float_Dstr("fa", 1));
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
@@ -190,6 +230,19 @@ public class RpcClientTests : IDisposable
 		Assert.Equal(ErrorList_Fields.DCE_RPC_CANCELED, e.getErrNum());
 	}
 
+	[Fact]
+	public void ACancelThatCannotReachTheServerReportsWhy()
+	{
+		Waiter waiter = new Waiter();
+		RpcConnection rc = connect();
+		rc.push_int("ms", 3000);
+		rc.submitAsync(INTERFACE, "slow", new Handler(), new AsyncTable(waiter));
+		standIn.Stop();
+		AsyncCancelThread cancel = new AsyncCancelThread(AsyncThreadRepository.getInstance().get_Renamed(waiter.getThreadID()));
+		cancel.Run();
+		Assert.Throws<DceNoServerException>(() => cancel.finalyzeThread());
+	}
+
 	private static Exception failWith(int errnum)
 	{
 		RpcConnection rc = connect();
@@ -197,6 +250,18 @@ public class RpcClientTests : IDisposable
 		Exception e = Record.Exception(() => rc.submit(INTERFACE, "fail"));
 		Assert.True(rc.isClosed());
 		return e;
+	}
+
+	[Fact]
+	public void AMalformedReplyFailsAsSuch()
+	{
+		TcpListener peer = new TcpListener(IPAddress.Loopback, 0);
+		peer.Start();
+		Connection conn = new Connection(new TcpClient("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port));
+		using (TcpClient server = peer.AcceptTcpClient())
+			server.GetStream().Write(new byte[] { (byte)'~', (byte)'~', (byte)'X' }, 0, 3);   // no ',' or NUL after the end mark
+		peer.Stop();
+		Assert.Throws<IOException>(() => conn.submit(INTERFACE, "echo"));    // not the end of the stream
 	}
 
 	[Fact]
@@ -255,6 +320,10 @@ public class RpcClientTests : IDisposable
 		Payload back = (Payload)t.pop_object("obj");
 		Assert.Equal("p", back.name);
 		Assert.Equal(new[] { 1, 2 }, back.values);
+
+		rc = connect();
+		rc.push_object("file", new FileInfo(path));      // a framework object, not plain data
+		Assert.Throws<DceUnable2ProcessException>(() => rc.submit(INTERFACE, "echo").pop_object("file"));
 
 		Assert.Throws<DceUnable2ProcessException>(() => connect().push_file("file", Path.Combine(dir, "none")));
 	}

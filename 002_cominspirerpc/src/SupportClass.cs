@@ -314,7 +314,38 @@ public class SupportClass
 
 	public static object Deserialize(BinaryReader binaryReader)
 	{
-		return new BinaryFormatter().Deserialize(binaryReader.BaseStream);
+		BinaryFormatter formatter = new BinaryFormatter();
+		formatter.Binder = new DataBinder();
+		return formatter.Deserialize(binaryReader.BaseStream);
+	}
+
+	/// <summary>
+	/// Lets a message build plain data only: primitives, strings, enums, arrays of these and the
+	/// caller's own types (with such type arguments), none of the framework's other types.
+	/// </summary>
+	private class DataBinder : System.Runtime.Serialization.SerializationBinder
+	{
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			Type type = Type.GetType(typeName + ", " + assemblyName, true);
+			if (!isData(type))
+				throw new System.Runtime.Serialization.SerializationException("Type " + type + " is not read from a message.");
+			return type;
+		}
+
+		private static bool isData(Type type)
+		{
+			if (type.IsArray)
+				return isData(type.GetElementType());
+			if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan))
+				return true;
+			if (type.Assembly == typeof(object).Assembly || type.Assembly.GlobalAssemblyCache)
+				return false;
+			foreach (Type argument in type.GetGenericArguments())
+				if (!isData(argument))
+					return false;
+			return true;
+		}
 	}
 
 	private static System.Collections.Specialized.NameValueCollection properties =

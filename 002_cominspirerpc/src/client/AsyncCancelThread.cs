@@ -105,8 +105,9 @@ namespace com.inspire.rpc.client
 			
 			try
 			{
-				// close conForCancel
-				conForCancel.close();
+				// close conForCancel; it is null when Run could not connect
+				if (conForCancel != null)
+					conForCancel.close();
 			}
 			catch (System.IO.IOException e)
 			{

@@ -75,14 +75,14 @@ namespace com.inspire.rpc.client
 
         public virtual void push_float(string tag, float value_Renamed)
         {
-            string sValue = Convert.ToString(value_Renamed);
+            string sValue = Convert.ToString(value_Renamed, System.Globalization.CultureInfo.InvariantCulture);
             logSendPrimitive("push_float", tag, sValue);
             pushField(tag, sValue + '\0');
         }
 
         public virtual void push_double(string tag, double value_Renamed)
         {
-            string sValue = Convert.ToString(value_Renamed);
+            string sValue = Convert.ToString(value_Renamed, System.Globalization.CultureInfo.InvariantCulture);
             logSendPrimitive("push_double", tag, sValue);
             pushField(tag, sValue + '\0');
         }
@@ -147,7 +147,7 @@ namespace com.inspire.rpc.client
 			StringBuilder buf = new StringBuilder();
 			for (int i = 0; i < nRowDim; ++i)
 			{
-				buf.Append(((i < fArrValue.Length)?fArrValue[i]:0.0f));
+				buf.Append(Convert.ToString(((i < fArrValue.Length)?fArrValue[i]:0.0f), System.Globalization.CultureInfo.InvariantCulture));
 				buf.Append('\0');
 			}
 			pushField(tag, new string(buf.ToString().ToCharArray()));
@@ -159,7 +159,7 @@ namespace com.inspire.rpc.client
 			StringBuilder buf = new StringBuilder();
 			for (int i = 0; i < nRowDim; ++i)
 			{
-				buf.Append(((i < dArrValue.Length)?dArrValue[i]:0.0d));
+				buf.Append(Convert.ToString(((i < dArrValue.Length)?dArrValue[i]:0.0d), System.Globalization.CultureInfo.InvariantCulture));
 				buf.Append('\0');
 			}
 			pushField(tag, new string(buf.ToString().ToCharArray()));
@@ -348,6 +348,8 @@ namespace com.inspire.rpc.client
         {
             string funcSign = "Connection.submit";
             bool bSockReuse = false;
+            // an earlier call's flag must not keep this call's socket open if it fails
+            dedicated = false;
             
             try
             {
@@ -444,7 +446,7 @@ namespace com.inspire.rpc.client
             finally
             {
                 // The socket is closed unless the server asked to keep it (dedicated or
-                // sockreuse); on an exception both flags can still be false, so it is closed.
+                // sockreuse); on an exception both flags are false, so it is closed.
                 if (!dedicated && !bSockReuse)
                 {
                     close();
@@ -737,7 +739,7 @@ namespace com.inspire.rpc.client
                     {
                     }
                     // detect server error.
-                    throw e;
+                    throw;
                 }
                 catch (System.NullReferenceException npe)
                 {

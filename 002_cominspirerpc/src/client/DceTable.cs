@@ -74,7 +74,7 @@ namespace com.inspire.rpc.client
 				logNotFound(funcName, tag);
 			else
 			{
-				value_Renamed = (float) System.Single.Parse(str.Trim());
+				value_Renamed = (float) System.Single.Parse(str.Trim(), System.Globalization.CultureInfo.InvariantCulture);
 				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
 			}
 			return value_Renamed;
@@ -88,7 +88,7 @@ namespace com.inspire.rpc.client
 				logNotFound(funcName, tag);
 			else
 			{
-				value_Renamed = System.Double.Parse(str.Trim());
+				value_Renamed = System.Double.Parse(str.Trim(), System.Globalization.CultureInfo.InvariantCulture);
 				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
 			}
 			return value_Renamed;
@@ -199,7 +199,7 @@ namespace com.inspire.rpc.client
 				System.String[] val = constructArray(str);
 				for (i = 0; i < val.Length; i++)
 				{
-					fArrValue[i] = (float) System.Single.Parse(val[i]);
+					fArrValue[i] = (float) System.Single.Parse(val[i], System.Globalization.CultureInfo.InvariantCulture);
 				}
 				logGotPrimitiveArray(functionName, tag, System.Convert.ToString(fArrValue[0]), nRowDim);
 			}
@@ -223,7 +223,7 @@ namespace com.inspire.rpc.client
 				System.String[] val = constructArray(str);
 				for (i = 0; i < val.Length; i++)
 				{
-					dArrValue[i] = System.Double.Parse(val[i]);
+					dArrValue[i] = System.Double.Parse(val[i], System.Globalization.CultureInfo.InvariantCulture);
 				}
 				logGotPrimitiveArray(functionName, tag, System.Convert.ToString(dArrValue[0]), nRowDim);
 			}
@@ -399,7 +399,7 @@ namespace com.inspire.rpc.client
 					logNotEnoughLength(funcName, tag, recceivedRowDim);
 				}
 				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = (float) System.Single.Parse(val[i]);
+					value_Renamed[i] = (float) System.Single.Parse(val[i], System.Globalization.CultureInfo.InvariantCulture);
 				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
 			}
 			return value_Renamed;
@@ -427,7 +427,7 @@ namespace com.inspire.rpc.client
 					logNotEnoughLength(funcName, tag, recceivedRowDim);
 				}
 				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = System.Double.Parse(val[i]);
+					value_Renamed[i] = System.Double.Parse(val[i], System.Globalization.CultureInfo.InvariantCulture);
 				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
 			}
 			return value_Renamed;
@@ -632,7 +632,7 @@ namespace com.inspire.rpc.client
 				value_Renamed = new System.String[putNull?vLength + 1:vLength];
 				for (int i = 0; i < vLength; i++)
 					value_Renamed[i] = JConv.nativeToUnicode(val[i]);
-				logGotStringArray(functionName, tag, value_Renamed[0], vLength);
+				logGotStringArray(functionName, tag, (vLength > 0)?value_Renamed[0]:"", vLength);
 			}
 			if (putNull)
 			{

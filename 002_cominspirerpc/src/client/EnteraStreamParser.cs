@@ -64,6 +64,8 @@ namespace com.inspire.rpc.client
 							state = doStateEnd(tokenRead);
 							break;
 					}
+					if (state == STATE_ERROR)
+						throw new System.IO.IOException("Malformed Entera stream");
 				}while (state != STATE_THE_END)
 				;
 			}
@@ -81,7 +83,7 @@ namespace com.inspire.rpc.client
 					if (pw != null)
 						pw.Close();
 				}
-				throw ex;
+				throw;
 			}
 			return table;
 		}

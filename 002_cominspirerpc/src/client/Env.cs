@@ -286,8 +286,7 @@ namespace com.inspire.rpc.client
 		}
 		
 		/// <summary>
-		/// setEnvValue may call this twice. A raw DCE_CONNRETRY from the process environment is set
-		/// last and replaces the checked value.
+		/// setEnvValue may call this twice, both times with the checked DCE_CONNRETRY value.
 		/// </summary>
 		public virtual void  setRetryCount(int retryCount)
 		{

@@ -102,13 +102,13 @@ namespace com.inspire.rpc.client
 				Gateway.log.debug(S_METHOD, "Debug level is <" + Gateway.log.getNormalLevel() + ":" + Gateway.log.getErrorLevel() + ">");
 				try
 				{
-					// This fails if the host name does not resolve. The exception is wrapped, and
-					// EnvList already holds the new Env by that point.
+					// This fails if the host name or address does not resolve; then the failure is
+					// logged in its place and the settings go on.
 					Gateway.log.debug(S_METHOD, "Host Name = <" + System.Net.Dns.GetHostByAddress(System.Net.Dns.GetHostByName(System.Net.Dns.GetHostName()).AddressList[0].ToString()).HostName + ">");
 				}
 				catch (System.Exception e)
 				{
-					throw new System.SystemException(e.Message);
+					Gateway.log.debug(S_METHOD, "Host Name not resolved: " + e.Message);
 				}
 				Gateway.log.debug(S_METHOD, "encoding = " + Gateway.encoding);
 				Broker[] brokers = env.getBrokers();
@@ -349,12 +349,13 @@ namespace com.inspire.rpc.client
 				}
 			}
 			
+			// DCE_CONNRETRY keeps the settings file first and its range, as read above.
 			System.String RETRY_COUNT = envProperties.Get("DCE_CONNRETRY");
 			if (RETRY_COUNT != null)
 			{
 				try
 				{
-					env.setRetryCount(System.Int32.Parse(RETRY_COUNT));
+					env.setRetryCount(getIntValue("DCE_CONNRETRY", env.getRetryCount(), 0, System.Int32.MaxValue));
 				}
 				catch (System.Exception ile)
 				{

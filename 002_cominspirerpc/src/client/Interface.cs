@@ -86,6 +86,8 @@ namespace com.inspire.rpc.client
 
 		public virtual System.Object Clone()
 		{
+			// Copied under this object's lock, like every other access to the list.
+			System.Threading.Monitor.Enter(this);
 			try
 			{
 				Interface interf = (Interface) this.MemberwiseClone();
@@ -107,6 +109,10 @@ namespace com.inspire.rpc.client
 			catch (System.Exception e)
 			{
 				return null;
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
 			}
 		}
 		

@@ -214,6 +214,7 @@ namespace com.inspire.rpc.client
 			}
 			catch (System.Exception e)
 			{
+				concopy.close();
 				Gateway.log.error("removeBadServer", "Server " + servName +
 							" running @ " + server.getHost() + ":" +
 						server.getPort() + "was not removed out of broker's  serverlist" +
@@ -250,6 +251,7 @@ namespace com.inspire.rpc.client
 			}
 			catch (System.Exception e)
 			{
+				concopy.close();
 				/* No broker running currently */
 				Gateway.log.error("removeAllServer", "No Broker running currently" + e);
 				throw new DceNoBrokerException(e.Message, e);
@@ -300,6 +302,7 @@ namespace com.inspire.rpc.client
 			
 			// reset the stream 
 			dceTable = null;
+			concopy.close();
 			concopy = null;
 			
 			broker = serverlist.getBroker();
@@ -335,6 +338,7 @@ namespace com.inspire.rpc.client
 			}
 			catch (System.Exception e)
 			{
+				concopy.close();
 				Gateway.log.error("removeBadServer", "Server " + servName +
 							" running @ " + server.getHost() + ":" +
 						server.getPort() + "was not removed out of broker's  serverlist" +

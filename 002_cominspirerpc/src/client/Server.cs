@@ -61,10 +61,14 @@ namespace com.inspire.rpc.client
 		}
 		public virtual void  incrementAccessCount()
 		{
-			// Stops at Int32.MaxValue instead of wrapping to a negative count.
-			if (accessCount < System.Int32.MaxValue)
+			// Stops at Int32.MaxValue instead of wrapping to a negative count. Locked, as clients
+			// on several threads count the same cached server.
+			lock (this)
 			{
-				accessCount++;
+				if (accessCount < System.Int32.MaxValue)
+				{
+					accessCount++;
+				}
 			}
 		}
 	}

@@ -33,12 +33,12 @@ namespace com.inspire.rpc.client
 			lock (this)
 			{
 				int s = vec.Count;
-				if (s <= 2)
+				if (s < 2)
 					return ;
 				
-				// The shuffle starts at index 1, so the first parsed server keeps its place. For
-				// four servers, index 1 swaps with 1..3, index 2 with 2..3, index 3 with itself.
-				for (int i = 1; i < s; i++)
+				// Every place takes part. For four servers, index 0 swaps with 0..3, index 1 with
+				// 1..3, index 2 with 2..3, index 3 with itself.
+				for (int i = 0; i < s; i++)
 				{
 					int j = i + randomInt(s - i);
 					swap(vec, i, j);

@@ -44,7 +44,9 @@ namespace com.inspire.rpc.client
 					}
 					else
 					{
-						soc = connectByThread(host, port, timeoutMillis);
+						// Each attempt has its own instance, so no error, time-out or late socket of an
+						// earlier attempt, whose worker may still run, is carried into this one.
+						soc = new SocketConnector().connectByThread(host, port, timeoutMillis);
 					}
 					return soc;
 				}
@@ -207,8 +209,13 @@ namespace com.inspire.rpc.client
 			if (connector.IsAlive)
 			{
 				// Set before throwing, so a worker that connects later closes its socket instead
-				// of leaving it open.
-				timedOut = true;
+				// of leaving it open; one that has already looked at the flag is closed here.
+				lock (this)
+				{
+					timedOut = true;
+					if (socket != null)
+						socket.Close();
+				}
 				throw new DceRPCTimeOutException("SocketConnector: connect timed out");
 			}
 			
@@ -230,6 +237,7 @@ namespace com.inspire.rpc.client
 			}
 			catch (System.Net.Sockets.SocketException e)
 			{
+				socket.Close();
 				throw new DceNoServerException("SocketConnector: Handled SocketException");
 			}
 			return socket;
@@ -294,15 +302,18 @@ namespace com.inspire.rpc.client
 				ex = new DceNoServerException("SocketConnector: Handled System.Net.Sockets.TcpClient for System.Net.Sockets.TcpClient()");
 			}
 			// The caller has already given up, so this socket has no owner and is closed here.
-			if (timedOut && socket != null)
+			lock (this)
 			{
-				try
+				if (timedOut && socket != null)
 				{
-					Gateway.log.debug("SocketConnector", "Closing timedout socket " + socket);
-					socket.Close();
-				}
-				catch (System.IO.IOException e)
-				{
+					try
+					{
+						Gateway.log.debug("SocketConnector", "Closing timedout socket " + socket);
+						socket.Close();
+					}
+					catch (System.IO.IOException e)
+					{
+					}
 				}
 			}
 		}
