@@ -117,6 +117,50 @@ public class AMViewerTests
 		}
 	}
 
+	private class Work : MessageDialogForm
+	{
+		public int runs;
+
+		protected override void execute()
+		{
+			runs++;
+			throw new Failure(this);
+		}
+
+		public void activate()
+		{
+			OnActivated(EventArgs.Empty);
+		}
+	}
+
+	private class Failure : AMException
+	{
+		private readonly Work work;
+
+		public Failure(Work work)
+		{
+			this.work = work;
+		}
+
+		// in place of the error box, whose closing activates the dialog again
+		public override void showErrorMessage()
+		{
+			if (work.runs < 3)
+				work.activate();
+		}
+	}
+
+	[Fact]
+	public void AWaitDialogRunsItsFailingWorkOnce()
+	{
+		using (Work f = new Work())
+		{
+			f.activate();
+			Assert.Equal(1, f.runs);
+			Assert.Equal(DialogResult.Abort, f.DialogResult);
+		}
+	}
+
 	[Fact]
 	public void MainWindowAndDialogsOpen()
 	{

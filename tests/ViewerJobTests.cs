@@ -239,6 +239,7 @@ public class ViewerJobTests : IDisposable
 		attributes[ServiceAttributes.STARTDIR] = "/srv/new";
 		attributes[ServiceAttributes.STATUS] = "1";
 		fileDatas[EnvFileAttributes.LOG] = "new.log";
+		fileDatas[EnvFileAttributes.MYIPADDRESS] = "10.0.0.5";    // with no linger value stored
 		broker.update(attributes, fileDatas);
 		Assert.Equal("/srv/new", broker.attributes[ServiceAttributes.STARTDIR]);
 		Assert.Equal("new.log", broker.fileDatas[EnvFileAttributes.LOG]);
@@ -249,6 +250,10 @@ public class ViewerJobTests : IDisposable
 		{
 			Assert.False(AMViewerTests.field<Button>(view, "cmdOk").Enabled);
 			Assert.Equal("/srv/new", view.attributes[ServiceAttributes.STARTDIR]);
+			view.Show();
+			view.GetType().GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(view, new object[] { EventArgs.Empty });
+			Assert.Equal("10.0.0.5", AMViewerTests.field<TextBox>(view, "txtMyIPAddress").Text);
 		}
 		config.stopManagement();
 		config.close(false);

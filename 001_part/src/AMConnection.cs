@@ -64,6 +64,7 @@ public class AMConnection
 			AMLib.getArrayElement(buffer, list, i);
 			configList[i] = FilePath.Parse(buffer.ToString());
 		}
+		AMLib.releaseArray(list, count);
 		return configList;
 	}
 

@@ -10,6 +10,7 @@ public abstract class MessageDialogForm : System.Windows.Forms.Form
 {
 	private System.Windows.Forms.Label lblMsg;
 	private System.ComponentModel.IContainer components;
+	private bool executed;
 
     protected abstract void execute();
 
@@ -66,6 +67,10 @@ public abstract class MessageDialogForm : System.Windows.Forms.Form
     protected override void OnActivated(EventArgs e)
     {
         base.OnActivated(e);
+        // The work runs once: closing its error message activates the dialog again.
+        if (executed)
+            return;
+        executed = true;
         // Lets the message label paint before execute blocks the UI thread.
         System.Windows.Forms.Application.DoEvents();
         try

@@ -614,7 +614,7 @@ public partial class ServiceEditForm : Form {
 			txtIPExtClient1, txtIPExtClient2,
 			txtIPExtClient3, txtIPExtClient4, row[colExtIp]);
 		lblSeqExtClient.Text = (index == tblExt.Rows.Count - 1) ?
-			string.Empty : row[colExtSeq].ToString();
+			string.Empty : (index + 1).ToString();
 
 		// update sequence column
 		for(; index < tblExt.Rows.Count - 1; ++index) {
@@ -745,7 +745,7 @@ public partial class ServiceEditForm : Form {
 			txtIPTransTo1, txtIPTransTo2,
 			txtIPTransTo3, txtIPTransTo4, row[colTransIpTo]);
 		lblSeqTrans.Text = (index == tblTrans.Rows.Count - 1) ?
-			string.Empty : row[colTransSeq].ToString();
+			string.Empty : (index + 1).ToString();
 
 		// update sequence column
 		for(; index < tblTrans.Rows.Count - 1; ++index) {

@@ -38,8 +38,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		}
 	    }
 	    
-	    // A parse failure skips both the linger value and the address field, leaving the controls
-	    // as they were.
+	    // A parse failure skips the linger value, leaving its controls as they were.
 	    try
 	    {
 		string so_linger = _fileDatas[(int)EnvFileAttributes.SO_LINGER];
@@ -51,13 +50,11 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		    chkSOLinger.Checked = false;
 		    durationSOLinger.Enabled = true;
 		}
-
-		so_linger = _fileDatas[(int)EnvFileAttributes.MYIPADDRESS];
-		txtMyIPAddress.Text = so_linger;
 	    }
 	    catch (SystemException)
 	    {
 	    }
+	    txtMyIPAddress.Text = _fileDatas[(int)EnvFileAttributes.MYIPADDRESS];
 	}
 
 	private void initSecurityTab()
