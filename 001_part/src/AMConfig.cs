@@ -25,14 +25,14 @@ public class AMConfig : TreeNode
 		this._isActive = isActive;
 		this._serviceList = new ArrayList();
 		this.Text = filePath.fileName;
-		this.ImageIndex = this.SelectedImageIndex = 0;
+		this.ImageIndex = this.SelectedImageIndex = AMIcons.CONFIG;
 	}
 
 	public static AMConfig create(AMConnection conn, FilePath filePath)
 	{
 		AMLib.newConfiguration(conn.clientHandle, FileType.ENV, filePath.fullPath);
 		// A new file is always an ENV configuration that starts unlocked and inactive.
-		return new AMConfig(conn, filePath, FileType.ENV, 0, false);
+		return new AMConfig(conn, filePath, FileType.ENV, AccessStatus.UNLOCKED, false);
 	}
 
 	public static AMConfig open(AMConnection conn, FilePath filePath)
@@ -44,10 +44,10 @@ public class AMConfig : TreeNode
 		AMLib.openConfiguration(conn.clientHandle, filePath.fullPath,
 			out configType, out isActive, out isLocked, out list, out fileDataList);
 
-		// Opening reports only whether the file is locked, so a locked file gets status 2. lockup
-		// sets 1 and unlock sets 0, which lets the tool tell a lock taken in this session from one
-		// found at open.
-		byte accessStatus = isLocked ? (byte) 2 : (byte) 0;
+		// Opening reports only whether the file is locked, so a locked file gets READONLY. lockup
+		// sets LOCKED and unlock sets UNLOCKED, which lets the tool tell a lock taken in this
+		// session from one found at open.
+		byte accessStatus = isLocked ? AccessStatus.READONLY : AccessStatus.UNLOCKED;
 
 		return new AMConfig(conn, filePath, configType, accessStatus, isActive);
 	}
@@ -116,13 +116,13 @@ public class AMConfig : TreeNode
 	public void lockup(String password)
 	{
 		AMLib.lockConfiguration(this._conn.clientHandle, this._filePath.fullPath, password);
-		this._accessStatus = 1;
+		this._accessStatus = AccessStatus.LOCKED;
 	}
 
 	public void unlock(String password)
 	{
 		AMLib.unlockConfiguration(this._conn.clientHandle, this._filePath.fullPath, password);
-		this._accessStatus = 0;
+		this._accessStatus = AccessStatus.UNLOCKED;
 	}
 
 	public ServiceNode findNodeByUuid(string uuid)
@@ -143,7 +143,7 @@ public class AMConfig : TreeNode
 			AMLib.newClientInstanceVector(out list);
 			uint count;
 			AMLib.getServiceIdentifierList(this._conn.clientHandle, this._filePath.fullPath, 
-				4, list, out count);
+				SearchKeys.ALLSERVICES, list, out count);
 
 			// With nothing reported, the method returns at once and the finally block frees the
 			// vector made above.
@@ -224,7 +224,7 @@ public class AMConfig : TreeNode
 			AMLib.newClientInstanceVector(out list);
 			uint count;
 			AMLib.getServerIdentifierList(this._conn.clientHandle, this._filePath.fullPath, 
-				4, list, out count);
+				SearchKeys.ALLSERVICES, list, out count);
 
 			if (count == 0)
 				return;
@@ -291,7 +291,7 @@ public class AMConfig : TreeNode
 			AMLib.newClientInstanceVector(out list);
 			uint count;
 			AMLib.getServiceIdentifierList(this._conn.clientHandle, this._filePath.fullPath, 
-				4, list, out count);
+				SearchKeys.ALLSERVICES, list, out count);
 
 			if (count == 0)
 				return;
@@ -304,7 +304,7 @@ public class AMConfig : TreeNode
 			int i;
 			StringBuilder buffer = new StringBuilder(64, 2048);			
 			string uuid;					
-			ServiceNode node1, node2 = null;
+			ServiceNode node, candidate = null;
 			
 			while (count-- > 0)
 			{
@@ -319,49 +319,49 @@ public class AMConfig : TreeNode
 
 				AMLib.getServiceData(this._conn.clientHandle, this._filePath.fullPath,
 					uuid, out list, out fileDataList);				
-				node1 = null;
+				node = null;
 
 				// After this loop, i equals tmpServiceList.Count only when no match was found, and
 				// the test below relies on that.
 				for (i = 0; i < tmpServiceList.Count; i++)
 				{
-					node2 = (ServiceNode) tmpServiceList[i];
-					if (node2.attributes[ServiceAttributes.UUID] == uuid)
+					candidate = (ServiceNode) tmpServiceList[i];
+					if (candidate.attributes[ServiceAttributes.UUID] == uuid)
 					{
-						node1 = node2;
+						node = candidate;
 						break;
 					}
 				}
 
-				if (node1 == null)
+				if (node == null)
 				{
 					// The file type is read only for a new node. A reused node keeps the type it
 					// was created with.
 					AMLib.getArrayElement(buffer, fileDataList, FileAttributes.FILETYPE);
-					node1 = new ServiceNode(this, buffer.ToString());
+					node = new ServiceNode(this, buffer.ToString());
 				}
 
-				AMLib.loadBrokerNode(node1, list, fileDataList, buffer);
+				AMLib.loadBrokerNode(node, list, fileDataList, buffer);
 
 				// A node not found in the copy is new and is attached to the tree. A matched node
 				// is taken out of the copy so that it survives the cleanup in
 				// updateServiceNodeTree.
 				if (i == tmpServiceList.Count)
 				{
-					initBrokerNode(node1, buffer);
-					this.findParentNode(node1, buffer).Nodes.Add(node1);
-					this._serviceList.Add(node1);
+					initBrokerNode(node, buffer);
+					this.findParentNode(node, buffer).Nodes.Add(node);
+					this._serviceList.Add(node);
 				}
 				else
 				{
-					// If any broker reports status 64, the whole configuration is marked inactive.
+					// If any broker reports UNMANAGED, the whole configuration is marked inactive.
 					// A missing or non-numeric status is ignored and the flag is left as it is.
 					tmpServiceList.RemoveAt(i);
 					// check if broker is inactive
 					if (this._isActive)
 					{
 						try {
-							if (64 == int.Parse(node1.attributes[ServiceAttributes.STATUS]))
+							if (ServiceState.UNMANAGED == int.Parse(node.attributes[ServiceAttributes.STATUS]))
 								this._isActive = false;
 						} catch (SystemException) {}
 					}
@@ -400,7 +400,7 @@ public class AMConfig : TreeNode
 			AMLib.newClientInstanceVector(out list);
 			uint count;
 			AMLib.getServerIdentifierList(this._conn.clientHandle, this._filePath.fullPath, 
-				4, list, out count);
+				SearchKeys.ALLSERVICES, list, out count);
 
 			if (count == 0)
 				return;
@@ -413,7 +413,7 @@ public class AMConfig : TreeNode
 			int i;
 			StringBuilder buffer = new StringBuilder(64, 2048);			
 			string uuid;					
-			ServiceNode node1, node2 = null;
+			ServiceNode node, candidate = null;
 			
 			while (count-- > 0)
 			{
@@ -428,31 +428,31 @@ public class AMConfig : TreeNode
 
 				AMLib.getServerInstanceData(this._conn.clientHandle, this._filePath.fullPath,
 					uuid, out list, out fileDataList);				
-				node1 = null;
+				node = null;
 
 				for (i = 0; i < tmpServiceList.Count; i++)
 				{
-					node2 = (ServiceNode) tmpServiceList[i];
-					if (node2.attributes[ServiceAttributes.UUID] == uuid)
+					candidate = (ServiceNode) tmpServiceList[i];
+					if (candidate.attributes[ServiceAttributes.UUID] == uuid)
 					{
-						node1 = node2;
+						node = candidate;
 						break;
 					}
 				}
 
-				if (node1 == null)
+				if (node == null)
 				{
 					AMLib.getArrayElement(buffer, fileDataList, FileAttributes.FILETYPE);
-					node1 = new ServiceNode(this, buffer.ToString());
+					node = new ServiceNode(this, buffer.ToString());
 				}
 
-				AMLib.loadInstanceNode(node1, list, fileDataList, buffer);
+				AMLib.loadInstanceNode(node, list, fileDataList, buffer);
 
 				if (i == tmpServiceList.Count)
 				{
-					initInstanceNode(node1, buffer);
-					this.findParentNode(node1, buffer).Nodes.Add(node1);
-					this._serviceList.Add(node1);
+					initInstanceNode(node, buffer);
+					this.findParentNode(node, buffer).Nodes.Add(node);
+					this._serviceList.Add(node);
 				}
 				else
 					tmpServiceList.RemoveAt(i);
@@ -498,9 +498,9 @@ public class AMConfig : TreeNode
 			// used to read the stored record back. Its initial capacity is 32 * 2 + 16 = 80.
 			StringBuilder buffer = new StringBuilder(ServiceAttributes.TOTAL * 2 + 16, 2048);
 
-			// Type 3 is a server instance, matching what initInstanceNode assigns. Any other type
-			// is stored as a broker or service.
-			if (serviceType == 3)
+			// A server instance matches what initInstanceNode assigns. Any other type is stored as
+			// a broker or service.
+			if (serviceType == ServiceType.SERVER_INSTANCE)
 			{
 				AMLib.setServerInstanceData(this._conn.clientHandle, this._filePath.fullPath,
 					buffer, list, fileDataList);
@@ -519,7 +519,7 @@ public class AMConfig : TreeNode
 				AMLib.getServerInstanceData(this._conn.clientHandle, this._filePath.fullPath,
 					buffer.ToString(), out list, out fileDataList);
 
-				node = new ServiceNode(this, 43);
+				node = new ServiceNode(this, EnvFileAttributes.TOTAL);
 				AMLib.loadInstanceNode(node, list, fileDataList, buffer);
 				initInstanceNode(node, buffer);		
 			}
@@ -540,7 +540,7 @@ public class AMConfig : TreeNode
 				AMLib.getServiceData(this._conn.clientHandle, this._filePath.fullPath,
 					buffer.ToString(), out list, out fileDataList);
 
-				node = new ServiceNode(this, 43);
+				node = new ServiceNode(this, EnvFileAttributes.TOTAL);
 				AMLib.loadBrokerNode(node, list, fileDataList, buffer);
 				initBrokerNode(node, buffer);
 			}
@@ -569,9 +569,9 @@ public class AMConfig : TreeNode
 	{
 		// Instances are removed with a delete command, while brokers and services are removed with
 		// deleteService.
-		if (3 == node.serviceType)
+		if (ServiceType.SERVER_INSTANCE == node.serviceType)
 			AMLib.sendServiceCommand(this._conn.clientHandle, this._filePath.fullPath,
-				node.attributes[ServiceAttributes.UUID], "ICmd_Delete");
+				node.attributes[ServiceAttributes.UUID], ServiceCommand.DELETE);
 		else
 			AMLib.deleteService(this._conn.clientHandle, this._filePath.fullPath,
 				node.attributes[ServiceAttributes.UUID], false);
@@ -652,20 +652,19 @@ public class AMConfig : TreeNode
 
 	private static void initBrokerNode(ServiceNode node, StringBuilder buffer)
 	{
-		// A node with no group name is type 1 and one with a group name is type 2. The labels
-		// follow the same rule: TCP nodes show the interface name, and all others show the group
-		// name.
+		// A node with no group name is a master broker and one with a group name is a sub-broker.
+		// TCP nodes show the interface name, and all others show the group name.
 		node.serviceType = node.attributes[ServiceAttributes.SVCGROUPNAME].Length == 0 ? 
-			(byte) 1 : (byte) 2;
-		node.Text = node.attributes[ServiceAttributes.INSTTYPE] == "TCP" ? 
+			ServiceType.MASTER_BROKER : ServiceType.SUB_BROKER;
+		node.Text = node.attributes[ServiceAttributes.INSTTYPE] == InstType.TCP ? 
 			node.attributes[ServiceAttributes.INTERFACENAME] : 
-			(node.Text = node.attributes[ServiceAttributes.SVCGROUPNAME]);
+			node.attributes[ServiceAttributes.SVCGROUPNAME];
 		
 	}
 
 	private static void initInstanceNode(ServiceNode node, StringBuilder buffer)
 	{
-		node.serviceType = 3;
+		node.serviceType = ServiceType.SERVER_INSTANCE;
 		// The instance label is host:interface, built in the shared buffer, which is cleared
 		// first.
 		buffer.Length = 0;

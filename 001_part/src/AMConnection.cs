@@ -35,7 +35,7 @@ public class AMConnection
 		IntPtr clientHandle;
 		// The monitor password and the local user name are sent, along with this machine's DNS
 		// host name.
-		AMLib.connectToMonitor(1u, monitorHost, monitorPort, 
+		AMLib.connectToMonitor(RPCType.TCP, monitorHost, monitorPort, 
 			AMEnvironment.instance.userName, Dns.GetHostName(), 
 			AMEnvironment.instance.monitorPassword, out clientHandle);
 
@@ -71,10 +71,10 @@ public class AMConnection
 	public DriveDirInfo getDriveDirInfo(String driveLetter, String directory, String fileFilter)
 	{
 		StringBuilder buffer = new StringBuilder(256, 2048);
-		IntPtr ptr1, ptr2, ptr3;
+		IntPtr pDrives, pDirList, pFileList;
 
 		AMLib.getDirectoryInfo(this._clientHandle, driveLetter, 
-			directory, fileFilter, buffer, out ptr1, out ptr2, out ptr3);
+			directory, fileFilter, buffer, out pDrives, out pDirList, out pFileList);
 
 		// The drive letter that comes back is made upper case, so the same path always prints the
 		// same way. The buffer must not be empty here.
@@ -83,30 +83,30 @@ public class AMConnection
 
 		string directoryName = buffer.ToString();
 
-		string[] temp = new String[AMLib.getArraySize(ptr1)];
-		for (int i = 0; i < temp.Length; i++)
+		string[] drives = new String[AMLib.getArraySize(pDrives)];
+		for (int i = 0; i < drives.Length; i++)
 		{
-			AMLib.getArrayElement(buffer, ptr1, i);
+			AMLib.getArrayElement(buffer, pDrives, i);
 			// Only the first character of each drive entry is kept, upper-cased, so each entry is
 			// just its drive letter.
-			temp[i] = char.ToUpper(buffer[0]).ToString();
+			drives[i] = char.ToUpper(buffer[0]).ToString();
 		}
-		AMLib.releaseArray(ptr1, temp.Length);
-		string[] files = AMLib.getArray(ptr2, buffer);
-		AMLib.releaseArray(ptr2, files.Length);
-		string[] folders = AMLib.getArray(ptr3, buffer);
-		AMLib.releaseArray(ptr3, folders.Length);
+		AMLib.releaseArray(pDrives, drives.Length);
+		string[] dirList = AMLib.getArray(pDirList, buffer);
+		AMLib.releaseArray(pDirList, dirList.Length);
+		string[] fileList = AMLib.getArray(pFileList, buffer);
+		AMLib.releaseArray(pFileList, fileList.Length);
 
-		return new DriveDirInfo(directoryName, files, folders, temp);
+		return new DriveDirInfo(directoryName, dirList, fileList, drives);
 	}
 
 	public DirInfo getDirInfo(String driveLetter, String directory, String fileFilter)
 	{
 		StringBuilder buffer = new StringBuilder(256, 2048);
-		IntPtr ptr1, ptr2, ptr3;
+		IntPtr pDrives, pDirList, pFileList;
 
 		AMLib.getDirectoryInfo(this._clientHandle, driveLetter, 
-			directory, fileFilter, buffer, out ptr1, out ptr2, out ptr3);
+			directory, fileFilter, buffer, out pDrives, out pDirList, out pFileList);
 
 		if (char.IsLower(buffer[0]))
 			buffer[0] = char.ToUpper(buffer[0]);
@@ -114,14 +114,13 @@ public class AMConnection
 		string directoryName = buffer.ToString();
 
 		// Drive entries are not needed here, but the array is still released so it does not leak.
-		string[] dummy1 = new String[AMLib.getArraySize(ptr1)];
-		AMLib.releaseArray(ptr1, dummy1.Length);
-		string[] files = AMLib.getArray(ptr2, buffer);
-		AMLib.releaseArray(ptr2, files.Length);
-		string[] folders = AMLib.getArray(ptr3, buffer);
-		AMLib.releaseArray(ptr3, folders.Length);
+		AMLib.releaseArray(pDrives, AMLib.getArraySize(pDrives));
+		string[] dirList = AMLib.getArray(pDirList, buffer);
+		AMLib.releaseArray(pDirList, dirList.Length);
+		string[] fileList = AMLib.getArray(pFileList, buffer);
+		AMLib.releaseArray(pFileList, fileList.Length);
 
-		return new DirInfo(directoryName, files, folders);
+		return new DirInfo(directoryName, dirList, fileList);
 	}
 
 	public AMConfig newConfig(FilePath filePath)

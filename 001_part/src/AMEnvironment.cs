@@ -56,11 +56,11 @@ public class AMEnvironment
     private string          _filePath;
     private string          _defaultMonitorHost = string.Empty;
     private ushort          _defaultMonitorPort = 0;
-    private byte            _defaultRPCType = 1;
+    private byte            _defaultRPCType = RPCType.TCP;
     private string          _envFile = string.Empty;
     private string          _dapFile = string.Empty;
     private bool            _isUserSecurityMode;
-    private string          _userName = "unauthenticated";
+    private string          _userName = AMConsts.NO_LOGIN_SECURITY;
     private string          _userPassword = string.Empty;
     private bool            _isMonitorSecurityMode;
     private string          _monitorPassword = string.Empty;

@@ -451,7 +451,7 @@ public class AMLib
   private static extern void amUtilClientGetFiles(
     IntPtr clientHandle, string driveLetter, string directory, 
     string fileFilter, StringBuilder path, out IntPtr pDrives, 
-    out IntPtr pDirList, out IntPtr pFieList, out uint status);
+    out IntPtr pDirList, out IntPtr pFileList, out uint status);
   #endregion
 
   /// <summary>
@@ -552,7 +552,7 @@ public class AMLib
     int status;
     // The user name "unauthenticated" is sent as an empty login and an empty password. Any other
     // user is sent with the stored name and password.
-    if (AMEnvironment.instance.userName == "unauthenticated")
+    if (AMEnvironment.instance.userName == AMConsts.NO_LOGIN_SECURITY)
       status = dce_setenv(AMEnvironment.instance.envFile, string.Empty, string.Empty);
     else
       status = dce_setenv(AMEnvironment.instance.envFile, AMEnvironment.instance.userName, AMEnvironment.instance.userPassword);
@@ -780,11 +780,11 @@ public class AMLib
     // The type is assigned before the status check, so the out values are already written when the
     // call throws.
     uint status;
-    uint _type;
-    amClientOpenConfiguration(clientHandle, cfgFile, out _type,
+    uint nativeType;
+    amClientOpenConfiguration(clientHandle, cfgFile, out nativeType,
       out isActive, out isLocked, out pEvtCmdList, out pBindings, out status);
 
-    configType = (byte) _type;
+    configType = (byte) nativeType;
 
     checkStatus(status, cfgFile);
   }
@@ -805,8 +805,8 @@ public class AMLib
     // When the close reports an interrupted configuration or an interrupted old viewer, this
     // viewer's active entry is released as well. The status of that release then replaces the
     // close status. An interrupted close therefore throws only if the release fails.
-    if (status == (uint)AMLibStatus.CONFIG_ACTIVE || 
-      status == (uint)AMLibStatus.NO_SESSION)
+    if (status == AMLibStatus.CONFIG_ACTIVE || 
+      status == AMLibStatus.NO_SESSION)
       amClientReleaseActiveConfiguration(clientHandle, cfgFile, out status);
 
     checkStatus(status, cfgFile);
@@ -927,25 +927,25 @@ public class AMLib
   /// </summary>
   public static void setClientInstanceVector(IntPtr vector, string[] array)
   {
-    setArrayElement(vector, array, (int) ServiceAttributes.HOST);
-    setArrayElement(vector, array, (int) ServiceAttributes.INTERFACENAME);
-    setArrayElement(vector, array, (int) ServiceAttributes.STARTDIR);
-    setArrayElement(vector, array, (int) ServiceAttributes.STARTCMD);
-    setArrayElement(vector, array, (int) ServiceAttributes.INSTTYPE);
-    setArrayElement(vector, array, (int) ServiceAttributes.BROKERKEY);
-    setArrayElement(vector, array, (int) ServiceAttributes.SERVERPWD);
-    setArrayElement(vector, array, (int) ServiceAttributes.INITDELAY);
-    setArrayElement(vector, array, (int) ServiceAttributes.REGDELAY);
-    setArrayElement(vector, array, (int) ServiceAttributes.PINGFUNCNAME);
-    setArrayElement(vector, array, (int) ServiceAttributes.PORT);
-    setArrayElement(vector, array, (int) ServiceAttributes.DAPENVNAME);
-    setArrayElement(vector, array, (int) ServiceAttributes.MAXRESTART);
-    setArrayElement(vector, array, (int) ServiceAttributes.SCHEDULE1);
-    setArrayElement(vector, array, (int) ServiceAttributes.SCHEDULE2);
-    setArrayElement(vector, array, (int) ServiceAttributes.DAPENVDIR);
-    setArrayElement(vector, array, (int) ServiceAttributes.ERRFILENAME);
-    setArrayElement(vector, array, (int) ServiceAttributes.ERRFILEDIR);
-    setArrayElement(vector, array, (int) ServiceAttributes.SVCGROUPNAME);
+    setArrayElement(vector, array, ServiceAttributes.HOST);
+    setArrayElement(vector, array, ServiceAttributes.INTERFACENAME);
+    setArrayElement(vector, array, ServiceAttributes.STARTDIR);
+    setArrayElement(vector, array, ServiceAttributes.STARTCMD);
+    setArrayElement(vector, array, ServiceAttributes.INSTTYPE);
+    setArrayElement(vector, array, ServiceAttributes.BROKERKEY);
+    setArrayElement(vector, array, ServiceAttributes.SERVERPWD);
+    setArrayElement(vector, array, ServiceAttributes.INITDELAY);
+    setArrayElement(vector, array, ServiceAttributes.REGDELAY);
+    setArrayElement(vector, array, ServiceAttributes.PINGFUNCNAME);
+    setArrayElement(vector, array, ServiceAttributes.PORT);
+    setArrayElement(vector, array, ServiceAttributes.DAPENVNAME);
+    setArrayElement(vector, array, ServiceAttributes.MAXRESTART);
+    setArrayElement(vector, array, ServiceAttributes.SCHEDULE1);
+    setArrayElement(vector, array, ServiceAttributes.SCHEDULE2);
+    setArrayElement(vector, array, ServiceAttributes.DAPENVDIR);
+    setArrayElement(vector, array, ServiceAttributes.ERRFILENAME);
+    setArrayElement(vector, array, ServiceAttributes.ERRFILEDIR);
+    setArrayElement(vector, array, ServiceAttributes.SVCGROUPNAME);
   }
 
   /// <summary>
@@ -954,40 +954,40 @@ public class AMLib
   /// </summary>
   public static void setClientFileVector(IntPtr vector, string[] array)
   {
-    setArrayElement(vector, array, (int) EnvFileAttributes.ACLFILE);
-    setArrayElement(vector, array, (int) EnvFileAttributes.ALLOWIP);
-    setArrayElement(vector, array, (int) EnvFileAttributes.BROKER);
-    setArrayElement(vector, array, (int) EnvFileAttributes.CLTIMEOUT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.SRVTIMEOUT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.DEBUGLEVEL);
-    setArrayElement(vector, array, (int) EnvFileAttributes.DEDICATED);
-    setArrayElement(vector, array, (int) EnvFileAttributes.DEDICATEDLOGFILE);
-    setArrayElement(vector, array, (int) EnvFileAttributes.EXPORT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.EXTSEARCH);
-    setArrayElement(vector, array, (int) EnvFileAttributes.LOCAL);
-    setArrayElement(vector, array, (int) EnvFileAttributes.LOG);
-    setArrayElement(vector, array, (int) EnvFileAttributes.LOGMAXSIZE);
-    setArrayElement(vector, array, (int) EnvFileAttributes.MSGBUF);
-    setArrayElement(vector, array, (int) EnvFileAttributes.NOFORWARD);
-    setArrayElement(vector, array, (int) EnvFileAttributes.PACKETSIZE);
-    setArrayElement(vector, array, (int) EnvFileAttributes.PWFILE);
-    setArrayElement(vector, array, (int) EnvFileAttributes.RECEIVETIMEOUT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.SECURE);
-    setArrayElement(vector, array, (int) EnvFileAttributes.SERVERNAME);
-    setArrayElement(vector, array, (int) EnvFileAttributes.SERVERPORT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.USERNAME);
-    setArrayElement(vector, array, (int) EnvFileAttributes.CLNTIMEOUT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.SO_LINGER);
-    setArrayElement(vector, array, (int) EnvFileAttributes.EXTCLIENT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.TRNASCRIPT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.CONNTIMEOUT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.LOCALE);
-    setArrayElement(vector, array, (int) EnvFileAttributes.THREADED);
-    setArrayElement(vector, array, (int) EnvFileAttributes.ASYNC_CLEANUP_DELAY);
-    setArrayElement(vector, array, (int) EnvFileAttributes.PACKET4NOFRAGMENT);
-    setArrayElement(vector, array, (int) EnvFileAttributes.TCP_NODELAY);
-    setArrayElement(vector, array, (int) EnvFileAttributes.MYIPADDRESS);
-    setArrayElement(vector, array, (int) EnvFileAttributes.DCE_IPV);
+    setArrayElement(vector, array, EnvFileAttributes.ACLFILE);
+    setArrayElement(vector, array, EnvFileAttributes.ALLOWIP);
+    setArrayElement(vector, array, EnvFileAttributes.BROKER);
+    setArrayElement(vector, array, EnvFileAttributes.CLTIMEOUT);
+    setArrayElement(vector, array, EnvFileAttributes.SRVTIMEOUT);
+    setArrayElement(vector, array, EnvFileAttributes.DEBUGLEVEL);
+    setArrayElement(vector, array, EnvFileAttributes.DEDICATED);
+    setArrayElement(vector, array, EnvFileAttributes.DEDICATEDLOGFILE);
+    setArrayElement(vector, array, EnvFileAttributes.EXPORT);
+    setArrayElement(vector, array, EnvFileAttributes.EXTSEARCH);
+    setArrayElement(vector, array, EnvFileAttributes.LOCAL);
+    setArrayElement(vector, array, EnvFileAttributes.LOG);
+    setArrayElement(vector, array, EnvFileAttributes.LOGMAXSIZE);
+    setArrayElement(vector, array, EnvFileAttributes.MSGBUF);
+    setArrayElement(vector, array, EnvFileAttributes.NOFORWARD);
+    setArrayElement(vector, array, EnvFileAttributes.PACKETSIZE);
+    setArrayElement(vector, array, EnvFileAttributes.PWFILE);
+    setArrayElement(vector, array, EnvFileAttributes.RECEIVETIMEOUT);
+    setArrayElement(vector, array, EnvFileAttributes.SECURE);
+    setArrayElement(vector, array, EnvFileAttributes.SERVERNAME);
+    setArrayElement(vector, array, EnvFileAttributes.SERVERPORT);
+    setArrayElement(vector, array, EnvFileAttributes.USERNAME);
+    setArrayElement(vector, array, EnvFileAttributes.CLNTIMEOUT);
+    setArrayElement(vector, array, EnvFileAttributes.SO_LINGER);
+    setArrayElement(vector, array, EnvFileAttributes.EXTCLIENT);
+    setArrayElement(vector, array, EnvFileAttributes.TRANSCRIPT);
+    setArrayElement(vector, array, EnvFileAttributes.CONNTIMEOUT);
+    setArrayElement(vector, array, EnvFileAttributes.LOCALE);
+    setArrayElement(vector, array, EnvFileAttributes.THREADED);
+    setArrayElement(vector, array, EnvFileAttributes.ASYNC_CLEANUP_DELAY);
+    setArrayElement(vector, array, EnvFileAttributes.PACKET4NOFRAGMENT);
+    setArrayElement(vector, array, EnvFileAttributes.TCP_NODELAY);
+    setArrayElement(vector, array, EnvFileAttributes.MYIPADDRESS);
+    setArrayElement(vector, array, EnvFileAttributes.DCE_IPV);
   }
 
   /// <summary>
@@ -1013,7 +1013,7 @@ public class AMLib
     amClientGetServiceIdentifierList(clientHandle, cfgFile, searchKey, searchData, out instanceCount, out status);
     // A missing server is treated as an empty list: the count becomes 0 and no exception is
     // thrown. All other failures throw.
-    if (status == (uint) AMLibStatus.NO_MATCH_IN_CFG)
+    if (status == AMLibStatus.NO_MATCH_IN_CFG)
     {
       instanceCount = 0;
       return;
@@ -1043,7 +1043,7 @@ public class AMLib
     uint status;
     amClientGetServerIdentifierList(clientHandle, cfgFile, searchKey, searchData, out instanceCount, out status);
     // A missing server gives a count of 0 rather than an exception, the same as the service list.
-    if (status == (uint) AMLibStatus.NO_MATCH_IN_CFG)
+    if (status == AMLibStatus.NO_MATCH_IN_CFG)
     {
       instanceCount = 0;
       return;
@@ -1095,10 +1095,10 @@ public class AMLib
     getArray(node.fileDatas, fileVector, node.fileDatas.Length, buffer);
 
     buffer.Length = 0;
-    buffer.Append(node.attributes[(int)ServiceAttributes.HOST]);
+    buffer.Append(node.attributes[ServiceAttributes.HOST]);
     buffer.Append(':');
-    buffer.Append(node.attributes[(int)ServiceAttributes.PORT]);
-    node.attributes[(int) ServiceAttributes.INTERFACENAME] = buffer.ToString();
+    buffer.Append(node.attributes[ServiceAttributes.PORT]);
+    node.attributes[ServiceAttributes.INTERFACENAME] = buffer.ToString();
   }
 
   /// <summary>
@@ -1115,9 +1115,9 @@ public class AMLib
     uint status;
     amClientLoadConfiguration(clientHandle, cfgFile, out status);
     
-    // ClientPidWritten is accepted as a successful load alongside Success. Every other status
+    // FILE_ALREADY_ACTIVE is accepted as a successful load alongside OK. Every other status
     // throws.
-    if (status != (uint) AMLibStatus.FILE_ALREADY_ACTIVE)
+    if (status != AMLibStatus.FILE_ALREADY_ACTIVE)
       checkStatus(status);
   }
 
@@ -1144,11 +1144,11 @@ public class AMLib
 
   public static void getDirectoryInfo(IntPtr clientHandle, string driveLetter, string directory,
     string fileFilter, StringBuilder path, out IntPtr pDrives, 
-    out IntPtr pDirList, out IntPtr pFieList)
+    out IntPtr pDirList, out IntPtr pFileList)
   {
     uint status;
     amUtilClientGetFiles(clientHandle, driveLetter, directory,
-      fileFilter, path, out pDrives, out pDirList, out pFieList, out status);
+      fileFilter, path, out pDrives, out pDirList, out pFileList, out status);
     // A failure is reported against the requested directory name.
     checkStatus(status, directory);
   }
@@ -1186,7 +1186,7 @@ public class AMLib
   /// </summary>
   private static void checkStatus(uint status, string arg)
   {
-    if ((uint) AMLibStatus.OK != status)
+    if (AMLibStatus.OK != status)
       throw new AMLibException(status, arg);
   }
 

@@ -9,7 +9,7 @@ public class AMMessage
   /// argument passed in.
   /// </summary>
   public const string BIND_PARAM = "%s";
-  public const string MESSSAGE_TITLE = "Appminder Viewer";
+  public const string MESSAGE_TITLE = "Appminder Viewer";
   public const string ERROR_TITLE = "Appminder Viewer Error";
   public const string INVALID_HOST = "An invalid hostname was specified.";
   public const string SAME_CONFIG_ALREADY_OPEN = "The configuration selected is already open.";
@@ -29,17 +29,17 @@ public class AMMessage
 
   public static void show(uint status)
   {
-    show(status, MESSSAGE_TITLE, MessageBoxIcon.Asterisk);
+    show(status, MESSAGE_TITLE, MessageBoxIcon.Asterisk);
   }
 
   public static void show(uint status, string arg)
   {
-    show(status, MESSSAGE_TITLE, arg, MessageBoxIcon.Asterisk);
+    show(status, MESSAGE_TITLE, arg, MessageBoxIcon.Asterisk);
   }
 
   public static void show(string message)
   {
-    show(message, MESSSAGE_TITLE, MessageBoxIcon.Asterisk);
+    show(message, MESSAGE_TITLE, MessageBoxIcon.Asterisk);
   }
 
   public static void show(uint status, string title, MessageBoxIcon icon)

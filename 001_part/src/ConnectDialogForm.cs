@@ -193,7 +193,6 @@ public class ConnectDialogForm : System.Windows.Forms.Form
             argPort = null;
             cmdConnect_Click(sender, e);
         }
-		return;
 	}
 
     private void cmdBrowse_Click(object sender, System.EventArgs e)
@@ -227,7 +226,7 @@ public class ConnectDialogForm : System.Windows.Forms.Form
 
             if (hostList.Length == 0)
             {
-                AMMessage.showError("No monitors were found in the name service selected.");
+                AMMessage.showError(AMMessage.NO_MONITORS_FOUND);
                 return;
             }
 
@@ -281,7 +280,7 @@ public class ConnectDialogForm : System.Windows.Forms.Form
 
             if (txtMonitorHost.TextLength == 0)
             {
-                AMMessage.showError("An invalid hostname was specified.");
+                AMMessage.showError(AMMessage.INVALID_HOST);
                 txtMonitorHost.Focus();
                 return;
             }
@@ -295,7 +294,7 @@ public class ConnectDialogForm : System.Windows.Forms.Form
             }
             catch (SystemException)
             {
-                AMMessage.showError(218107920u);
+                AMMessage.showError(AMLibStatus.INVALID_PORT);
                 txtMonitorPort.Focus();
                 return;
             }
@@ -463,7 +462,7 @@ public class ConnectDialogForm : System.Windows.Forms.Form
         {
             IntPtr pHostList;
             IntPtr pPortList;
-            int numEntries = AMLib.getMonitorList(out pHostList, out pPortList, 1);
+            int numEntries = AMLib.getMonitorList(out pHostList, out pPortList, RPCType.TCP);
             _hostList = new string[numEntries];
             _portList = new string[numEntries];
             // One scratch buffer is reused for both arrays: it starts at 32 characters and may

@@ -41,10 +41,7 @@ public sealed class EnvFileAttributes : FileAttributes {
     public const byte SO_LINGER          = 31;
     public const byte SENDTIMEOUT        = 32;
     public const byte EXTCLIENT          = 33;
-    /// <summary>
-    /// The name is kept exactly as spelled here, because callers refer to it by this identifier.
-    /// </summary>
-    public const byte TRNASCRIPT         = 34;
+    public const byte TRANSCRIPT         = 34;
     public const byte CONNTIMEOUT        = 35;
     public const byte LOCALE             = 36;
     public const byte THREADED           = 37;

@@ -198,7 +198,7 @@ public class MonitorForm : System.Windows.Forms.Form
 		this.Controls.Add(this.configTree);
 		this.Menu = this.mainMenu;
 		this.Name = "MonitorForm";
-		this.Text = AMMessage.MESSSAGE_TITLE;
+		this.Text = AMMessage.MESSAGE_TITLE;
 		this.ResumeLayout(false);
 	}
 
@@ -299,7 +299,7 @@ public class MonitorForm : System.Windows.Forms.Form
 	}
 
 	/// <summary>
-	/// Runs one command of the first commit's code; an AMException is shown, and gives false.
+	/// Runs one command; an AMException is shown, and gives false.
 	/// </summary>
 	private static bool command(MethodInvoker action)
 	{
@@ -331,7 +331,7 @@ public class MonitorForm : System.Windows.Forms.Form
 			if (f.ShowDialog(this) == DialogResult.OK)
 			{
 				_conn = f.connection;
-				this.Text = AMMessage.MESSSAGE_TITLE + " - " + _conn.host + ":" + _conn.port;
+				this.Text = AMMessage.MESSAGE_TITLE + " - " + _conn.host + ":" + _conn.port;
 			}
 		}
 	}
@@ -342,7 +342,7 @@ public class MonitorForm : System.Windows.Forms.Form
 			return;
 		command(delegate { _conn.close(false); });
 		_conn = null;
-		this.Text = AMMessage.MESSSAGE_TITLE;
+		this.Text = AMMessage.MESSAGE_TITLE;
 	}
 
 	private void mnuConnect_Click(object sender, System.EventArgs e)
@@ -354,7 +354,7 @@ public class MonitorForm : System.Windows.Forms.Form
 	{
 		if (_config != null)
 		{
-			if (MessageBox.Show(this, AMMessage.RESOURCES_ALLOC, AMMessage.MESSSAGE_TITLE,
+			if (MessageBox.Show(this, AMMessage.RESOURCES_ALLOC, AMMessage.MESSAGE_TITLE,
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 				return;
 			if (!closeConfig())
@@ -455,7 +455,7 @@ public class MonitorForm : System.Windows.Forms.Form
 		{
 			if (f.ShowDialog(this) != DialogResult.OK)
 				return;
-			if (f.exists && MessageBox.Show(this, AMMessage.ERROR_OVERWRITE, AMMessage.MESSSAGE_TITLE,
+			if (f.exists && MessageBox.Show(this, AMMessage.ERROR_OVERWRITE, AMMessage.MESSAGE_TITLE,
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 				return;
 			command(delegate
@@ -477,7 +477,7 @@ public class MonitorForm : System.Windows.Forms.Form
 			return true;
 		if (_changed)
 		{
-			switch (MessageBox.Show(this, AMMessage.NO_SAVE, AMMessage.MESSSAGE_TITLE,
+			switch (MessageBox.Show(this, AMMessage.NO_SAVE, AMMessage.MESSAGE_TITLE,
 				MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
 			{
 			case DialogResult.Cancel:

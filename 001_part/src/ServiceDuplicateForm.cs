@@ -28,17 +28,17 @@ using System.Windows.Forms;
 			this.cmdCancel.Click += new EventHandler(this.cmdCancel_Click);
 
 			// Edit copies, so Cancel leaves the node's arrays unchanged. The node needs at least
-			// 22 attributes and 18 file data entries.
+			// DAPENVNAME + 1 attributes and MSGBUF + 1 file data entries.
 			_attributes = new string[node.attributes.Length];
 			_fileDatas = new string[node.fileDatas.Length];
 			node.attributes.CopyTo(_attributes, 0);
 			node.fileDatas.CopyTo(_fileDatas, 0);
 
-			this.txtEnvFileName.Text = _attributes[21];
-			if (_fileDatas[14].Length == 0) {
+			this.txtEnvFileName.Text = _attributes[ServiceAttributes.DAPENVNAME];
+			if (_fileDatas[EnvFileAttributes.LOG].Length == 0) {
 				this.chkLogDisable.Checked = true;
 			} else {
-				this.txtLogFileName.Text = _fileDatas[14];
+				this.txtLogFileName.Text = _fileDatas[EnvFileAttributes.LOG];
 			}
 		}
 		
@@ -149,21 +149,21 @@ using System.Windows.Forms;
 				this.txtEnvFileName.Focus();
 				return;
 			}
-			// Disabling clears entries 14, 15 and 7 and sets 17 to "0". A log name left in the box
-			// is ignored.
+			// Disabling clears the log, its size and the debug levels and sets no message buffers. A
+			// log name left in the box is ignored.
 			if (this.chkLogDisable.Checked) {
-				_fileDatas[14] = string.Empty;
-				_fileDatas[15] = string.Empty;
-				_fileDatas[7] = string.Empty;
-				_fileDatas[17] = "0";
+				_fileDatas[EnvFileAttributes.LOG] = string.Empty;
+				_fileDatas[EnvFileAttributes.LOGMAXSIZE] = string.Empty;
+				_fileDatas[EnvFileAttributes.DEBUGLEVEL] = string.Empty;
+				_fileDatas[EnvFileAttributes.MSGBUF] = "0";
 			} else {
 				if (this.txtLogFileName.TextLength == 0) {
 					this.txtLogFileName.Focus();
 					return;
 				}
-				_fileDatas[14] = this.txtLogFileName.Text;
+				_fileDatas[EnvFileAttributes.LOG] = this.txtLogFileName.Text;
 			}
-			_attributes[21] = this.txtEnvFileName.Text;
+			_attributes[ServiceAttributes.DAPENVNAME] = this.txtEnvFileName.Text;
 			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Close();
 		}

@@ -53,16 +53,16 @@ public partial class ServiceEditForm : Form {
 			initAddrTransTab();
 
 			// A new service starts focus at the first field that its type needs: the command name
-			// for type 3, the host for type 1, the port for type 2.
+			// for a server instance, the host for a master broker, the port for a sub-broker.
 			if(_isNew) {
 				switch(_serviceType) {
-				  case 3:
+				  case ServiceType.SERVER_INSTANCE:
 					txtCmdName.Focus();
 					break;
-				  case 1:
+				  case ServiceType.MASTER_BROKER:
 					txtHost.Focus();
 					break;
-				  case 2:
+				  case ServiceType.SUB_BROKER:
 					txtPort.Focus();
 					break;
 				}
@@ -116,8 +116,8 @@ public partial class ServiceEditForm : Form {
 		}
 		cmd.Append(txtEnvFileName.Text);
 
-		// Only type 2 takes the port on the command line, as " -p <port>".
-		if(_serviceType == 2) {
+		// Only a sub-broker takes the port on the command line, as " -p <port>".
+		if(_serviceType == ServiceType.SUB_BROKER) {
 			cmd.Append(" -p ");
 			cmd.Append(txtPort.Text);
 		}
@@ -246,7 +246,7 @@ public partial class ServiceEditForm : Form {
 		bool isCheck = chkSecure.Checked;
 
 		txtAllowIP.ReadOnly = !isCheck;
-		if(_serviceType == 3) {
+		if(_serviceType == ServiceType.SERVER_INSTANCE) {
 			txtUserName.ReadOnly = !isCheck;
 			txtServPwd.ReadOnly = !isCheck;
 		}
@@ -286,7 +286,7 @@ public partial class ServiceEditForm : Form {
 		// Removal needs an explicit selection, unlike the other lists, which fall back to the
 		// first item.
 		if(brokerList.SelectedItem == null) {
-			AMMessage.showError("The primary broker for a service cannot be removed.");
+			AMMessage.showError(AMMessage.NO_REMOVE_PRIMARY_BROK);
 			return;
 		}
 		brokerList.Items.RemoveAt(brokerList.SelectedIndex);
@@ -328,7 +328,7 @@ public partial class ServiceEditForm : Form {
 
 	/// <summary>
 	/// The schedule being edited is saved into _attributes before the selection is cleared.
-	/// _currentSchedule 0 then means no schedule is bound to the controls.
+	/// _currentSchedule NOSCHEDULE then means no schedule is bound to the controls.
 	/// </summary>
 	private void optSchedDisable_CheckedChanged(object sender, System.EventArgs e) {
 		if(optSchedDisable.Checked) {
@@ -339,7 +339,7 @@ public partial class ServiceEditForm : Form {
 			// store current values to attributes
 			scheduleTabToAttributeString();
 
-			_currentSchedule = 0;
+			_currentSchedule = NOSCHEDULE;
 		} else {
 			frmSchedSelect.Enabled = true;
 		}
@@ -368,9 +368,9 @@ public partial class ServiceEditForm : Form {
 			// update values in controls
 			scheduleTabToAttributeString();
 
-			_currentSchedule = 1;
+			_currentSchedule = SCHEDULE1;
 			// update controls' contents
-			attributeStringToScheduleTab(_attributes[25]);
+			attributeStringToScheduleTab(_attributes[ServiceAttributes.SCHEDULE1]);
 		}
 	}
 
@@ -380,9 +380,9 @@ public partial class ServiceEditForm : Form {
 			// update values in controls
 			scheduleTabToAttributeString();
 
-			_currentSchedule = 2;
+			_currentSchedule = SCHEDULE2;
 			// update controls' contents
-			attributeStringToScheduleTab(_attributes[26]);
+			attributeStringToScheduleTab(_attributes[ServiceAttributes.SCHEDULE2]);
 		}
 	}
 
@@ -767,12 +767,12 @@ public partial class ServiceEditForm : Form {
 		DataRow prevRow = tblTrans.Rows[prevIndex];
 		DataRow row = tblTrans.Rows[index];
 		// The from/to pair moves as a unit, so a translation entry never splits across rows.
-		object tempIP = prevRow[colTransIpFrom];
-		object tempIP2 = prevRow[colTransIpTo];
+		object tempIpFrom = prevRow[colTransIpFrom];
+		object tempIpTo = prevRow[colTransIpTo];
 		prevRow[colTransIpFrom] = row[colTransIpFrom];
 		prevRow[colTransIpTo] = row[colTransIpTo];
-		row[colTransIpFrom] = tempIP;
-		row[colTransIpTo] = tempIP2;
+		row[colTransIpFrom] = tempIpFrom;
+		row[colTransIpTo] = tempIpTo;
 
 		grdTrans.CurrentCell = grdTrans[0, prevIndex];
 		lblSeqTrans.Text = prevRow[colTransSeq].ToString();
@@ -790,12 +790,12 @@ public partial class ServiceEditForm : Form {
 
 		DataRow row = tblTrans.Rows[index];
 		DataRow nextRow = tblTrans.Rows[nextIndex];
-		object tempIP = row[colTransIpFrom];
-		object tempIP2 = row[colTransIpTo];
+		object tempIpFrom = row[colTransIpFrom];
+		object tempIpTo = row[colTransIpTo];
 		row[colTransIpFrom] = nextRow[colTransIpFrom];
 		row[colTransIpTo] = nextRow[colTransIpTo];
-		nextRow[colTransIpFrom] = tempIP;
-		nextRow[colTransIpTo] = tempIP2;
+		nextRow[colTransIpFrom] = tempIpFrom;
+		nextRow[colTransIpTo] = tempIpTo;
 
 		grdTrans.CurrentCell = grdTrans[0, nextIndex];
 		lblSeqTrans.Text = nextRow[colTransSeq].ToString();
@@ -830,8 +830,8 @@ public partial class ServiceEditForm : Form {
 			commitAddrTransTab();
 
 			// items commonly initialized
-			_attributes[5] = "TCP";
-			_attributes[10] = "dce_ping";
+			_attributes[ServiceAttributes.INSTTYPE] = InstType.TCP;
+			_attributes[ServiceAttributes.PINGFUNCNAME] = "dce_ping";
 
 			this.DialogResult = DialogResult.OK;
 			this.Close();
@@ -851,9 +851,9 @@ public partial class ServiceEditForm : Form {
 
 	private void initGeneralTab() {
 		// host name
-		txtHost.Text = _attributes[0];
+		txtHost.Text = _attributes[ServiceAttributes.HOST];
 
-		bool isService = _serviceType == 3;
+		bool isService = _serviceType == ServiceType.SERVER_INSTANCE;
 		string str;
 
 		// port number
@@ -861,11 +861,11 @@ public partial class ServiceEditForm : Form {
 			chkExpPort.Checked = true;
 			txtPort.Text = string.Empty;
 		} else {
-			str = _fileDatas[25];
+			str = _fileDatas[EnvFileAttributes.SERVERPORT];
 			// An empty value and "0" both count as unset. The file value wins; the attribute port
-			// is used next, but never for type 3.
+			// is used next, but never for a server instance.
 			if(str.Length == 0 || str == "0") {
-				str = _attributes[12];
+				str = _attributes[ServiceAttributes.PORT];
 				if(isService
 					|| str.Length == 0 || str == "0")
 				{
@@ -883,7 +883,7 @@ public partial class ServiceEditForm : Form {
 
 		// start command
 		// get arguments
-		str = _attributes[3];
+		str = _attributes[ServiceAttributes.STARTCMD];
 		// The command name is the text up to the first space. The options are whatever
 		// AMLib.findExtraArgs places after it, and that is empty when it returns the full length.
 		int spc = str.IndexOf(' ');
@@ -901,28 +901,28 @@ public partial class ServiceEditForm : Form {
 		txtStartCmd.Text = str;	// start command
 
 		// interface name
-		if(_serviceType == 3) {
-			txtInterfaceName.Text = _attributes[1];
+		if(_serviceType == ServiceType.SERVER_INSTANCE) {
+			txtInterfaceName.Text = _attributes[ServiceAttributes.INTERFACENAME];
 		} else {
-			// Types other than 3 always use this fixed interface name.
+			// Brokers always use this fixed interface name.
 			txtInterfaceName.Text = "TORLAFENBroker";
 		}
 
 		// check use variable name service
-		chkVarNameSvr.Checked = _fileDatas[24].Length > 0;
+		chkVarNameSvr.Checked = _fileDatas[EnvFileAttributes.SERVERNAME].Length > 0;
 
 		// other directories and file name for environment variable
-		txtStartDir.Text = _attributes[2];
-		txtEnvFileName.Text = _attributes[21];
-		txtEnvFileDir.Text = _attributes[27];
+		txtStartDir.Text = _attributes[ServiceAttributes.STARTDIR];
+		txtEnvFileName.Text = _attributes[ServiceAttributes.DAPENVNAME];
+		txtEnvFileDir.Text = _attributes[ServiceAttributes.DAPENVDIR];
 	}
 
 	private void initFileTab() {
-		txtErrFileName.Text = _attributes[28];
-		txtErrFileDir.Text = _attributes[29];
+		txtErrFileName.Text = _attributes[ServiceAttributes.ERRFILENAME];
+		txtErrFileDir.Text = _attributes[ServiceAttributes.ERRFILEDIR];
 
 		// log file name
-		string fileName = _fileDatas[14];
+		string fileName = _fileDatas[EnvFileAttributes.LOG];
 		// A new service, or a stored log file name, means logging is on. The debug levels are
 		// stored as "normal,error", and are applied only when the comma is present.
 		if(_isNew || fileName.Length > 0) {
@@ -930,7 +930,7 @@ public partial class ServiceEditForm : Form {
 			txtLogFileName.Text = fileName;
 
 			// debug level
-			string strLevel = _fileDatas[7];
+			string strLevel = _fileDatas[EnvFileAttributes.DEBUGLEVEL];
 			int commaIndex = strLevel.IndexOf(',');
 			if(commaIndex >= 0) {
 				cmbDbgLvNor.SelectedItem =
@@ -940,7 +940,7 @@ public partial class ServiceEditForm : Form {
 			}
 			try {
 				numLogMaxSize.Value = decimal.Parse(
-					_fileDatas[15]);
+					_fileDatas[EnvFileAttributes.LOGMAXSIZE]);
 			} catch(SystemException) {
 				// Unparsable values fall back to 1000000 for the log size and 0 for the message
 				// buffer.
@@ -948,7 +948,7 @@ public partial class ServiceEditForm : Form {
 			}
 			try {
 				numEnvMsgBuf.Value = decimal.Parse(
-					_fileDatas[17]);
+					_fileDatas[EnvFileAttributes.MSGBUF]);
 			} catch(SystemException) {
 				numEnvMsgBuf.Value = 0;
 			}
@@ -958,13 +958,13 @@ public partial class ServiceEditForm : Form {
 	}
 
 	private void initNameServTab() {
-		chkLocalServer.Checked = _fileDatas[13]
+		chkLocalServer.Checked = _fileDatas[EnvFileAttributes.LOCAL]
 			== "1";
 
 		int spIndex, i;
 
 		// broker list
-		string brokers = _fileDatas[3];
+		string brokers = _fileDatas[EnvFileAttributes.BROKER];
 		// The list is stored as space-separated entries. Runs of spaces produce no empty items,
 		// and the last entry has no trailing space.
 		for(i = 0; i < brokers.Length;) {
@@ -985,7 +985,7 @@ public partial class ServiceEditForm : Form {
 		cmdRemBrokerList.Enabled = brokerList.Items.Count > 0;
 
 		// non forward interface name list
-		string nonFwdIfName = _fileDatas[18];
+		string nonFwdIfName = _fileDatas[EnvFileAttributes.NOFORWARD];
 		for(i = 0; i < nonFwdIfName.Length;) {
 			spIndex = nonFwdIfName.IndexOf(' ', i);
 			if(spIndex == -1) {
@@ -1010,11 +1010,11 @@ public partial class ServiceEditForm : Form {
 
 		// expanded search
 		chkExtSearch.Checked =
-			_fileDatas[11] == "1";
+			_fileDatas[EnvFileAttributes.EXTSEARCH] == "1";
 		chkExtSearch_CheckedChanged(null, null);
 
 		// expand broker list
-		string expandBrokers = _fileDatas[10];
+		string expandBrokers = _fileDatas[EnvFileAttributes.EXPORT];
 		for(i = 0; i < expandBrokers.Length;) {
 			spIndex = expandBrokers.IndexOf(' ', i);
 			if(spIndex == -1) {
@@ -1035,7 +1035,7 @@ public partial class ServiceEditForm : Form {
 	}
 
 	private void initRPCTab() {
-		string strPacketSize = _fileDatas[19];
+		string strPacketSize = _fileDatas[EnvFileAttributes.PACKETSIZE];
 		// An empty stored value means the default box is checked. Otherwise a value that fails to
 		// parse keeps the control's existing value.
 		if(!(chkPacketSizeDef.Checked = strPacketSize.Length == 0)) {
@@ -1046,7 +1046,7 @@ public partial class ServiceEditForm : Form {
 			}
 		}
 
-		string strRecvTimeout = _fileDatas[21];
+		string strRecvTimeout = _fileDatas[EnvFileAttributes.RECEIVETIMEOUT];
 		if(!(chkRecvTimeoutDef.Checked = strRecvTimeout.Length == 0)) {
 			try {
 				numRecvTimeout.Value = decimal.Parse(strRecvTimeout);
@@ -1055,7 +1055,7 @@ public partial class ServiceEditForm : Form {
 			}
 		}
 
-		string strServerTimeout = _fileDatas[5];
+		string strServerTimeout = _fileDatas[EnvFileAttributes.SRVTIMEOUT];
 		if(!(chkServerTimeoutDef.Checked = strServerTimeout.Length == 0)) {
 			try {
 				numServerTimeout.Value = decimal.Parse(strServerTimeout);
@@ -1065,7 +1065,7 @@ public partial class ServiceEditForm : Form {
 			}
 		}
 
-		string strServListTimeout = _fileDatas[4];
+		string strServListTimeout = _fileDatas[EnvFileAttributes.CLTIMEOUT];
 		if(!(chkServListTimeoutDef.Checked =
 			strServListTimeout.Length == 0))
 		{
@@ -1079,7 +1079,7 @@ public partial class ServiceEditForm : Form {
 		}
 
 		// CLN timeout
-		string strClnTimeout = _fileDatas[29];
+		string strClnTimeout = _fileDatas[EnvFileAttributes.CLNTIMEOUT];
 		if(!(chkClnTimeoutDef.Checked =
 			strClnTimeout.Length == 0))
 		{
@@ -1092,7 +1092,7 @@ public partial class ServiceEditForm : Form {
 		}
 
 		// Connect timeout
-		string strConnTimeout = _fileDatas[35];
+		string strConnTimeout = _fileDatas[EnvFileAttributes.CONNTIMEOUT];
 		if(!(chkConnTimeoutDef.Checked =
 			strConnTimeout.Length == 0))
 		{
@@ -1104,13 +1104,13 @@ public partial class ServiceEditForm : Form {
 			}
 		}
 
-		txtLocale.Text = _fileDatas[36];
+		txtLocale.Text = _fileDatas[EnvFileAttributes.LOCALE];
 	}
 
 	private void initDedicatedTab() {
 		// dedicated connection
 		string strDedicatedConnection =
-			_fileDatas[8];
+			_fileDatas[EnvFileAttributes.DEDICATED];
 		// A stored count turns dedicated connections on; an empty value leaves them off.
 		if(chkDedicated.Checked = strDedicatedConnection.Length > 0) {
 			try {
@@ -1122,18 +1122,18 @@ public partial class ServiceEditForm : Form {
 		}
 
 		// dedicated log
-		chkDedicatedLog.Checked = _fileDatas[9]
+		chkDedicatedLog.Checked = _fileDatas[EnvFileAttributes.DEDICATEDLOGFILE]
 			== "1";
 
-		string strServerThreaded = _fileDatas[37];
-		// Threading is on when a thread value is stored. Values 1024 and 3600 are treated as the
-		// defaults, so only other values clear the default boxes and enable the numeric fields.
+		string strServerThreaded = _fileDatas[EnvFileAttributes.THREADED];
+		// Threading is on when a thread value is stored. Values equal to the defaults leave the
+		// default boxes checked, so only other values clear them and enable the numeric fields.
 		if(optThreaded.Checked = strServerThreaded.Length > 0) {
 			try {
 				decimal threaded =
 					decimal.Parse(strServerThreaded);
 				numThreaded.Value = threaded;
-				if(threaded != 1024) {
+				if(threaded != DCE_THREADED_DEFAULT) {
 					chkThreadedDef.Checked = false;
 					numThreaded.Enabled = true;
 				}
@@ -1145,11 +1145,11 @@ public partial class ServiceEditForm : Form {
 				// The cleanup delay is read only when threading is on, and it is parsed
 				// independently, so a bad thread value does not block it.
 				strServerThreaded =
-					_fileDatas[38];
+					_fileDatas[EnvFileAttributes.ASYNC_CLEANUP_DELAY];
 				decimal cleanupDelay =
 					decimal.Parse(strServerThreaded);
 				numCleanupDelay.Value = cleanupDelay;
-				if(cleanupDelay != 3600) {
+				if(cleanupDelay != DCE_ASYNC_CLEANUP_DELAY_DEFAULT) {
 					chkCleanupDelayDef.Checked = false;
 					numCleanupDelay.Enabled = true;
 				}

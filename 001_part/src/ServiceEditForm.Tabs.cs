@@ -16,13 +16,13 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	    string masterBrokerIPV = parent.getMasterBrokerIPV();
 	    
-	    chkPacket4NoFragment.Checked = _fileDatas[(int)EnvFileAttributes.PACKET4NOFRAGMENT] == "1";
-	    chkTCPNoDelay.Checked = _fileDatas[(int)EnvFileAttributes.TCP_NODELAY] == "1";
+	    chkPacket4NoFragment.Checked = _fileDatas[EnvFileAttributes.PACKET4NOFRAGMENT] == "1";
+	    chkTCPNoDelay.Checked = _fileDatas[EnvFileAttributes.TCP_NODELAY] == "1";
 
-	    if (_fileDatas[(int)EnvFileAttributes.DCE_IPV] == "6")
+	    if (_fileDatas[EnvFileAttributes.DCE_IPV] == "6")
 	    {
 		chkIPv6.Checked = true;
-		if (_serviceType == 2)
+		if (_serviceType == ServiceType.SUB_BROKER)
 		{
 		    chkIPv6.Enabled = false;
 		}
@@ -41,11 +41,10 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    // A parse failure skips the linger value, leaving its controls as they were.
 	    try
 	    {
-		string so_linger = _fileDatas[(int)EnvFileAttributes.SO_LINGER];
-		decimal tmp = decimal.Parse(so_linger);
-		durationSOLinger.Value = tmp;
+		decimal soLinger = decimal.Parse(_fileDatas[EnvFileAttributes.SO_LINGER]);
+		durationSOLinger.Value = soLinger;
 		// A non-default linger value unchecks the default box and enables manual entry.
-		if (tmp != DCE_SO_LINGER_DEFAULT)
+		if (soLinger != DCE_SO_LINGER_DEFAULT)
 		{
 		    chkSOLinger.Checked = false;
 		    durationSOLinger.Enabled = true;
@@ -54,51 +53,51 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    catch (SystemException)
 	    {
 	    }
-	    txtMyIPAddress.Text = _fileDatas[(int)EnvFileAttributes.MYIPADDRESS];
+	    txtMyIPAddress.Text = _fileDatas[EnvFileAttributes.MYIPADDRESS];
 	}
 
 	private void initSecurityTab()
 	{
-	    // Assigns and tests in one step: the box is checked exactly when CONN_SECURE is "1".
-	    if (chkSecure.Checked = (_fileDatas[(int)EnvFileAttributes.SECURE] == "1"))
+	    // Assigns and tests in one step: the box is checked exactly when SECURE is "1".
+	    if (chkSecure.Checked = (_fileDatas[EnvFileAttributes.SECURE] == "1"))
 	    {
-		txtBrokerKey.Text = _attributes[(int)ServiceAttributes.BROKERKEY];
+		txtBrokerKey.Text = _attributes[ServiceAttributes.BROKERKEY];
 		if (_serviceType == ServiceType.SERVER_INSTANCE)
 		{
-		    txtUserName.Text = _fileDatas[(int)EnvFileAttributes.USERNAME];
+		    txtUserName.Text = _fileDatas[EnvFileAttributes.USERNAME];
 		}
 		else
 		{
-		    txtPwdFile.Text = _fileDatas[(int)EnvFileAttributes.PWFILE];
-		    txtAclFile.Text = _fileDatas[(int)EnvFileAttributes.ACLFILE];
+		    txtPwdFile.Text = _fileDatas[EnvFileAttributes.PWFILE];
+		    txtAclFile.Text = _fileDatas[EnvFileAttributes.ACLFILE];
 		}
 	    }
 
 	    try
 	    {
-		numRegDelay.Value = decimal.Parse(_attributes[(int)ServiceAttributes.REGDELAY]);
+		numRegDelay.Value = decimal.Parse(_attributes[ServiceAttributes.REGDELAY]);
 	    }
 	    catch (SystemException)
 	    {
 	    }
 	    try
 	    {
-		numInitDelay.Value = decimal.Parse(_attributes[(int)ServiceAttributes.INITDELAY]);
+		numInitDelay.Value = decimal.Parse(_attributes[ServiceAttributes.INITDELAY]);
 	    }
 	    catch (SystemException)
 	    {
 	    }
 
-	    decimal tmp;
+	    decimal maxRestart;
 	    try
 	    {
-		tmp = decimal.Parse(_attributes[(int)ServiceAttributes.MAXRESTART]);
+		maxRestart = decimal.Parse(_attributes[ServiceAttributes.MAXRESTART]);
 		// int.MaxValue or -1 both mean unlimited restarts; on commit, unlimited is always written
 		// as int.MaxValue.
-		chkRestartAlways.Checked = (tmp == int.MaxValue) || (tmp == -1);
+		chkRestartAlways.Checked = (maxRestart == int.MaxValue) || (maxRestart == -1);
 		if (!chkRestartAlways.Checked)
 		{
-		    numMaxRestart.Value = tmp;
+		    numMaxRestart.Value = maxRestart;
 		}
 	    }
 	    catch (SystemException)
@@ -110,12 +109,12 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void initScheduleTab()
 	{
-	    string value = _attributes[(int)ServiceAttributes.SCHEDULE1];
+	    string value = _attributes[ServiceAttributes.SCHEDULE1];
 	    // A stored schedule of the wrong length is replaced with the default string so later
 	    // fixed-position parsing has the expected layout.
 	    if (value.Length != SCHEDULE_STR_LEN)
 	    {
-		_attributes[(int)ServiceAttributes.SCHEDULE1] = DEFAULT_SCHEDULE_STR;
+		_attributes[ServiceAttributes.SCHEDULE1] = DEFAULT_SCHEDULE_STR;
 		optSchedDisable.Checked = true;
 	    }
 	    else
@@ -124,23 +123,23 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		// is treated as disabled.
 		switch (value[0])
 		{
-		case '1':
+		case Schedule.ENABLE1:
 		    optSchedEnable1.Checked = true;
 		    break;
-		case '2':
+		case Schedule.ENABLE2:
 		    optSchedEnable2.Checked = true;
 		    break;
-		case '0':
+		case Schedule.DISABLE:
 		default:
 		    optSchedDisable.Checked = true;
 		    break;
 		}
 	    }
 
-	    value = _attributes[(int)ServiceAttributes.SCHEDULE2];
+	    value = _attributes[ServiceAttributes.SCHEDULE2];
 	    if (value.Length != SCHEDULE_STR_LEN)
 	    {
-		_attributes[(int)ServiceAttributes.SCHEDULE2] = DEFAULT_SCHEDULE_STR;
+		_attributes[ServiceAttributes.SCHEDULE2] = DEFAULT_SCHEDULE_STR;
 	    }
 	}
 
@@ -153,7 +152,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    StringBuilder buf = new StringBuilder(15, 15);
 	    DataRow row = null;
 	    int pos = 0;
-	    string strExt = _fileDatas[(int)EnvFileAttributes.EXTCLIENT];
+	    string strExt = _fileDatas[EnvFileAttributes.EXTCLIENT];
 	    while (pos < strExt.Length)
 	    {
 		pos = readNextIPFromIPTableString(buf, strExt, pos);
@@ -174,7 +173,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	    bool isFrom = true;
 	    pos = 0;
-	    string strTrans = _fileDatas[(int)EnvFileAttributes.TRNASCRIPT];
+	    string strTrans = _fileDatas[EnvFileAttributes.TRANSCRIPT];
 	    while (pos < strTrans.Length)
 	    {
 		pos = readNextIPFromIPTableString(buf, strTrans, pos);
@@ -204,15 +203,15 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void initAttributesForServerInstance(ServiceNode parent)
 	{
-	    _attributes[(int)ServiceAttributes.HOST] = parent.attributes[(int)ServiceAttributes.HOST];
-	    _attributes[(int)ServiceAttributes.SVCGROUPNAME] = parent.attributes[(int)ServiceAttributes.HOST] + ','
-		+ parent.attributes[(int)ServiceAttributes.PORT];
-	    _fileDatas[(int)EnvFileAttributes.SECURE] = parent.fileDatas[(int)EnvFileAttributes.SECURE];
+	    _attributes[ServiceAttributes.HOST] = parent.attributes[ServiceAttributes.HOST];
+	    _attributes[ServiceAttributes.SVCGROUPNAME] = parent.attributes[ServiceAttributes.HOST] + ','
+		+ parent.attributes[ServiceAttributes.PORT];
+	    _fileDatas[EnvFileAttributes.SECURE] = parent.fileDatas[EnvFileAttributes.SECURE];
 	    // The new instance's name service points at its parent's host and port as "host,port".
-	    _fileDatas[(int)EnvFileAttributes.BROKER] = _attributes[(int)ServiceAttributes.SVCGROUPNAME];
-	    fileDatas[(int)EnvFileAttributes.DCE_IPV] = parent.fileDatas[(int)EnvFileAttributes.DCE_IPV];
+	    _fileDatas[EnvFileAttributes.BROKER] = _attributes[ServiceAttributes.SVCGROUPNAME];
+	    fileDatas[EnvFileAttributes.DCE_IPV] = parent.fileDatas[EnvFileAttributes.DCE_IPV];
 
-	    if (_fileDatas[(int)EnvFileAttributes.DCE_IPV] != "6")
+	    if (_fileDatas[EnvFileAttributes.DCE_IPV] != "6")
 	    {
 		chkIPv6.Enabled = false;
 	    }
@@ -220,30 +219,30 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void initAttributesForMasterBroker()
 	{
-	    _attributes[(int)ServiceAttributes.STARTCMD] = "broker -e ";
-	    _attributes[(int)ServiceAttributes.DAPENVNAME] = "broker.env";
-	    _attributes[(int)ServiceAttributes.ERRFILENAME] = "broker.err";
-	    _fileDatas[(int)EnvFileAttributes.LOG] = "broker.log";
+	    _attributes[ServiceAttributes.STARTCMD] = AMConsts.BROKER_CMD;
+	    _attributes[ServiceAttributes.DAPENVNAME] = "broker.env";
+	    _attributes[ServiceAttributes.ERRFILENAME] = "broker.err";
+	    _fileDatas[EnvFileAttributes.LOG] = "broker.log";
 	}
 
 	private void initAttributesForSubBroker(ServiceNode parent)
 	{
-	    _attributes[(int)ServiceAttributes.HOST] = parent.attributes[(int)ServiceAttributes.HOST];
-	    _attributes[(int)ServiceAttributes.STARTCMD] = "broker -e ";
-	    _attributes[(int)ServiceAttributes.SVCGROUPNAME] = parent.attributes[(int)ServiceAttributes.HOST] + ','
-				+ parent.attributes[(int)ServiceAttributes.PORT];
-	    _attributes[(int)ServiceAttributes.STARTDIR] = parent.attributes[(int)ServiceAttributes.STARTDIR];
-	    _attributes[(int)ServiceAttributes.DAPENVDIR] = parent.attributes[(int)ServiceAttributes.STARTDIR];
-	    _attributes[(int)ServiceAttributes.ERRFILEDIR] = parent.attributes[(int)ServiceAttributes.STARTDIR];
-	    _attributes[(int)ServiceAttributes.DAPENVNAME] = "sbroker.env";
-	    _attributes[(int)ServiceAttributes.ERRFILENAME] = "sbroker.err";
-	    _fileDatas[(int)EnvFileAttributes.LOG] = "sbroker.log";
-	    _fileDatas[(int)EnvFileAttributes.BROKER] = _attributes[(int)ServiceAttributes.SVCGROUPNAME];
-	    _fileDatas[(int)EnvFileAttributes.SECURE] = parent.fileDatas[(int)EnvFileAttributes.SECURE];
-	    fileDatas[(int)EnvFileAttributes.DCE_IPV] = parent.fileDatas[(int)EnvFileAttributes.DCE_IPV];
+	    _attributes[ServiceAttributes.HOST] = parent.attributes[ServiceAttributes.HOST];
+	    _attributes[ServiceAttributes.STARTCMD] = AMConsts.BROKER_CMD;
+	    _attributes[ServiceAttributes.SVCGROUPNAME] = parent.attributes[ServiceAttributes.HOST] + ','
+				+ parent.attributes[ServiceAttributes.PORT];
+	    _attributes[ServiceAttributes.STARTDIR] = parent.attributes[ServiceAttributes.STARTDIR];
+	    _attributes[ServiceAttributes.DAPENVDIR] = parent.attributes[ServiceAttributes.STARTDIR];
+	    _attributes[ServiceAttributes.ERRFILEDIR] = parent.attributes[ServiceAttributes.STARTDIR];
+	    _attributes[ServiceAttributes.DAPENVNAME] = "sbroker.env";
+	    _attributes[ServiceAttributes.ERRFILENAME] = "sbroker.err";
+	    _fileDatas[EnvFileAttributes.LOG] = "sbroker.log";
+	    _fileDatas[EnvFileAttributes.BROKER] = _attributes[ServiceAttributes.SVCGROUPNAME];
+	    _fileDatas[EnvFileAttributes.SECURE] = parent.fileDatas[EnvFileAttributes.SECURE];
+	    fileDatas[EnvFileAttributes.DCE_IPV] = parent.fileDatas[EnvFileAttributes.DCE_IPV];
 
 	    // Sub-brokers inherit the parent's network type, and the IPv6 box is always disabled.
-	    if (_fileDatas[(int)EnvFileAttributes.DCE_IPV] == "6")
+	    if (_fileDatas[EnvFileAttributes.DCE_IPV] == "6")
 	    {
 		chkIPv6.Checked = true;
 		chkIPv6.Enabled = false;
@@ -256,13 +255,13 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 
 	private void commitGeneralTab()
 	{
-	    _attributes[(int)ServiceAttributes.HOST] = txtHost.Text;
+	    _attributes[ServiceAttributes.HOST] = txtHost.Text;
 	    
-	    _attributes[(int)ServiceAttributes.STARTDIR] = txtStartDir.Text;
-	    _attributes[(int)ServiceAttributes.STARTCMD] = txtStartCmd.Text;
+	    _attributes[ServiceAttributes.STARTDIR] = txtStartDir.Text;
+	    _attributes[ServiceAttributes.STARTCMD] = txtStartCmd.Text;
 
-	    _attributes[(int)ServiceAttributes.DAPENVNAME] = txtEnvFileName.Text;
-	    _attributes[(int)ServiceAttributes.DAPENVDIR] = txtEnvFileDir.Text;
+	    _attributes[ServiceAttributes.DAPENVNAME] = txtEnvFileName.Text;
+	    _attributes[ServiceAttributes.DAPENVDIR] = txtEnvFileDir.Text;
 	    
 	    if (_serviceType == ServiceType.SERVER_INSTANCE)
 	    {
@@ -272,19 +271,19 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		// <PORT>
 		if (chkExpPort.Checked)
 		{
-		    _attributes[(int)ServiceAttributes.PORT] = txtPort.Text;
-		    _fileDatas[(int)EnvFileAttributes.SERVERPORT] = txtPort.Text;
+		    _attributes[ServiceAttributes.PORT] = txtPort.Text;
+		    _fileDatas[EnvFileAttributes.SERVERPORT] = txtPort.Text;
 		}
 		else
 		{
 		    // With no explicit port, both the attribute and the file entry are cleared.
-		    _attributes[(int)ServiceAttributes.PORT] = String.Empty;
-		    _fileDatas[(int)EnvFileAttributes.SERVERPORT] = String.Empty;
+		    _attributes[ServiceAttributes.PORT] = String.Empty;
+		    _fileDatas[EnvFileAttributes.SERVERPORT] = String.Empty;
 		}
 	    
 		// <INTERFACE_NAME>
-		_attributes[(int)ServiceAttributes.INTERFACENAME] = txtInterfaceName.Text;
-		_fileDatas[(int)EnvFileAttributes.SERVERNAME] = (chkVarNameSvr.Checked) ? txtInterfaceName.Text : String.Empty;
+		_attributes[ServiceAttributes.INTERFACENAME] = txtInterfaceName.Text;
+		_fileDatas[EnvFileAttributes.SERVERNAME] = (chkVarNameSvr.Checked) ? txtInterfaceName.Text : String.Empty;
 	    }
 	    else
 	    {
@@ -292,36 +291,36 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		//
 
 		// <PORT>
-		_attributes[(int)ServiceAttributes.PORT] = txtPort.Text;
-		_fileDatas[(int)EnvFileAttributes.SERVERPORT] = String.Empty;
+		_attributes[ServiceAttributes.PORT] = txtPort.Text;
+		_fileDatas[EnvFileAttributes.SERVERPORT] = String.Empty;
 	    
 		// <INTERFACE_NAME>
-		_attributes[(int)ServiceAttributes.INTERFACENAME] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.SERVERNAME] = String.Empty;
+		_attributes[ServiceAttributes.INTERFACENAME] = String.Empty;
+		_fileDatas[EnvFileAttributes.SERVERNAME] = String.Empty;
 	    }
 	}
 
 	private void commitFileTab()
 	{
 	    // Error file.
-	    _attributes[(int)ServiceAttributes.ERRFILENAME] = txtErrFileName.Text;
-	    _attributes[(int)ServiceAttributes.ERRFILEDIR] = txtErrFileDir.Text;
+	    _attributes[ServiceAttributes.ERRFILENAME] = txtErrFileName.Text;
+	    _attributes[ServiceAttributes.ERRFILEDIR] = txtErrFileDir.Text;
 
 	    // Log file.
 	    if (chkLogDisable.Checked)
 	    {
-		_fileDatas[(int)EnvFileAttributes.LOG] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.LOGMAXSIZE] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.DEBUGLEVEL] = String.Empty;
+		_fileDatas[EnvFileAttributes.LOG] = String.Empty;
+		_fileDatas[EnvFileAttributes.LOGMAXSIZE] = String.Empty;
+		_fileDatas[EnvFileAttributes.DEBUGLEVEL] = String.Empty;
 		// Disabled logging is stored as zero buffers rather than an empty value.
-		_fileDatas[(int)EnvFileAttributes.MSGBUF] = "0";
+		_fileDatas[EnvFileAttributes.MSGBUF] = "0";
 	    }
 	    else
 	    {
-		_fileDatas[(int)EnvFileAttributes.LOG] = txtLogFileName.Text;
-		_fileDatas[(int)EnvFileAttributes.LOGMAXSIZE] = numLogMaxSize.Value.ToString();
-		_fileDatas[(int)EnvFileAttributes.DEBUGLEVEL] = cmbDbgLvNor.Text + ',' + cmbDbgLvErr.Text;
-		_fileDatas[(int)EnvFileAttributes.MSGBUF] = numEnvMsgBuf.Value.ToString();
+		_fileDatas[EnvFileAttributes.LOG] = txtLogFileName.Text;
+		_fileDatas[EnvFileAttributes.LOGMAXSIZE] = numLogMaxSize.Value.ToString();
+		_fileDatas[EnvFileAttributes.DEBUGLEVEL] = cmbDbgLvNor.Text + ',' + cmbDbgLvErr.Text;
+		_fileDatas[EnvFileAttributes.MSGBUF] = numEnvMsgBuf.Value.ToString();
 	    }
 	}
 
@@ -346,7 +345,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		    buf.Append(addr);
 		}
 	    }
-	    _fileDatas[(int)EnvFileAttributes.BROKER] = buf.ToString();
+	    _fileDatas[EnvFileAttributes.BROKER] = buf.ToString();
 
 	    buf.Length = 0;
 	    foreach (object addr in noForwardList.Items)
@@ -354,9 +353,9 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		buf.Append(' ');
 		buf.Append(addr);
 	    }
-	    _fileDatas[(int)EnvFileAttributes.NOFORWARD] = buf.ToString();
+	    _fileDatas[EnvFileAttributes.NOFORWARD] = buf.ToString();
 
-	    _fileDatas[(int)EnvFileAttributes.LOCAL] = (chkLocalServer.Checked) ? "1" : String.Empty;
+	    _fileDatas[EnvFileAttributes.LOCAL] = (chkLocalServer.Checked) ? "1" : String.Empty;
 
 	    buf.Length = 0;
 	    foreach (object addr in expBrokerList.Items)
@@ -364,75 +363,75 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		buf.Append(' ');
 		buf.Append(addr);
 	    }
-	    _fileDatas[(int)EnvFileAttributes.EXPORT] = buf.ToString();
+	    _fileDatas[EnvFileAttributes.EXPORT] = buf.ToString();
 
-	    _fileDatas[(int)EnvFileAttributes.EXTSEARCH] = (chkExtSearch.Checked) ? "1" : String.Empty;
+	    _fileDatas[EnvFileAttributes.EXTSEARCH] = (chkExtSearch.Checked) ? "1" : String.Empty;
 	}
 
 	private void commitRPCTab()
 	{
-	    _fileDatas[(int)EnvFileAttributes.PACKETSIZE] = (chkPacketSizeDef.Checked) ? String.Empty :
+	    _fileDatas[EnvFileAttributes.PACKETSIZE] = (chkPacketSizeDef.Checked) ? String.Empty :
 		numPacketSize.Value.ToString();
-    	    _fileDatas[(int)EnvFileAttributes.RECEIVETIMEOUT] = (chkRecvTimeoutDef.Checked) ? String.Empty :
+    	    _fileDatas[EnvFileAttributes.RECEIVETIMEOUT] = (chkRecvTimeoutDef.Checked) ? String.Empty :
 		numRecvTimeout.Value.ToString();
-	    _fileDatas[(int)EnvFileAttributes.SRVTIMEOUT] = (chkServerTimeoutDef.Checked) ? String.Empty :
+	    _fileDatas[EnvFileAttributes.SRVTIMEOUT] = (chkServerTimeoutDef.Checked) ? String.Empty :
 		numServerTimeout.Value.ToString();
-	    _fileDatas[(int)EnvFileAttributes.CLTIMEOUT] = (chkServListTimeoutDef.Checked) ? String.Empty :
+	    _fileDatas[EnvFileAttributes.CLTIMEOUT] = (chkServListTimeoutDef.Checked) ? String.Empty :
 		numServListTimeout.Value.ToString();
-	    _fileDatas[(int)EnvFileAttributes.CLNTIMEOUT] = (chkClnTimeoutDef.Checked) ? String.Empty :
+	    _fileDatas[EnvFileAttributes.CLNTIMEOUT] = (chkClnTimeoutDef.Checked) ? String.Empty :
 		numClnTimeout.Value.ToString();
-	    _fileDatas[(int)EnvFileAttributes.CONNTIMEOUT] = (chkConnTimeoutDef.Checked) ? String.Empty :
+	    _fileDatas[EnvFileAttributes.CONNTIMEOUT] = (chkConnTimeoutDef.Checked) ? String.Empty :
 		numConnTimeout.Value.ToString();
 
-	    _fileDatas[(int)EnvFileAttributes.LOCALE] = txtLocale.Text;
+	    _fileDatas[EnvFileAttributes.LOCALE] = txtLocale.Text;
 	}
 
 	private void commitDedicatedTab()
 	{
-	    _fileDatas[(int)EnvFileAttributes.DEDICATED] = (chkDedicated.Checked) ? numMaxDedConn.Value.ToString() :
+	    _fileDatas[EnvFileAttributes.DEDICATED] = (chkDedicated.Checked) ? numMaxDedConn.Value.ToString() :
 		String.Empty;
-	    _fileDatas[(int)EnvFileAttributes.DEDICATEDLOGFILE] = (chkDedicatedLog.Checked) ? "1" : String.Empty;
+	    _fileDatas[EnvFileAttributes.DEDICATEDLOGFILE] = (chkDedicatedLog.Checked) ? "1" : String.Empty;
 
 	    if (optThreaded.Checked)
 	    {
 		// The default box writes the constant value rather than leaving the entry empty, unlike
 		// the RPC timeouts.
-		_fileDatas[(int)EnvFileAttributes.THREADED] = (chkThreadedDef.Checked) ?
+		_fileDatas[EnvFileAttributes.THREADED] = (chkThreadedDef.Checked) ?
 		    DCE_THREADED_DEFAULT.ToString() : numThreaded.Value.ToString();
-		_fileDatas[(int)EnvFileAttributes.ASYNC_CLEANUP_DELAY] = (chkCleanupDelayDef.Checked) ?
+		_fileDatas[EnvFileAttributes.ASYNC_CLEANUP_DELAY] = (chkCleanupDelayDef.Checked) ?
 		    DCE_ASYNC_CLEANUP_DELAY_DEFAULT.ToString() : numCleanupDelay.Value.ToString();
 	    }
 	    else
 	    {
-		_fileDatas[(int)EnvFileAttributes.THREADED] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.ASYNC_CLEANUP_DELAY] = String.Empty;
+		_fileDatas[EnvFileAttributes.THREADED] = String.Empty;
+		_fileDatas[EnvFileAttributes.ASYNC_CLEANUP_DELAY] = String.Empty;
 	    }
 	}
 
 	private void commitOthersTab()
 	{
-	    _fileDatas[(int)EnvFileAttributes.PACKET4NOFRAGMENT] = (chkPacket4NoFragment.Checked) ? "1" : "0";
-	    _fileDatas[(int)EnvFileAttributes.TCP_NODELAY] = (chkTCPNoDelay.Checked) ? "1" : "0";
+	    _fileDatas[EnvFileAttributes.PACKET4NOFRAGMENT] = (chkPacket4NoFragment.Checked) ? "1" : "0";
+	    _fileDatas[EnvFileAttributes.TCP_NODELAY] = (chkTCPNoDelay.Checked) ? "1" : "0";
 
 	    if (txtMyIPAddress.Text != "")
 	    {
-		_fileDatas[(int)EnvFileAttributes.MYIPADDRESS] = txtMyIPAddress.Text;
+		_fileDatas[EnvFileAttributes.MYIPADDRESS] = txtMyIPAddress.Text;
 	    }
 	    else
 	    {
-		_fileDatas[(int)EnvFileAttributes.MYIPADDRESS] = String.Empty;
+		_fileDatas[EnvFileAttributes.MYIPADDRESS] = String.Empty;
 	    }
 
-	    _fileDatas[(int)EnvFileAttributes.SO_LINGER] = (chkSOLinger.Checked) ? DCE_SO_LINGER_DEFAULT.ToString()
+	    _fileDatas[EnvFileAttributes.SO_LINGER] = (chkSOLinger.Checked) ? DCE_SO_LINGER_DEFAULT.ToString()
 		: durationSOLinger.Value.ToString();
 
 	    if (chkIPv6.Checked)
 	    {
-		_fileDatas[(int)EnvFileAttributes.DCE_IPV] = "6";
+		_fileDatas[EnvFileAttributes.DCE_IPV] = "6";
 	    }
 	    else
 	    {
-		_fileDatas[(int)EnvFileAttributes.DCE_IPV] = "4";
+		_fileDatas[EnvFileAttributes.DCE_IPV] = "4";
 	    }
 	}
 
@@ -443,37 +442,37 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		// An empty service password means anonymous: the broker key and user name are then stored
 		// empty.
 		bool isAnonymous = (txtServPwd.TextLength == 0);
-		_attributes[(int)ServiceAttributes.BROKERKEY] = (isAnonymous) ? String.Empty : txtBrokerKey.Text;
-		_fileDatas[(int)EnvFileAttributes.SECURE] = "1";
-		_fileDatas[(int)EnvFileAttributes.ALLOWIP] = txtAllowIP.Text;
+		_attributes[ServiceAttributes.BROKERKEY] = (isAnonymous) ? String.Empty : txtBrokerKey.Text;
+		_fileDatas[EnvFileAttributes.SECURE] = "1";
+		_fileDatas[EnvFileAttributes.ALLOWIP] = txtAllowIP.Text;
 		if (_serviceType == ServiceType.SERVER_INSTANCE)
 		{
-		    _attributes[(int)ServiceAttributes.SERVERPWD] = txtServPwd.Text;
-		    _fileDatas[(int)EnvFileAttributes.ACLFILE] = String.Empty;
-		    _fileDatas[(int)EnvFileAttributes.PWFILE] = String.Empty;
-		    _fileDatas[(int)EnvFileAttributes.USERNAME] = (isAnonymous) ? String.Empty : txtUserName.Text;
+		    _attributes[ServiceAttributes.SERVERPWD] = txtServPwd.Text;
+		    _fileDatas[EnvFileAttributes.ACLFILE] = String.Empty;
+		    _fileDatas[EnvFileAttributes.PWFILE] = String.Empty;
+		    _fileDatas[EnvFileAttributes.USERNAME] = (isAnonymous) ? String.Empty : txtUserName.Text;
 		}
 		else
 		{
-		    _attributes[(int)ServiceAttributes.SERVERPWD] = String.Empty;
-		    _fileDatas[(int)EnvFileAttributes.ACLFILE] = txtAclFile.Text;
-		    _fileDatas[(int)EnvFileAttributes.PWFILE] = txtPwdFile.Text;
-		    _fileDatas[(int)EnvFileAttributes.USERNAME] = String.Empty;
+		    _attributes[ServiceAttributes.SERVERPWD] = String.Empty;
+		    _fileDatas[EnvFileAttributes.ACLFILE] = txtAclFile.Text;
+		    _fileDatas[EnvFileAttributes.PWFILE] = txtPwdFile.Text;
+		    _fileDatas[EnvFileAttributes.USERNAME] = String.Empty;
 		}
 	    }
 	    else
 	    {
-		_attributes[(int)ServiceAttributes.BROKERKEY] = String.Empty;
-		_attributes[(int)ServiceAttributes.SERVERPWD] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.SECURE] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.ALLOWIP] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.ACLFILE] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.PWFILE] = String.Empty;
-		_fileDatas[(int)EnvFileAttributes.USERNAME] = String.Empty;
+		_attributes[ServiceAttributes.BROKERKEY] = String.Empty;
+		_attributes[ServiceAttributes.SERVERPWD] = String.Empty;
+		_fileDatas[EnvFileAttributes.SECURE] = String.Empty;
+		_fileDatas[EnvFileAttributes.ALLOWIP] = String.Empty;
+		_fileDatas[EnvFileAttributes.ACLFILE] = String.Empty;
+		_fileDatas[EnvFileAttributes.PWFILE] = String.Empty;
+		_fileDatas[EnvFileAttributes.USERNAME] = String.Empty;
 	    }
-	    _attributes[(int)ServiceAttributes.REGDELAY] = numRegDelay.Value.ToString();
-	    _attributes[(int)ServiceAttributes.INITDELAY] = numInitDelay.Value.ToString();
-	    _attributes[(int)ServiceAttributes.MAXRESTART] = chkRestartAlways.Checked ? Int32.MaxValue.ToString() :
+	    _attributes[ServiceAttributes.REGDELAY] = numRegDelay.Value.ToString();
+	    _attributes[ServiceAttributes.INITDELAY] = numInitDelay.Value.ToString();
+	    _attributes[ServiceAttributes.MAXRESTART] = chkRestartAlways.Checked ? Int32.MaxValue.ToString() :
 		numMaxRestart.Value.ToString();
 	}
 
@@ -493,7 +492,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		buf.Append(rows[i][colExtIp]);
 		buf.Append(' ');
 	    }
-	    _fileDatas[(int)EnvFileAttributes.EXTCLIENT] = buf.ToString();
+	    _fileDatas[EnvFileAttributes.EXTCLIENT] = buf.ToString();
 
 	    buf.Length = 0;
 	    rows = tblTrans.Rows;
@@ -507,7 +506,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		buf.Append(rows[i][colTransIpTo]);
 		buf.Append(' ');
 	    }
-	    _fileDatas[(int)EnvFileAttributes.TRNASCRIPT] = buf.ToString();
+	    _fileDatas[EnvFileAttributes.TRANSCRIPT] = buf.ToString();
 	}
 
 	private void validateGeneralTab()
@@ -714,10 +713,10 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    // HHMM, [10] ':', [11..14] end HHMM.
 	    switch (s[1])
 	    {
-	    case '0':
+	    case Schedule.DAILY:
 		optSchedModDaily.Checked = true;
 		break;
-	    case '1':
+	    case Schedule.WEEKDAY:
 		optSchedModWeekday.Checked = true;
 		try
 		{
@@ -736,7 +735,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		{
 		}
 		break;
-	    case '2':
+	    case Schedule.WEEK:
 		optSchedModWeek.Checked = true;
 		try
 		{
@@ -749,7 +748,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		{
 		}
 		break;
-	    case '3':
+	    case Schedule.NEVER:
 	    default:
 		optSchedModNever.Checked = true;
 		break;
@@ -777,12 +776,12 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    default:
 		return;
 	    case SCHEDULE1:
-		attrIndex = (int)ServiceAttributes.SCHEDULE1;
-		otherIndex = (int)ServiceAttributes.SCHEDULE2;
+		attrIndex = ServiceAttributes.SCHEDULE1;
+		otherIndex = ServiceAttributes.SCHEDULE2;
 		break;
 	    case SCHEDULE2:
-		attrIndex = (int)ServiceAttributes.SCHEDULE2;
-		otherIndex = (int)ServiceAttributes.SCHEDULE1;
+		attrIndex = ServiceAttributes.SCHEDULE2;
+		otherIndex = ServiceAttributes.SCHEDULE1;
 		break;
 	    }
 
@@ -791,26 +790,26 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    StringBuilder buf = new StringBuilder(15, 15);
 	    if (optSchedEnable1.Checked)
 	    {
-		buf.Append('1');
+		buf.Append(Schedule.ENABLE1);
 	    }
 	    else if (optSchedEnable2.Checked)
 	    {
-		buf.Append('2');
+		buf.Append(Schedule.ENABLE2);
 	    }
 	    else
 	    {
-		buf.Append('0');
+		buf.Append(Schedule.DISABLE);
 	    }
 
 	    if (optSchedModDaily.Checked)
 	    {
-		buf.Append('0');
+		buf.Append(Schedule.DAILY);
 		buf.Append(':');
 		buf.Append("00");
 	    }
 	    else if (optSchedModWeekday.Checked)
 	    {
-		buf.Append('1');
+		buf.Append(Schedule.WEEKDAY);
 		buf.Append(':');
 		byte b = 0;
 		if (chkWeekdaySun.Checked)
@@ -846,7 +845,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    }
 	    else if (optSchedModWeek.Checked)
 	    {
-		buf.Append('2');
+		buf.Append(Schedule.WEEK);
 		buf.Append(':');
 		// SelectedIndex is appended as a decimal number; it stays one character only while the
 		// index is 0 to 9, and -1 adds two.
@@ -855,7 +854,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    }
 	    else
 	    {
-		buf.Append('3');
+		buf.Append(Schedule.NEVER);
 		buf.Append(':');
 		buf.Append("00");
 	    }
@@ -992,13 +991,13 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 	    buf.Length = 0;
 	    try
 	    {
-		buf.Append((byte.Parse(s1)));
+		buf.Append(byte.Parse(s1));
 		buf.Append('.');
-		buf.Append((byte.Parse(s2)));
+		buf.Append(byte.Parse(s2));
 		buf.Append('.');
-		buf.Append((byte.Parse(s3)));
+		buf.Append(byte.Parse(s3));
 		buf.Append('.');
-		buf.Append((byte.Parse(s4)));
+		buf.Append(byte.Parse(s4));
 	    }
 	    catch (SystemException ex)
 	    {

@@ -277,7 +277,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		/// <summary>
 		/// This holds the setup shared by both public constructors. It loads the combo lists, wires
 		/// every handler and disables the sections that do not apply to serviceType. fileDataLen
-		/// sizes _fileDatas, while _attributes is always 32 slots.
+		/// sizes _fileDatas, while _attributes always has ServiceAttributes.TOTAL slots.
 		/// </summary>
 		private ServiceEditForm(	int fileDataLen, 
 									byte serviceType,
@@ -288,24 +288,24 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 			_isFirst = true;
 			_serviceType = serviceType;
 			_currentSchedule = NOSCHEDULE;
-			_attributes = new string[32];
+			_attributes = new string[ServiceAttributes.TOTAL];
 			_fileDatas = new string[fileDataLen];
 
 			// OK is the only control turned off for read-only use, and the fields stay editable.
 			cmdOk.Enabled = !readOnly;
 
 			// Both debug-level lists offer the same four levels, and both start at "ERROR".
-			cmbDbgLvNor.Items.Add("ERROR");
-			cmbDbgLvNor.Items.Add("DEBUG");
-			cmbDbgLvNor.Items.Add("WARN");
-			cmbDbgLvNor.Items.Add("NONE");
-			cmbDbgLvNor.SelectedItem = "ERROR";
+			cmbDbgLvNor.Items.Add(LogLevel.ERROR);
+			cmbDbgLvNor.Items.Add(LogLevel.DEBUG);
+			cmbDbgLvNor.Items.Add(LogLevel.WARN);
+			cmbDbgLvNor.Items.Add(LogLevel.NONE);
+			cmbDbgLvNor.SelectedItem = LogLevel.ERROR;
 
-			cmbDbgLvErr.Items.Add("ERROR");
-			cmbDbgLvErr.Items.Add("DEBUG");
-			cmbDbgLvErr.Items.Add("WARN");
-			cmbDbgLvErr.Items.Add("NONE");
-			cmbDbgLvErr.SelectedItem = "ERROR";
+			cmbDbgLvErr.Items.Add(LogLevel.ERROR);
+			cmbDbgLvErr.Items.Add(LogLevel.DEBUG);
+			cmbDbgLvErr.Items.Add(LogLevel.WARN);
+			cmbDbgLvErr.Items.Add(LogLevel.NONE);
+			cmbDbgLvErr.SelectedItem = LogLevel.ERROR;
 
 			// Weekday values are added here, not strings, so SelectedItem must be given a Weekday
 			// value to match an entry.
@@ -462,10 +462,10 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 		}
 		
 		/// <summary>
-		/// A new entry always gets 43 fileDatas slots, while an edited entry takes its length from
-		/// the existing service.
+		/// A new entry always gets EnvFileAttributes.TOTAL fileDatas slots, while an edited entry
+		/// takes its length from the existing service.
 		/// </summary>
-		public ServiceEditForm(TreeNode parent, byte serviceType) : this(43, serviceType, false)
+		public ServiceEditForm(TreeNode parent, byte serviceType) : this(EnvFileAttributes.TOTAL, serviceType, false)
 		{
 
 			_isNew = true;
@@ -486,7 +486,7 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 			// The parent's type must match serviceType. SERVER and SUBBROKER expect a ServiceNode
 			// and MASTERBROKER expects an AMConfig; a mismatch throws InvalidCastException. Any
 			// other serviceType matches no case, which leaves the config name blank and every
-			// attribute empty except slots 24 and 25.
+			// attribute empty except MAXRESTART and SCHEDULE1.
 			switch (serviceType)
 			{
 			case ServiceType.SERVER_INSTANCE :
@@ -503,14 +503,14 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 				break;
 			}
 
-			// This runs after the per-type init, so it overrides whatever that init wrote to slot
-			// 24. int.MaxValue is stored as the string "2147483647".
-			_attributes[24] = int.MaxValue.ToString();
+			// This runs after the per-type init, so it overrides whatever that init wrote to
+			// MAXRESTART. int.MaxValue is stored as the string "2147483647".
+			_attributes[ServiceAttributes.MAXRESTART] = int.MaxValue.ToString();
 
-			// Slot 25 is likewise overwritten with the default schedule string after the per-type
+			// SCHEDULE1 is likewise overwritten with the default schedule string after the per-type
 			// init.
-			_attributes[25] = DEFAULT_SCHEDULE_STR;
-			_attributes[25] = DEFAULT_SCHEDULE_STR;
+			_attributes[ServiceAttributes.SCHEDULE1] = DEFAULT_SCHEDULE_STR;
+			_attributes[ServiceAttributes.SCHEDULE1] = DEFAULT_SCHEDULE_STR;
 
 		}
 
@@ -530,8 +530,8 @@ public partial class ServiceEditForm : System.Windows.Forms.Form
 			this.Text = title.ToString();
 			txtConfigName.Text = service.config.filePath.fullPath;
 
-			// _attributes always has 32 slots, so CopyTo throws ArgumentException if
-			// service.attributes holds more than 32. A shorter source leaves the remaining slots
+			// _attributes always has ServiceAttributes.TOTAL slots, so CopyTo throws
+			// ArgumentException if service.attributes holds more. A shorter source leaves the remaining slots
 			// null rather than empty.
 			service.attributes.CopyTo(_attributes, 0);
 			// _fileDatas was sized from service.fileDatas.Length in the chained constructor, so

@@ -26,9 +26,9 @@ public class ServiceNode : TreeNode
 	}
 
 	/// <summary>
-	/// "ENV" nodes get the full file-data array; any other type gets the shorter ERR layout.
+	/// "ENV" nodes get the full file-data array; any other type gets the shorter DAP layout.
 	/// </summary>
-	public ServiceNode(AMConfig config, string fileType) : this(config, (fileType == "ENV") ? (int)EnvFileAttributes.TOTAL : (int)DapFileAttributes.TOTAL)
+	public ServiceNode(AMConfig config, string fileType) : this(config, (fileType == FileAttributes.ENV) ? EnvFileAttributes.TOTAL : DapFileAttributes.TOTAL)
 	{
 	}
 
@@ -45,7 +45,7 @@ public class ServiceNode : TreeNode
 		
 		// Holds the instance name going in; capacity is limited to 2048 characters.
 		StringBuilder buf = new StringBuilder(80, 2048);
-		buf.Append(_attributes[(int)ServiceAttributes.UUID]);
+		buf.Append(_attributes[ServiceAttributes.UUID]);
 
 		if (_serviceType == TYPE_SERVER_INSTANCE)
 		{
@@ -67,7 +67,7 @@ public class ServiceNode : TreeNode
 		    }
 
 		    AMLib.getServerInstanceData(_config.connection.clientHandle, config.filePath.fullPath,
-			_attributes[(int)ServiceAttributes.UUID], out vector, out lines);
+			_attributes[ServiceAttributes.UUID], out vector, out lines);
 		    
 		    AMLib.loadInstanceNode(this, vector, lines, buf);
 		}
@@ -89,7 +89,7 @@ public class ServiceNode : TreeNode
 		    }
 
 		    AMLib.getServiceData(_config.connection.clientHandle, config.filePath.fullPath,
-			_attributes[(int)ServiceAttributes.UUID], out vector, out lines);
+			_attributes[ServiceAttributes.UUID], out vector, out lines);
 		    
 		    AMLib.loadBrokerNode(this, vector, lines, buf);
 		}
@@ -112,32 +112,32 @@ public class ServiceNode : TreeNode
 
 	public void ping()
 	{
-	    sendCommand("ICmd_Ping");
+	    sendCommand(ServiceCommand.PING);
 	}
 
 	public void start()
 	{
-	    sendCommand("ICmd_Start");
+	    sendCommand(ServiceCommand.START);
 	    // The status is set locally without waiting for a reply from the service.
-	    _attributes[(int)ServiceAttributes.STATUS] = SERVICE_BOOT.ToString();
+	    _attributes[ServiceAttributes.STATUS] = SERVICE_BOOT.ToString();
 	}
 
 	public void stop()
 	{
-	    sendCommand("ICmd_Stop");
-	    _attributes[(int)ServiceAttributes.STATUS] = SERVICE_SHUTDOWN.ToString();
+	    sendCommand(ServiceCommand.STOP);
+	    _attributes[ServiceAttributes.STATUS] = SERVICE_SHUTDOWN.ToString();
 	}
 
 	private void sendCommand(string command)
 	{
 	    AMLib.sendServiceCommand(_config.connection.clientHandle, _config.filePath.fullPath,
-		_attributes[(int)ServiceAttributes.UUID], command);
+		_attributes[ServiceAttributes.UUID], command);
 	}
 
 	public void getLog(StringBuilder buf, byte type)
 	{
 	    AMLib.getServerFile(_config.connection.clientHandle, _config.filePath.fullPath,
-		_attributes[(int)ServiceAttributes.UUID], type, buf);
+		_attributes[ServiceAttributes.UUID], type, buf);
 	}
 
 	public byte serviceType
