@@ -8,15 +8,15 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The viewer's jobs through AMConnection, AMConfig, ServiceNode and the forms, against the
+/// The viewer's commands through AMConnection, AMConfig, ServiceNode and the forms, against the
 /// stand-in monitor libraries of stubs/amclient.
 /// </summary>
-public class ViewerJobTests : IDisposable
+public class ViewerCommandTests : IDisposable
 {
 	private readonly string dir;
 	private readonly AMConnection conn;
 
-	public ViewerJobTests()
+	public ViewerCommandTests()
 	{
 		dir = Path.Combine(Path.GetTempPath(), "amviewer-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
