@@ -5,12 +5,12 @@ using System.Windows.Forms;
 public class ServiceNode : TreeNode
 {
 	private const byte TYPE_NONE = 0;
-	private const byte TYPE_SERVER_INSTANCE = 3;
-	private const int ATTRIBUTE_SIZE = 32;
-	private const int IMAGE_BROKER = 1;
-	private const int IMAGE_SERVICE = 2;
-	private const int SERVICE_BOOT = 2;
-	private const int SERVICE_SHUTDOWN = 0x80000;
+	private const byte TYPE_SERVER_INSTANCE = ServiceType.SERVER_INSTANCE;
+	private const int ATTRIBUTE_SIZE = ServiceAttributes.TOTAL;
+	private const int IMAGE_BROKER = AMIcons.BROKER;
+	private const int IMAGE_SERVICE = AMIcons.SERVICE;
+	private const int SERVICE_BOOT = ServiceState.STARTING;
+	private const int SERVICE_SHUTDOWN = ServiceState.STOP;
 
 	private byte _serviceType;
 	private string[] _attributes;
