@@ -13,7 +13,7 @@ using com.inspire.rpc.shared;
 using Xunit;
 
 /// <summary>
-/// The RPC client library's jobs through its public classes, against the stand-in broker and
+/// The RPC client library's calls through its public classes, against the stand-in broker and
 /// server of stubs/rpcserver, started on free ports of this machine.
 /// </summary>
 public class RpcClientTests : IDisposable
@@ -238,7 +238,7 @@ public class RpcClientTests : IDisposable
 		rc.push_int("ms", 3000);
 		rc.submitAsync(INTERFACE, "slow", new Handler(), new AsyncTable(waiter));
 		standIn.Stop();
-		AsyncCancelThread cancel = new AsyncCancelThread(AsyncThreadRepository.getInstance().get_Renamed(waiter.getThreadID()));
+		AsyncCancelThread cancel = new AsyncCancelThread(AsyncThreadRepository.getInstance().get(waiter.getThreadID()));
 		cancel.Run();
 		Assert.Throws<DceNoServerException>(() => cancel.finalyzeThread());
 	}

@@ -375,11 +375,6 @@ public class SupportClass
 		return bytesRead;
 	}
 
-	public static long Identity(long literal)
-	{
-		return literal;
-	}
-
 	/// <summary>
 	/// "[a, b]", as Java prints a collection.
 	/// </summary>

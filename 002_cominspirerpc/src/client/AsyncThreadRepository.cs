@@ -19,7 +19,7 @@ namespace com.inspire.rpc.client
 			return repository.Count;
 		}
 
-		public virtual AsyncReceiveThread get_Renamed(string RPCid)
+		public virtual AsyncReceiveThread get(string RPCid)
 		{
 			return (AsyncReceiveThread) repository[RPCid];
 		}

@@ -58,7 +58,7 @@ namespace com.inspire.rpc.client
 				throw new DceAsyncRPCNotFoundException();
 			}
 			
-			AsyncReceiveThread activeThread = AsyncThreadRepository.getInstance().get_Renamed(threadID);
+			AsyncReceiveThread activeThread = AsyncThreadRepository.getInstance().get(threadID);
 			
 			//
 			// try the cancel RPC if AsyncReceiveThread is exist (not completed yet)

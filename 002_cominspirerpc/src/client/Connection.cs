@@ -50,46 +50,46 @@ namespace com.inspire.rpc.client
 			return bServerlist;
 		}
 
-		public virtual void  push_short(string tag, short value_Renamed)
+		public virtual void  push_short(string tag, short value)
 		{
-			string sValue = Convert.ToString(value_Renamed);
+			string sValue = Convert.ToString(value);
 			logSendPrimitive("push_short", tag, sValue);
 			// Each scalar is sent as decimal text with a trailing NUL; for example 42 is framed as
 			// "tag,3=42\0".
 			pushField(tag, sValue + '\0');
 		}
 
-		public virtual void  push_long(string tag, long value_Renamed)
+		public virtual void  push_long(string tag, long value)
 		{
-			string sValue = Convert.ToString(value_Renamed);
+			string sValue = Convert.ToString(value);
 			logSendPrimitive("push_long", tag, sValue);
 			pushField(tag, sValue + '\0');
 		}
 
-		public virtual void  push_int(string tag, int value_Renamed)
+		public virtual void  push_int(string tag, int value)
 		{
-			string sValue = Convert.ToString(value_Renamed);
+			string sValue = Convert.ToString(value);
 			logSendPrimitive("push_int", tag, sValue);
 			pushField(tag, sValue + '\0');
 		}
 
-        public virtual void push_float(string tag, float value_Renamed)
+        public virtual void push_float(string tag, float value)
         {
-            string sValue = Convert.ToString(value_Renamed, System.Globalization.CultureInfo.InvariantCulture);
+            string sValue = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             logSendPrimitive("push_float", tag, sValue);
             pushField(tag, sValue + '\0');
         }
 
-        public virtual void push_double(string tag, double value_Renamed)
+        public virtual void push_double(string tag, double value)
         {
-            string sValue = Convert.ToString(value_Renamed, System.Globalization.CultureInfo.InvariantCulture);
+            string sValue = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             logSendPrimitive("push_double", tag, sValue);
             pushField(tag, sValue + '\0');
         }
 
-        public virtual void push_char(string tag, char value_Renamed)
+        public virtual void push_char(string tag, char value)
         {
-            string sValue = Convert.ToString(value_Renamed);
+            string sValue = Convert.ToString(value);
             logSendPrimitive("push_char", tag, sValue);
             pushField(tag, sValue + '\0');
         }
@@ -110,7 +110,7 @@ namespace com.inspire.rpc.client
 				buf.Append(((i < shArrValue.Length)?shArrValue[i]:(short) 0));
 				buf.Append('\0');
 			}
-			pushField(tag, new string(buf.ToString().ToCharArray()));
+			pushField(tag, buf.ToString());
 		}
 		// 
 		// @roseuid 3C4FE9F8010C
@@ -124,7 +124,7 @@ namespace com.inspire.rpc.client
 				buf.Append(((i < lArrValue.Length)?lArrValue[i]:(long) 0));
 				buf.Append('\0');
 			}
-			pushField(tag, new string(buf.ToString().ToCharArray()));
+			pushField(tag, buf.ToString());
 		}
 		// 
 		// @roseuid 3C4FE9FC00EA
@@ -138,7 +138,7 @@ namespace com.inspire.rpc.client
 				buf.Append(((i < nArrValue.Length)?nArrValue[i]:0));
 				buf.Append('\0');
 			}
-			pushField(tag, new string(buf.ToString().ToCharArray()));
+			pushField(tag, buf.ToString());
 		}
 
 		public virtual void  push_float_str(string tag, float[] fArrValue, int nRowDim)
@@ -150,7 +150,7 @@ namespace com.inspire.rpc.client
 				buf.Append(Convert.ToString(((i < fArrValue.Length)?fArrValue[i]:0.0f), System.Globalization.CultureInfo.InvariantCulture));
 				buf.Append('\0');
 			}
-			pushField(tag, new string(buf.ToString().ToCharArray()));
+			pushField(tag, buf.ToString());
 		}
 
 		public virtual void  push_double_str(string tag, double[] dArrValue, int nRowDim)
@@ -162,7 +162,7 @@ namespace com.inspire.rpc.client
 				buf.Append(Convert.ToString(((i < dArrValue.Length)?dArrValue[i]:0.0d), System.Globalization.CultureInfo.InvariantCulture));
 				buf.Append('\0');
 			}
-			pushField(tag, new string(buf.ToString().ToCharArray()));
+			pushField(tag, buf.ToString());
 		}
 		// 
 		// @roseuid 3C4FEA150116
@@ -281,7 +281,7 @@ namespace com.inspire.rpc.client
 					buf.Append(trunc(JConv.unicodeToNative(sArrValue[i]), (int) lColDim));
 					buf.Append('\0');
 				}
-				pushField(tag, new string(buf.ToString().ToCharArray()));
+				pushField(tag, buf.ToString());
 			}
 		}
 		// 
@@ -299,7 +299,7 @@ namespace com.inspire.rpc.client
 					buf.Append(trunc(JConv.unicodeToNative(sArrValue[i]), (int) lColDim));
 					buf.Append('\0');
 				}
-				pushField(tag, new string(buf.ToString().ToCharArray()));
+				pushField(tag, buf.ToString());
 			}
 		}
 		// 
@@ -318,7 +318,7 @@ namespace com.inspire.rpc.client
 					buf.Append(JConv.unicodeToNative(sArrValue[i]));
 					buf.Append('\0');
 				}
-				pushField(tag, new string(buf.ToString().ToCharArray()));
+				pushField(tag, buf.ToString());
 			}
 		}
 
@@ -380,7 +380,7 @@ namespace com.inspire.rpc.client
                 // stores the built data into the local variable
                 // and resets the StringBuilder object 
                 //
-                string sData = new string(sbData.ToString().ToCharArray());
+                string sData = sbData.ToString();
                 // The buffer is cleared before writing, so a failed send does not leave this
                 // call's fields in the next message.
                 sbData.Length = 0;
@@ -388,9 +388,9 @@ namespace com.inspire.rpc.client
                 //
                 // create stream
                 //
-                if (out_Renamed == null)
+                if (outStream == null)
                 {
-                    out_Renamed = new System.IO.BufferedStream(soc.GetStream());
+                    outStream = new System.IO.BufferedStream(soc.GetStream());
                 }
             
                 int iLength = sData.Length;
@@ -404,10 +404,10 @@ namespace com.inspire.rpc.client
                     // Each char is written as one byte, so only characters up to 0xFF make it
                     // through unchanged; this is why strings are converted to native form before
                     // they are pushed.
-                    out_Renamed.WriteByte((byte) sData[i]);
+                    outStream.WriteByte((byte) sData[i]);
                 }
             
-                out_Renamed.Flush();
+                outStream.Flush();
 
                 //
                 // wait for the server to respond
@@ -467,13 +467,13 @@ namespace com.inspire.rpc.client
             
             try
             {
-                if (out_Renamed != null)
+                if (outStream != null)
                 {
-                    out_Renamed.Close();
+                    outStream.Close();
                 }
-                if (in_Renamed != null)
+                if (inStream != null)
                 {
-                    in_Renamed.Close();
+                    inStream.Close();
                 }
                 if (soc != null)
                 {
@@ -484,8 +484,8 @@ namespace com.inspire.rpc.client
             {
                 // The fields are cleared even if a Close throws, so isClosed() reports true
                 // afterwards.
-                out_Renamed = null;
-                in_Renamed = null;
+                outStream = null;
+                inStream = null;
                 soc = null;
             }
         }
@@ -517,23 +517,23 @@ namespace com.inspire.rpc.client
         // 
         // truncates the given string to the specified length. 
         // 
-        private string trunc(string value_Renamed, int len)
+        private string trunc(string value, int len)
         {
             // A string already within len is returned unchanged; a negative len throws.
-            return (value_Renamed.Length <= len)?value_Renamed:value_Renamed.Substring(0, (len) - (0));
+            return (value.Length <= len)?value:value.Substring(0, len);
         }
         // 
         // pushField 
         // 
         // 
-        public virtual void  pushField(string tag, string value_Renamed)
+        public virtual void  pushField(string tag, string value)
         {
             sbData.Append(tag).Append(",");
-            if (value_Renamed != null)
+            if (value != null)
             {
                 // The length prefix counts characters, including the NUL terminator: "ab\0" is
                 // written as "tag,3=ab\0". A null value writes only "tag,".
-                sbData.Append(value_Renamed.Length).Append('=').Append(value_Renamed);
+                sbData.Append(value.Length).Append('=').Append(value);
             }
         }
         // 
@@ -555,44 +555,44 @@ namespace com.inspire.rpc.client
         // writes debug message of pushing primitive data is tag. 
         // 
         // 
-        private void  logSendPrimitive(string func, string tag, string value_Renamed)
+        private void  logSendPrimitive(string func, string tag, string value)
         {
-            Gateway.log.debug(func, "sending <" + tag + ">=" + value_Renamed);
+            Gateway.log.debug(func, "sending <" + tag + ">=" + value);
         }
 
         // 
         // writes debug message of pushing primitive array data is tag. 
         // 
         // 
-        private void  logSendPrimitiveArray(string func, string tag, string value_Renamed, int len)
+        private void  logSendPrimitiveArray(string func, string tag, string value, int len)
         {
-            Gateway.log.debug(func, "sending <" + tag + ">=" + value_Renamed + ",... " + len + ((len == 1)?" element":" elements"));
+            Gateway.log.debug(func, "sending <" + tag + ">=" + value + ",... " + len + ((len == 1)?" element":" elements"));
         }
 
         // 
         // writes debug message of pushing string data is tag. 
         // 
         // 
-        private void  logSendString(string func, string tag, string value_Renamed)
+        private void  logSendString(string func, string tag, string value)
         {
-            Gateway.log.debug(func, "sending <" + tag + ">=\"" + trunc(value_Renamed) + "\"");
+            Gateway.log.debug(func, "sending <" + tag + ">=\"" + trunc(value) + "\"");
         }
         // 
         // writes debug message of pushing string data is tag. 
         // 
         // 
-        private void  logSendString(string func, string tag, string value_Renamed, int len)
+        private void  logSendString(string func, string tag, string value, int len)
         {
-            Gateway.log.debug(func, "sending <" + tag + ">=\"" + trunc(value_Renamed) + "\" len=" + len);
+            Gateway.log.debug(func, "sending <" + tag + ">=\"" + trunc(value) + "\" len=" + len);
         }
 
         // 
         // writes debug message of pushing string array data is tag. 
         // 
         // 
-        private void  logSendStringArray(string func, string tag, string value_Renamed, int len)
+        private void  logSendStringArray(string func, string tag, string value, int len)
         {
-            Gateway.log.debug(func, "sending <" + tag + ">=\"" + trunc(value_Renamed) + "\",... " + len + ((len == 1)?" element":" elements"));
+            Gateway.log.debug(func, "sending <" + tag + ">=\"" + trunc(value) + "\",... " + len + ((len == 1)?" element":" elements"));
         }
         // 
         // writes debug message of pushing byte array data is tag. 
@@ -632,14 +632,14 @@ namespace com.inspire.rpc.client
             sbData.Append("~~,\0");
 
             // 上記作成物を一旦sDataに格納し、sbDataを再処理出来る様にする
-            string sData = new string(sbData.ToString().ToCharArray());
+            string sData = sbData.ToString();
             sbData.Length = 0;
 
-            if (out_Renamed == null)
+            if (outStream == null)
             {
-                out_Renamed = new System.IO.BufferedStream(soc.GetStream()); 
+                outStream = new System.IO.BufferedStream(soc.GetStream()); 
             }
-            if (out_Renamed == null)
+            if (outStream == null)
             {
                 Gateway.log.error(funcSign, "out is null");
                 throw new System.SystemException("out is null");
@@ -650,10 +650,10 @@ namespace com.inspire.rpc.client
             int iLength = sData.Length;
             for (int i = 0; i < iLength; i++)
             {
-                out_Renamed.WriteByte((byte)sData[i]);
+                outStream.WriteByte((byte)sData[i]);
             }
             //バッファをフラッシュ
-            out_Renamed.Flush();
+            outStream.Flush();
 
             // create thread for waiting socket
             AsyncReceiveThread receiveThread =
@@ -721,19 +721,19 @@ namespace com.inspire.rpc.client
                     }
                     // Each read wraps the network stream in a new buffer and parses one complete
                     // response table from it.
-                    in_Renamed = new System.IO.BufferedStream(getSocket().GetStream());
+                    inStream = new System.IO.BufferedStream(getSocket().GetStream());
                     EnteraStreamParser parse = new EnteraStreamParser();
-                    return parse.parse(in_Renamed);
+                    return parse.parse(inStream);
                 }
                 catch (System.IO.IOException e)
                 {
                     // ソケット通信が切断されている場合
                     try
                     {
-                        // in_Renamed is cleared so that close() does not close the failed stream a
+                        // inStream is cleared so that close() does not close the failed stream a
                         // second time; the original IOException is then rethrown.
-                        in_Renamed.Close();
-                        in_Renamed = null;
+                        inStream.Close();
+                        inStream = null;
                     }
                     catch (System.Exception ie)
                     {
@@ -754,8 +754,8 @@ namespace com.inspire.rpc.client
         // private parameter
         //
         private TcpClient soc;
-        private System.IO.Stream out_Renamed;
-        private System.IO.Stream in_Renamed;
+        private System.IO.Stream outStream;
+        private System.IO.Stream inStream;
         private StringBuilder sbData;
         //
         // for Connection trail

@@ -14,9 +14,9 @@ namespace com.inspire.rpc.client
 		{
 			return ht;
 		}
-		public virtual void push(System.String tag, System.String value_Renamed)
+		public virtual void push(System.String tag, System.String value)
 		{
-			ht[tag] = value_Renamed;
+			ht[tag] = value;
 		}
 		public virtual System.String pop(System.String tag)
 		{
@@ -26,86 +26,86 @@ namespace com.inspire.rpc.client
 		public virtual short pop_short(System.String tag)
 		{
 			System.String funcName = "pop_short";
-			short value_Renamed = (short) (0);
+			short value = (short) (0);
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(funcName, tag);
 			else
 			{
-				value_Renamed = System.Int16.Parse(str.Trim());
-				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+				value = System.Int16.Parse(str.Trim());
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value));
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual long pop_long(System.String tag)
 		{
 			System.String funcName = "pop_long";
-			long value_Renamed = (long) (0);
+			long value = (long) (0);
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(funcName, tag);
 			else
 			{
-				value_Renamed = System.Int64.Parse(str.Trim());
-				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+				value = System.Int64.Parse(str.Trim());
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value));
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual int pop_int(System.String tag)
 		{
 			System.String funcName = "pop_int";
-			int value_Renamed = (int) (0);
+			int value = (int) (0);
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(funcName, tag);
 			else
 			{
-				value_Renamed = System.Int32.Parse(str.Trim());
-				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+				value = System.Int32.Parse(str.Trim());
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value));
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual float pop_float(System.String tag)
 		{
 			System.String funcName = "pop_float";
-			float value_Renamed = (float) 0.0;
+			float value = (float) 0.0;
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(funcName, tag);
 			else
 			{
-				value_Renamed = (float) System.Single.Parse(str.Trim(), System.Globalization.CultureInfo.InvariantCulture);
-				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+				value = (float) System.Single.Parse(str.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value));
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual double pop_double(System.String tag)
 		{
 			System.String funcName = "pop_double";
-			double value_Renamed = 0.0;
+			double value = 0.0;
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(funcName, tag);
 			else
 			{
-				value_Renamed = System.Double.Parse(str.Trim(), System.Globalization.CultureInfo.InvariantCulture);
-				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+				value = System.Double.Parse(str.Trim(), System.Globalization.CultureInfo.InvariantCulture);
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value));
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual char pop_char(System.String tag)
 		{
 			System.String funcName = "pop_char";
-			char value_Renamed = ' ';
+			char value = ' ';
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(funcName, tag);
 			else
 			{
-				value_Renamed = str[0];
-				logGotPrimitive(funcName, tag, System.Convert.ToString(value_Renamed));
+				value = str[0];
+				logGotPrimitive(funcName, tag, System.Convert.ToString(value));
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual void  pop_short_str(System.String tag, short[] shArrValue, int nRowDim)
 		{
@@ -231,16 +231,16 @@ namespace com.inspire.rpc.client
 		public virtual System.String pop_char_str(System.String tag, long lColDim)
 		{
 			System.String functionName = "pop_char_str";
-			System.String value_Renamed = "";
+			System.String value = "";
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(functionName, tag);
 			else
 			{
-				value_Renamed = JConv.nativeToUnicode(trimNTChar(str));
-				logGotString(functionName, tag, value_Renamed);
+				value = JConv.nativeToUnicode(trimNTChar(str));
+				logGotString(functionName, tag, value);
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual void  pop_void_str(System.String tag, sbyte[] byteArrValue, long lRowDim)
 		{
@@ -296,182 +296,182 @@ namespace com.inspire.rpc.client
 		{
 			
 			System.String funcName = "pop_short_Dstr";
-			short[] value_Renamed = new short[nRowDim];
-			int recceivedRowDim = nRowDim;
+			short[] value = new short[nRowDim];
+			int receivedRowDim = nRowDim;
 			System.String str = ((System.String) ht[tag]);
 			int i;
 			if (str == null)
 			{
 				logNotFound_return(funcName, tag);
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = (short) 0;
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = (short) 0;
 			}
 			else
 			{
 				System.String[] val = constructArray(pop(tag));
 				if (val.Length < nRowDim)
 				{
-					recceivedRowDim = val.Length;
-					logNotEnoughLength(funcName, tag, recceivedRowDim);
+					receivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, receivedRowDim);
 				}
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = System.Int16.Parse(val[i]);
-				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = System.Int16.Parse(val[i]);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value[0]), receivedRowDim);
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual long[] pop_long_Dstr(System.String tag, int nRowDim)
 		{
 			
 			System.String funcName = "pop_long_Dstr";
-			long[] value_Renamed = new long[nRowDim];
-			int recceivedRowDim = nRowDim;
+			long[] value = new long[nRowDim];
+			int receivedRowDim = nRowDim;
 			System.String str = ((System.String) ht[tag]);
 			int i;
 			if (str == null)
 			{
 				logNotFound_return(funcName, tag);
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = (long) 0;
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = (long) 0;
 			}
 			else
 			{
 				System.String[] val = constructArray(pop(tag));
 				if (val.Length < nRowDim)
 				{
-					recceivedRowDim = val.Length;
-					logNotEnoughLength(funcName, tag, recceivedRowDim);
+					receivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, receivedRowDim);
 				}
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = System.Int64.Parse(val[i]);
-				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = System.Int64.Parse(val[i]);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value[0]), receivedRowDim);
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual int[] pop_int_Dstr(System.String tag, int nRowDim)
 		{
 			
 			System.String funcName = "pop_int_Dstr";
-			int[] value_Renamed = new int[nRowDim];
-			int recceivedRowDim = nRowDim;
+			int[] value = new int[nRowDim];
+			int receivedRowDim = nRowDim;
 			System.String str = ((System.String) ht[tag]);
 			int i;
 			if (str == null)
 			{
 				logNotFound_return(funcName, tag);
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = (int) 0;
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = (int) 0;
 			}
 			else
 			{
 				System.String[] val = constructArray(pop(tag));
 				if (val.Length < nRowDim)
 				{
-					recceivedRowDim = val.Length;
-					logNotEnoughLength(funcName, tag, recceivedRowDim);
+					receivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, receivedRowDim);
 				}
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = System.Int32.Parse(val[i]);
-				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = System.Int32.Parse(val[i]);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value[0]), receivedRowDim);
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual float[] pop_float_Dstr(System.String tag, int nRowDim)
 		{
 			
 			System.String funcName = "pop_float_Dstr";
-			float[] value_Renamed = new float[nRowDim];
-			int recceivedRowDim = nRowDim;
+			float[] value = new float[nRowDim];
+			int receivedRowDim = nRowDim;
 			System.String str = ((System.String) ht[tag]);
 			int i;
 			if (str == null)
 			{
 				logNotFound_return(funcName, tag);
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = (float) 0.0;
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = (float) 0.0;
 			}
 			else
 			{
 				System.String[] val = constructArray(pop(tag));
 				if (val.Length < nRowDim)
 				{
-					recceivedRowDim = val.Length;
-					logNotEnoughLength(funcName, tag, recceivedRowDim);
+					receivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, receivedRowDim);
 				}
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = (float) System.Single.Parse(val[i], System.Globalization.CultureInfo.InvariantCulture);
-				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = (float) System.Single.Parse(val[i], System.Globalization.CultureInfo.InvariantCulture);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value[0]), receivedRowDim);
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual double[] pop_double_Dstr(System.String tag, int nRowDim)
 		{
 			
 			System.String funcName = "pop_double_Dstr";
-			double[] value_Renamed = new double[nRowDim];
-			int recceivedRowDim = nRowDim;
+			double[] value = new double[nRowDim];
+			int receivedRowDim = nRowDim;
 			System.String str = ((System.String) ht[tag]);
 			int i;
 			if (str == null)
 			{
 				logNotFound_return(funcName, tag);
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = 0.0;
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = 0.0;
 			}
 			else
 			{
 				System.String[] val = constructArray(pop(tag));
 				if (val.Length < nRowDim)
 				{
-					recceivedRowDim = val.Length;
-					logNotEnoughLength(funcName, tag, recceivedRowDim);
+					receivedRowDim = val.Length;
+					logNotEnoughLength(funcName, tag, receivedRowDim);
 				}
-				for (i = 0; i < recceivedRowDim; i++)
-					value_Renamed[i] = System.Double.Parse(val[i], System.Globalization.CultureInfo.InvariantCulture);
-				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value_Renamed[0]), recceivedRowDim);
+				for (i = 0; i < receivedRowDim; i++)
+					value[i] = System.Double.Parse(val[i], System.Globalization.CultureInfo.InvariantCulture);
+				logGotPrimitiveArray(funcName, tag, System.Convert.ToString(value[0]), receivedRowDim);
 			}
-			return value_Renamed;
+			return value;
 		}
 		
 		public virtual System.String pop_char_Dstr(System.String tag, long lColDim)
 		{
 			System.String functionName = "pop_char_Dstr";
-			System.String value_Renamed = "";
+			System.String value = "";
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(functionName, tag);
 			else
 			{
-				value_Renamed = JConv.nativeToUnicode(trimNTChar(str));
-				logGotString(functionName, tag, value_Renamed);
+				value = JConv.nativeToUnicode(trimNTChar(str));
+				logGotString(functionName, tag, value);
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual sbyte[] pop_void_Dstr(System.String tag, int nRowDim)
 		{
 			
 			System.String functionName = "pop_void_Dstr";
 			sbyte[] byteArrValue;
-			int recceivedRowDim = nRowDim;
+			int receivedRowDim = nRowDim;
 			System.String str = ((System.String) ht[tag]);
 			int i;
 			if (str == null)
 			{
 				logNotFound_return(functionName, tag);
-				byteArrValue = new sbyte[recceivedRowDim];
-				for (i = 0; i < recceivedRowDim; i++)
+				byteArrValue = new sbyte[receivedRowDim];
+				for (i = 0; i < receivedRowDim; i++)
 					byteArrValue[i] = 0;
 			}
 			else
 			{
 				char[] chArr = str.ToCharArray();
-				recceivedRowDim = System.Math.Min(chArr.Length, nRowDim);
+				receivedRowDim = System.Math.Min(chArr.Length, nRowDim);
 				
-				byteArrValue = new sbyte[recceivedRowDim];
+				byteArrValue = new sbyte[receivedRowDim];
 				
-				for (i = 0; i < recceivedRowDim; i++)
+				for (i = 0; i < receivedRowDim; i++)
 					byteArrValue[i] = (sbyte) chArr[i];
-				logGotByteArray(functionName, tag, recceivedRowDim);
+				logGotByteArray(functionName, tag, receivedRowDim);
 			}
 			return byteArrValue;
 		}
@@ -520,24 +520,24 @@ namespace com.inspire.rpc.client
 			
 			System.String functionName = "pop_uvoid_Dstr";
 			System.Byte[] byteArrValue;
-			int recceivedRowDim = nRowDim;
+			int receivedRowDim = nRowDim;
 			System.String str = ((System.String) ht[tag]);
 			int i;
 			if (str == null)
 			{
 				logNotFound_return(functionName, tag);
-				byteArrValue = new System.Byte[recceivedRowDim];
-				for (i = 0; i < recceivedRowDim; i++)
+				byteArrValue = new System.Byte[receivedRowDim];
+				for (i = 0; i < receivedRowDim; i++)
 					byteArrValue[i] = 0;
 			}
 			else
 			{
 				char[] chArr = str.ToCharArray();
-				recceivedRowDim = System.Math.Min(chArr.Length, nRowDim);
-				byteArrValue = new System.Byte[recceivedRowDim];
-				for (i = 0; i < recceivedRowDim; i++)
+				receivedRowDim = System.Math.Min(chArr.Length, nRowDim);
+				byteArrValue = new System.Byte[receivedRowDim];
+				for (i = 0; i < receivedRowDim; i++)
 					byteArrValue[i] = (System.Byte) chArr[i];
-				logGotByteArray(functionName, tag, recceivedRowDim);
+				logGotByteArray(functionName, tag, receivedRowDim);
 			}
 			return byteArrValue;
 		}
@@ -545,16 +545,16 @@ namespace com.inspire.rpc.client
 		{
 			
 			System.String functionName = "pop_char_Nstr";
-			System.String value_Renamed = "";
+			System.String value = "";
 			System.String str = ((System.String) ht[tag]);
 			if (str == null)
 				logNotFound(functionName, tag);
 			else
 			{
-				value_Renamed = JConv.nativeToUnicode(trimNTChar(str));
-				logGotString(functionName, tag, value_Renamed);
+				value = JConv.nativeToUnicode(trimNTChar(str));
+				logGotString(functionName, tag, value);
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual void  pop_char_arr(System.String tag, System.String[] sArrValue, long lRowDim, long lColDim)
 		{
@@ -588,34 +588,34 @@ namespace com.inspire.rpc.client
 		{
 			
 			System.String functionName = "pop_char_Darr";
-			int value_Renamed_Size = (int) lRowDim;
-			System.String[] value_Renamed = new System.String[value_Renamed_Size];
+			int valueSize = (int) lRowDim;
+			System.String[] value = new System.String[valueSize];
 			System.String str = ((System.String) ht[tag]);
 			int i;
 			if (str == null)
 			{
 				logNotFound(functionName, tag);
-				for (i = 0; i < value_Renamed_Size; i++)
-					value_Renamed[i] = "";
+				for (i = 0; i < valueSize; i++)
+					value[i] = "";
 			}
 			else
 			{
 				System.String[] outValue = constructArray(str);
-				if (outValue.Length < value_Renamed_Size)
+				if (outValue.Length < valueSize)
 				{
 					logNotEnoughLength(functionName, tag, outValue.Length);
 				}
-				for (i = 0; i < value_Renamed_Size; i++)
-					value_Renamed[i] = ((i < outValue.Length)?JConv.nativeToUnicode(outValue[i]):"");
-				logGotStringArray(functionName, tag, value_Renamed[0], value_Renamed_Size);
+				for (i = 0; i < valueSize; i++)
+					value[i] = ((i < outValue.Length)?JConv.nativeToUnicode(outValue[i]):"");
+				logGotStringArray(functionName, tag, value[0], valueSize);
 			}
-			return value_Renamed;
+			return value;
 		}
 		public virtual System.String[] pop_char_Narr(System.String tag)
 		{
 			
 			System.String functionName = "pop_char_Narr";
-			System.String[] value_Renamed;
+			System.String[] value;
 			int vLength;
 			bool putNull = EnvList.getEnv().shouldPutNull();
 			System.String str = ((System.String) ht[tag]);
@@ -623,27 +623,27 @@ namespace com.inspire.rpc.client
 			{
 				logNotFound(functionName, tag);
 				vLength = 0;
-				value_Renamed = new System.String[putNull?vLength + 1:vLength];
+				value = new System.String[putNull?vLength + 1:vLength];
 			}
 			else
 			{
 				System.String[] val = constructArray(str);
 				vLength = val.Length;
-				value_Renamed = new System.String[putNull?vLength + 1:vLength];
+				value = new System.String[putNull?vLength + 1:vLength];
 				for (int i = 0; i < vLength; i++)
-					value_Renamed[i] = JConv.nativeToUnicode(val[i]);
-				logGotStringArray(functionName, tag, (vLength > 0)?value_Renamed[0]:"", vLength);
+					value[i] = JConv.nativeToUnicode(val[i]);
+				logGotStringArray(functionName, tag, (vLength > 0)?value[0]:"", vLength);
 			}
 			if (putNull)
 			{
-				value_Renamed[vLength] = null;
+				value[vLength] = null;
 			}
-			return value_Renamed;
+			return value;
 		}
-		private System.String trimNTChar(System.String value_Renamed)
+		private System.String trimNTChar(System.String value)
 		{
-			int len = value_Renamed.Length;
-			return (len > 0)?value_Renamed.Substring(0, (len - 1) - (0)):value_Renamed;
+			int len = value.Length;
+			return (len > 0)?value.Substring(0, len - 1):value;
 		}
 		public virtual void  print()
 		{
@@ -651,24 +651,24 @@ namespace com.inspire.rpc.client
 			while (enumerator.MoveNext())
 			{
 				System.Object key = enumerator.Current;
-				System.String value_Renamed = ((System.String) ht[key]);
-				Gateway.log.debug("DceTable.print", "tag: " + key + "|value: " + value_Renamed);
+				System.String value = ((System.String) ht[key]);
+				Gateway.log.debug("DceTable.print", "tag: " + key + "|value: " + value);
 			}
 		}
-		public virtual bool hasValue(System.String value_Renamed)
+		public virtual bool hasValue(System.String value)
 		{
-			return ht.ContainsValue(value_Renamed);
+			return ht.ContainsValue(value);
 		}
-		private System.String[] constructArray(System.String value_Renamed)
+		private System.String[] constructArray(System.String value)
 		{
 			System.Collections.ArrayList anArray = System.Collections.ArrayList.Synchronized(new System.Collections.ArrayList(10));
 			int start = 0;
-			for (int i = 0; i < value_Renamed.Length; i++)
+			for (int i = 0; i < value.Length; i++)
 			{
-				char ch = value_Renamed[i];
-				if (ch == (char) (0))
+				char ch = value[i];
+				if (ch == '\0')
 				{
-					anArray.Add(value_Renamed.Substring(start, (i) - (start)));
+					anArray.Add(value.Substring(start, i - start));
 					start = i + 1;
 				}
 			}
@@ -679,7 +679,7 @@ namespace com.inspire.rpc.client
 
 		private System.String trunc(System.String str)
 		{
-			return (str.Length > 500)? (str.Substring(0, (500) - (0)) + "...") : str;
+			return (str.Length > 500)? (str.Substring(0, 500) + "...") : str;
 		}
 		
 		protected internal virtual void  logNotFound(System.String func, System.String tag)
@@ -694,21 +694,21 @@ namespace com.inspire.rpc.client
 		{   
 			Gateway.log.warning(func, "tag <" + tag + "> was only <" + len + "> long");
 		}
-		protected internal virtual void  logGotPrimitive(System.String func, System.String tag, System.String value_Renamed)
+		protected internal virtual void  logGotPrimitive(System.String func, System.String tag, System.String value)
 		{   
-			Gateway.log.debug(func, "got <" + tag + ">=" + value_Renamed);
+			Gateway.log.debug(func, "got <" + tag + ">=" + value);
 		}
-		protected internal virtual void  logGotPrimitiveArray(System.String func, System.String tag, System.String value_Renamed, int len)
+		protected internal virtual void  logGotPrimitiveArray(System.String func, System.String tag, System.String value, int len)
 		{   
-			Gateway.log.debug(func, "got <" + tag + ">=" + value_Renamed + ",... " + len + ((len == 1)?" element":" elements"));
+			Gateway.log.debug(func, "got <" + tag + ">=" + value + ",... " + len + ((len == 1)?" element":" elements"));
 		}
-		protected internal virtual void  logGotString(System.String func, System.String tag, System.String value_Renamed)
+		protected internal virtual void  logGotString(System.String func, System.String tag, System.String value)
 		{   
-			Gateway.log.debug(func, "got <" + tag + ">=\"" + trunc(value_Renamed) + "\"");
+			Gateway.log.debug(func, "got <" + tag + ">=\"" + trunc(value) + "\"");
 		}
-		protected internal virtual void  logGotStringArray(System.String func, System.String tag, System.String value_Renamed, int len)
+		protected internal virtual void  logGotStringArray(System.String func, System.String tag, System.String value, int len)
 		{   
-			Gateway.log.debug(func, "got <" + tag + ">=\"" + trunc(value_Renamed) + "\",... " + len + ((len == 1)?" element":" elements"));
+			Gateway.log.debug(func, "got <" + tag + ">=\"" + trunc(value) + "\",... " + len + ((len == 1)?" element":" elements"));
 		}
 		protected internal virtual void  logGotByteArray(System.String func, System.String tag, int len)
 		{   

@@ -28,7 +28,7 @@ namespace com.inspire.rpc.client
 		
 		/// <summary> Parses a stream containing Entera protocol strings.
 		/// </summary>
-		internal virtual DceTable parse(System.IO.Stream in_Renamed)
+		internal virtual DceTable parse(System.IO.Stream inStream)
 		{
 			table = new DceTable(); // reset (or create) the DceTable, one per parser
 			
@@ -41,7 +41,7 @@ namespace com.inspire.rpc.client
 				state = STATE_TAG; // Refer to ceDceTable.c : the first state for reading should be STATE_TAG
 				do
 				{
-					tokenRead = in_Renamed.ReadByte();
+					tokenRead = inStream.ReadByte();
 					if (tokenRead < 0)
 						throw new System.IO.EndOfStreamException("Unexpected end of stream");
 					
@@ -71,18 +71,9 @@ namespace com.inspire.rpc.client
 			}
 			catch (System.IO.IOException ex)
 			{
-				System.IO.StreamWriter pw = null;
-				try
-				{
-					System.IO.StringWriter sw = new System.IO.StringWriter();
-					SupportClass.WriteStackTrace(ex, sw);
-					Gateway.log.error("EnteraStreamParser", "IOException in Nextra Stream: " + sw.ToString());
-				}
-				finally
-				{
-					if (pw != null)
-						pw.Close();
-				}
+				System.IO.StringWriter sw = new System.IO.StringWriter();
+				SupportClass.WriteStackTrace(ex, sw);
+				Gateway.log.error("EnteraStreamParser", "IOException in Nextra Stream: " + sw.ToString());
 				throw;
 			}
 			return table;
@@ -94,15 +85,15 @@ namespace com.inspire.rpc.client
 			{
 				
 				case COMMA: 
-					key = new System.String(buf.ToString().ToCharArray());
+					key = buf.ToString();
 					
 					/* reinit buf */
 					buf.Length = 0;
 					return STATE_LEN;
 				
 			}
-			buf.Append((System.Char) token);
-			if ((token == TILDE) && new System.String(buf.ToString().ToCharArray()).Equals(EOTDELIM))
+			buf.Append((char) token);
+			if ((token == TILDE) && buf.ToString().Equals(EOTDELIM))
 			{
 				buf.Length = 0;
 				return STATE_END;
@@ -116,7 +107,7 @@ namespace com.inspire.rpc.client
 			{
 				
 				case EQUAL: 
-					len = System.Int32.Parse(new System.String(buf.ToString().ToCharArray()));
+					len = System.Int32.Parse(buf.ToString());
 					buf.Length = 0;
 					if (len == 0)
 					{
@@ -127,20 +118,20 @@ namespace com.inspire.rpc.client
 					return STATE_VALUE;
 				
 			}
-			buf.Append((System.Char) token);
+			buf.Append((char) token);
 			return STATE_LEN;
 		}
 		
 		private int doStateValue(int token)
 		{
-			buf.Append((System.Char) token);
+			buf.Append((char) token);
 			if (buf.Length < len)
 			{
 				return STATE_VALUE;
 			}
 			else if (buf.Length == len)
 			{
-				System.String str = new System.String(buf.ToString().ToCharArray());
+				System.String str = buf.ToString();
 				table.push(key, str);
 				buf.Length = 0;
 				return STATE_TAG;

@@ -429,13 +429,13 @@ namespace com.inspire.rpc.client
 		/// </summary>
 		private void  validateBroker(System.String dceBroker, int line)
 		{
-			int index = dceBroker.IndexOf((System.Char) ',');
+			int index = dceBroker.IndexOf(',');
 			if (index < 0)
 			{
 				notifyErrorValue("DCE_BROKER", dceBroker);
 				return;
 			}
-			System.String name = (dceBroker.Substring(0, (index) - (0))).Trim();
+			System.String name = dceBroker.Substring(0, index).Trim();
 			System.String port = (dceBroker.Substring(index + 1)).Trim();
 			
 			try
@@ -470,9 +470,9 @@ namespace com.inspire.rpc.client
 			invalidAttributes.Add("Error : At line = " + line + ". " + message);
 		}
 		
-		private void  notifyErrorValue(System.String attribute, System.String value_Renamed)
+		private void  notifyErrorValue(System.String attribute, System.String value)
 		{
-			invalidAttributes.Add("Invalid value <" + value_Renamed + "> for <" + attribute + ">");
+			invalidAttributes.Add("Invalid value <" + value + "> for <" + attribute + ">");
 		}
 		
 		private void  retrieveEnvProperties()

@@ -27,29 +27,29 @@ namespace com.inspire.rpc.client
 			// name throws ArgumentNullException.
 			htParams[paramName] = param;
 		}
-		public virtual void  addParam(System.String paramName, short value_Renamed)
+		public virtual void  addParam(System.String paramName, short value)
 		{
-			htParams[paramName] = (System.Int16) value_Renamed;
+			htParams[paramName] = value;
 		}
-		public virtual void  addParam(System.String paramName, int value_Renamed)
+		public virtual void  addParam(System.String paramName, int value)
 		{
-			htParams[paramName] = (System.Int32) value_Renamed;
+			htParams[paramName] = value;
 		}
-		public virtual void  addParam(System.String paramName, long value_Renamed)
+		public virtual void  addParam(System.String paramName, long value)
 		{
-			htParams[paramName] = (System.Int64) value_Renamed;
+			htParams[paramName] = value;
 		}
-		public virtual void  addParam(System.String paramName, float value_Renamed)
+		public virtual void  addParam(System.String paramName, float value)
 		{
-			htParams[paramName] = (System.Single) value_Renamed;
+			htParams[paramName] = value;
 		}
-		public virtual void  addParam(System.String paramName, double value_Renamed)
+		public virtual void  addParam(System.String paramName, double value)
 		{
-			htParams[paramName] = (System.Double) value_Renamed;
+			htParams[paramName] = value;
 		}
-		public virtual void  addParam(System.String paramName, char value_Renamed)
+		public virtual void  addParam(System.String paramName, char value)
 		{
-			htParams[paramName] = (System.Char) value_Renamed;
+			htParams[paramName] = value;
 		}
 		
 		
@@ -128,33 +128,33 @@ namespace com.inspire.rpc.client
 		}
 		
 		
-		public virtual void  setReturnValue(System.Object value_Renamed)
+		public virtual void  setReturnValue(System.Object value)
 		{
-			retVal = value_Renamed;
+			retVal = value;
 		}
-		public virtual void  setReturnValue(short value_Renamed)
+		public virtual void  setReturnValue(short value)
 		{
-			retVal = (System.Int16) value_Renamed;
+			retVal = value;
 		}
-		public virtual void  setReturnValue(int value_Renamed)
+		public virtual void  setReturnValue(int value)
 		{
-			retVal = (System.Int32) value_Renamed;
+			retVal = value;
 		}
-		public virtual void  setReturnValue(long value_Renamed)
+		public virtual void  setReturnValue(long value)
 		{
-			retVal = (System.Int64) value_Renamed;
+			retVal = value;
 		}
-		public virtual void  setReturnValue(float value_Renamed)
+		public virtual void  setReturnValue(float value)
 		{
-			retVal = (System.Single) value_Renamed;
+			retVal = value;
 		}
-		public virtual void  setReturnValue(double value_Renamed)
+		public virtual void  setReturnValue(double value)
 		{
-			retVal = (System.Double) value_Renamed;
+			retVal = value;
 		}
-		public virtual void  setReturnValue(char value_Renamed)
+		public virtual void  setReturnValue(char value)
 		{
-			retVal = (System.Char) value_Renamed;
+			retVal = value;
 		}
 		
 		

@@ -351,201 +351,201 @@ namespace com.inspire.rpc.client
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_short(java.lang.String, short) 
 		*/
-		public virtual void  push_short(System.String tag, short value_Renamed)
+		public virtual void  push_short(System.String tag, short value)
 		{
-			con.push_short(tag, value_Renamed);
+			con.push_short(tag, value);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_long(java.lang.String, long)
 		*/
-		public virtual void  push_long(System.String tag, long value_Renamed)
+		public virtual void  push_long(System.String tag, long value)
 		{
-			con.push_long(tag, value_Renamed);
+			con.push_long(tag, value);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_int(java.lang.String, int)
 		*/
-		public virtual void  push_int(System.String tag, int value_Renamed)
+		public virtual void  push_int(System.String tag, int value)
 		{
-			con.push_int(tag, value_Renamed);
+			con.push_int(tag, value);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_float(java.lang.String, float) 
 		*/
-		public virtual void  push_float(System.String tag, float value_Renamed)
+		public virtual void  push_float(System.String tag, float value)
 		{
-			con.push_float(tag, value_Renamed);
+			con.push_float(tag, value);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_double(java.lang.String, double) 
 		*/
-		public virtual void  push_double(System.String tag, double value_Renamed)
+		public virtual void  push_double(System.String tag, double value)
 		{
-			con.push_double(tag, value_Renamed);
+			con.push_double(tag, value);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_char(java.lang.String, char)
 		*/
-		public virtual void  push_char(System.String tag, char value_Renamed)
+		public virtual void  push_char(System.String tag, char value)
 		{
-			con.push_char(tag, value_Renamed);
+			con.push_char(tag, value);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_short_str(java.lang.String, short)
 		*/
-		public virtual void  push_short_str(System.String tag, short[] value_Renamed, int rowDim)
+		public virtual void  push_short_str(System.String tag, short[] value, int rowDim)
 		{
-			con.push_short_str(tag, value_Renamed, rowDim);
+			con.push_short_str(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_long_str(java.lang.String, long[])
 		*/
-		public virtual void  push_long_str(System.String tag, long[] value_Renamed, int rowDim)
+		public virtual void  push_long_str(System.String tag, long[] value, int rowDim)
 		{
-			con.push_long_str(tag, value_Renamed, rowDim);
+			con.push_long_str(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_int_str(java.lang.String, int[], int)
 		*/
-		public virtual void  push_int_str(System.String tag, int[] value_Renamed, int rowDim)
+		public virtual void  push_int_str(System.String tag, int[] value, int rowDim)
 		{
-			con.push_int_str(tag, value_Renamed, rowDim);
+			con.push_int_str(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_float_str(java.lang.String, float[])
 		*/
-		public virtual void  push_float_str(System.String tag, float[] value_Renamed, int rowDim)
+		public virtual void  push_float_str(System.String tag, float[] value, int rowDim)
 		{
-			con.push_float_str(tag, value_Renamed, rowDim);
+			con.push_float_str(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_double_str(java.lang.String, double[], int)
 		*/
-		public virtual void  push_double_str(System.String tag, double[] value_Renamed, int rowDim)
+		public virtual void  push_double_str(System.String tag, double[] value, int rowDim)
 		{
-			con.push_double_str(tag, value_Renamed, rowDim);
+			con.push_double_str(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_char_str(java.lang.String, java.lang.String, long)
 		*/
-		public virtual void  push_char_str(System.String tag, System.String value_Renamed, long colDim)
+		public virtual void  push_char_str(System.String tag, System.String value, long colDim)
 		{
-			con.push_char_str(tag, value_Renamed, colDim);
+			con.push_char_str(tag, value, colDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_void_str(java.lang.String, byte[], long)
 		*/
-		public virtual void  push_void_str(System.String tag, sbyte[] value_Renamed, long rowDim)
+		public virtual void  push_void_str(System.String tag, sbyte[] value, long rowDim)
 		{
-			con.push_void_str(tag, value_Renamed, rowDim);
+			con.push_void_str(tag, value, rowDim);
 		}
 		
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_uvoid_str(java.lang.String, byte[], long)
 		*/
-		public virtual void  push_uvoid_str(System.String tag, byte[] value_Renamed, long rowDim)
+		public virtual void  push_uvoid_str(System.String tag, byte[] value, long rowDim)
 		{
 			int ictr;
 			// A null array throws NullReferenceException here. Each byte is reinterpreted as an
 			// sbyte under the default unchecked conversion, so 200 becomes -56 with the same bits.
-			int length = value_Renamed.Length;
+			int length = value.Length;
 			sbyte[] sbTemp = new sbyte[length];
 			for (ictr = 0; ictr < length; ictr++)
-				sbTemp[ictr] = (sbyte) value_Renamed[ictr];
+				sbTemp[ictr] = (sbyte) value[ictr];
 			con.push_void_str(tag, sbTemp, rowDim);
 		}
 		
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_short_Dstr(java.lang.String, short)
 		*/
-		public virtual void  push_short_Dstr(System.String tag, short[] value_Renamed, int rowDim)
+		public virtual void  push_short_Dstr(System.String tag, short[] value, int rowDim)
 		{
-			con.push_short_Dstr(tag, value_Renamed, rowDim);
+			con.push_short_Dstr(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_long_Dstr(java.lang.String, long[])
 		*/
-		public virtual void  push_long_Dstr(System.String tag, long[] value_Renamed, int rowDim)
+		public virtual void  push_long_Dstr(System.String tag, long[] value, int rowDim)
 		{
-			con.push_long_Dstr(tag, value_Renamed, rowDim);
+			con.push_long_Dstr(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_int_Dstr(java.lang.String, int[], int)
 		*/
-		public virtual void  push_int_Dstr(System.String tag, int[] value_Renamed, int rowDim)
+		public virtual void  push_int_Dstr(System.String tag, int[] value, int rowDim)
 		{
-			con.push_int_Dstr(tag, value_Renamed, rowDim);
+			con.push_int_Dstr(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_float_Dstr(java.lang.String, float[])
 		*/
-		public virtual void  push_float_Dstr(System.String tag, float[] value_Renamed, int rowDim)
+		public virtual void  push_float_Dstr(System.String tag, float[] value, int rowDim)
 		{
-			con.push_float_Dstr(tag, value_Renamed, rowDim);
+			con.push_float_Dstr(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_double_Dstr(java.lang.String, double[], int)
 		*/
-		public virtual void  push_double_Dstr(System.String tag, double[] value_Renamed, int rowDim)
+		public virtual void  push_double_Dstr(System.String tag, double[] value, int rowDim)
 		{
-			con.push_double_Dstr(tag, value_Renamed, rowDim);
+			con.push_double_Dstr(tag, value, rowDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_char_Dstr(java.lang.String, java.lang.String, long)
 		*/
-		public virtual void  push_char_Dstr(System.String tag, System.String value_Renamed, long colDim)
+		public virtual void  push_char_Dstr(System.String tag, System.String value, long colDim)
 		{
-			con.push_char_Dstr(tag, value_Renamed, colDim);
+			con.push_char_Dstr(tag, value, colDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_void_Dstr(java.lang.String, byte[], long)
 		*/
-		public virtual void  push_void_Dstr(System.String tag, sbyte[] value_Renamed, long rowDim)
+		public virtual void  push_void_Dstr(System.String tag, sbyte[] value, long rowDim)
 		{
-			con.push_void_Dstr(tag, value_Renamed, rowDim);
+			con.push_void_Dstr(tag, value, rowDim);
 		}
 		
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_uvoid_Dstr(java.lang.String, byte[], long)
 		*/
-		public virtual void  push_uvoid_Dstr(System.String tag, byte[] value_Renamed, long rowDim)
+		public virtual void  push_uvoid_Dstr(System.String tag, byte[] value, long rowDim)
 		{
 			int ictr;
 			// Uses the same byte-to-sbyte conversion as push_uvoid_str.
-			int length = value_Renamed.Length;
+			int length = value.Length;
 			sbyte[] sbTemp = new sbyte[length];
 			for (ictr = 0; ictr < length; ictr++)
-				sbTemp[ictr] = (sbyte) value_Renamed[ictr];
+				sbTemp[ictr] = (sbyte) value[ictr];
 			con.push_void_Dstr(tag, sbTemp, rowDim);
 		}
 		
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_char_Nstr(java.lang.String, java.lang.String)
 		*/
-		public virtual void  push_char_Nstr(System.String tag, System.String value_Renamed)
+		public virtual void  push_char_Nstr(System.String tag, System.String value)
 		{
-			con.push_char_Nstr(tag, value_Renamed);
+			con.push_char_Nstr(tag, value);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_char_arr(java.lang.String, java.lang.String[], long, long)
 		*/
-		public virtual void  push_char_arr(System.String tag, System.String[] value_Renamed, long rowDim, long colDim)
+		public virtual void  push_char_arr(System.String tag, System.String[] value, long rowDim, long colDim)
 		{
-			con.push_char_arr(tag, value_Renamed, rowDim, colDim);
+			con.push_char_arr(tag, value, rowDim, colDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_char_Darr(java.lang.String, java.lang.String[], long, long)
 		*/
-		public virtual void  push_char_Darr(System.String tag, System.String[] value_Renamed, long rowDim, long colDim)
+		public virtual void  push_char_Darr(System.String tag, System.String[] value, long rowDim, long colDim)
 		{
-			con.push_char_Darr(tag, value_Renamed, rowDim, colDim);
+			con.push_char_Darr(tag, value, rowDim, colDim);
 		}
 		/*
 		* @see com.inspire.rpc.shared.Connection#push_char_Narr(java.lang.String, java.lang.String[], long)
 		*/
-		public virtual void  push_char_Narr(System.String tag, System.String[] value_Renamed, long rowDim)
+		public virtual void  push_char_Narr(System.String tag, System.String[] value, long rowDim)
 		{
-			con.push_char_Narr(tag, value_Renamed, rowDim);
+			con.push_char_Narr(tag, value, rowDim);
 		}
 		
 		
@@ -560,13 +560,13 @@ namespace com.inspire.rpc.client
 			// through unchanged.
 			try
 			{
-				System.IO.MemoryStream temp_MemoryStream = new System.IO.MemoryStream();
-				System.IO.BinaryWriter out_Renamed = new System.IO.BinaryWriter(temp_MemoryStream);
+				System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
+				System.IO.BinaryWriter writer = new System.IO.BinaryWriter(memoryStream);
 				
 				try
 				{
-					SupportClass.Serialize(out_Renamed, obj);
-					sbyte[] byteArr = SupportClass.ToSByteArray(temp_MemoryStream.ToArray());
+					SupportClass.Serialize(writer, obj);
+					sbyte[] byteArr = SupportClass.ToSByteArray(memoryStream.ToArray());
 					// Two fields are sent: the bytes under tag and their count under tag.bytes.
 					// For example, tag "doc" with 512 bytes adds "doc" and "doc.bytes"=512.
 					con.push_void_str(tag, byteArr, byteArr.Length);
@@ -574,8 +574,8 @@ namespace com.inspire.rpc.client
 				}
 				finally
 				{
-					out_Renamed.Flush();
-					out_Renamed.Close();
+					writer.Flush();
+					writer.Close();
 				}
 			}
 			catch (System.IO.IOException)
@@ -594,9 +594,9 @@ namespace com.inspire.rpc.client
 			{
 				// The file is opened inside the try, so a missing file (FileNotFoundException is
 				// an IOException) surfaces as DceUnable2ProcessException.
-				System.IO.BufferedStream in_Renamed = new System.IO.BufferedStream(new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read));
-				System.IO.MemoryStream temp_MemoryStream = new System.IO.MemoryStream();
-				System.IO.BufferedStream fos1 = new System.IO.BufferedStream(temp_MemoryStream);
+				System.IO.BufferedStream inStream = new System.IO.BufferedStream(new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read));
+				System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
+				System.IO.BufferedStream fos1 = new System.IO.BufferedStream(memoryStream);
 				
 				try
 				{
@@ -604,14 +604,14 @@ namespace com.inspire.rpc.client
 					int read;
 					// Copies in chunks of up to 1024 bytes until ReadInput returns -1. The whole
 					// file is held in memory before pushing.
-					while (!((read = SupportClass.ReadInput(in_Renamed, buffer, 0, buffer.Length)) == - 1))
+					while (!((read = SupportClass.ReadInput(inStream, buffer, 0, buffer.Length)) == - 1))
 					{
 						fos1.Write(SupportClass.ToByteArray(buffer), 0, read);
 					}
 					// the buffered bytes must reach the memory stream before it is read
 					fos1.Flush();
 					
-					sbyte[] byteArr = SupportClass.ToSByteArray(temp_MemoryStream.ToArray());
+					sbyte[] byteArr = SupportClass.ToSByteArray(memoryStream.ToArray());
 					// Same two-field layout as push_object: content under tag, length under
 					// tag.bytes.
 					con.push_void_str(tag, byteArr, byteArr.Length);
@@ -621,7 +621,7 @@ namespace com.inspire.rpc.client
 				{
 					fos1.Flush();
 					fos1.Close();
-					in_Renamed.Close();
+					inStream.Close();
 				}
 			}
 			catch (System.IO.IOException)

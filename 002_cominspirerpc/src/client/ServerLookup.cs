@@ -35,7 +35,7 @@ namespace com.inspire.rpc.client
 				// else is ignored. A failed direct connection falls through to the server lists.
 				if (n > 1)
 				{
-					System.String host = directAccess.Substring(0, (n) - (0));
+					System.String host = directAccess.Substring(0, n);
 					int port = System.Int32.Parse(directAccess.Substring(n + 1));
 					Server server = new Server(host, host, port, 0);
 					try

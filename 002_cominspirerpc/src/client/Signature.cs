@@ -22,9 +22,9 @@ namespace com.inspire.rpc.client
 				// Masking with 15 and OR-ing 64 puts 4 in the high nibble of byte 6. Masking with
 				// 63 and OR-ing 128 sets the top bits of byte 8 to binary 10.
 				randomBytes[INDEX_TYPE] &= (sbyte) 15;
-				randomBytes[INDEX_TYPE] |= (sbyte) ((sbyte) 64);
+				randomBytes[INDEX_TYPE] |= (sbyte) 64;
 				randomBytes[INDEX_VARIATION] &= (sbyte) 63;
-				randomBytes[INDEX_VARIATION] |= (sbyte) ((sbyte) SupportClass.Identity(128));
+				randomBytes[INDEX_VARIATION] |= unchecked((sbyte) 128);
 				
 				System.Text.StringBuilder sb = new System.Text.StringBuilder(36);
 				
@@ -46,7 +46,7 @@ namespace com.inspire.rpc.client
 							break;
 						}
 					int n = randomBytes[i] & 0xff;
-					sb.Append(hexChars[(System.Int32) ((System.UInt32) n >> 4)]);
+					sb.Append(hexChars[n >> 4]);
 					sb.Append(hexChars[n & 0xf]);
 				}
 				return sb.ToString();

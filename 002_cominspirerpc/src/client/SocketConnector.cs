@@ -32,7 +32,7 @@ namespace com.inspire.rpc.client
 		{
 			System.String host = remote.getHost();
 			int port = remote.getPort();
-			for (int i1 = 0; ; )
+			for (int attempt = 0; ; )
 			{
 				try
 				{
@@ -52,7 +52,7 @@ namespace com.inspire.rpc.client
 				}
 				catch (DceException e)
 				{
-					if (++i1 > EnvList.getEnv().getRetryCount())
+					if (++attempt > EnvList.getEnv().getRetryCount())
 					{
 						throw e;
 					}
@@ -191,7 +191,7 @@ namespace com.inspire.rpc.client
 			try
 			{
 				// Allows one second of grace: a 5000 ms timeout waits up to 6000 ms.
-				connector.Join((System.Int64) (timeout + 1000));
+				connector.Join(timeout + 1000);
 			}
 			catch (System.Threading.ThreadInterruptedException e)
 			{
@@ -352,7 +352,6 @@ namespace com.inspire.rpc.client
 			{
 				socketHasConnectMethod = false;
 			}
-			return ;
 		}
 	}
 }

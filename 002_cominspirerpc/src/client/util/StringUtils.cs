@@ -13,7 +13,7 @@ namespace com.inspire.rpc.client.util
 			
 			for (int i = 0; true; )
 			{
-				int j = src.IndexOf((System.Char) ((char) delimita), i);
+				int j = src.IndexOf((char) delimita, i);
 				if (j == - 1)
 				{
 					System.String s = src.Substring(i);
@@ -25,7 +25,7 @@ namespace com.inspire.rpc.client.util
 				}
 				else
 				{
-					vec.Add(src.Substring(i, (j) - (i)));
+					vec.Add(src.Substring(i, j - i));
 					i = j + 1;
 				}
 			}
@@ -38,7 +38,7 @@ namespace com.inspire.rpc.client.util
 			System.Collections.IList testList = new System.Collections.ArrayList();
 			
 			testList.Add("list");
-			System.Object value_Renamed = testList[0];
+			System.Object value = testList[0];
 			testList.RemoveAt(0);
 			testList.Clear();
 			int test1 = testList.Count;
@@ -49,7 +49,7 @@ namespace com.inspire.rpc.client.util
 			System.Collections.IList testList = new System.Collections.ArrayList();
 			
 			testList.Add("list");
-			System.Object value_Renamed = testList[0];
+			System.Object value = testList[0];
 			testList.RemoveAt(0);
 			testList.Clear();
 			int test1 = testList.Count;
@@ -60,7 +60,7 @@ namespace com.inspire.rpc.client.util
 			System.Collections.IDictionary testHashmap = new System.Collections.Hashtable();
 			
 			testHashmap["key"] = "value";
-			System.Object value_Renamed = testHashmap["key"];
+			System.Object value = testHashmap["key"];
 			testHashmap.Remove("key");
 			testHashmap.Clear();
 			int test1 = testHashmap.Count;
