@@ -8,10 +8,10 @@ namespace com.inspire.rpc.client
 			// Values in this block are the defaults that Environment.setEnvValue passes back to
 			// getIntValue, so each one applies whenever its setting is absent, not an integer or
 			// out of range.
-			logMaxSize = 1000000L;
+			logMaxSize = com.inspire.rpc.client.Environment.DCE_LOG_MAXSIZE_DEFAULT;
 			// Seconds. Interface.isValid multiplies this by 1000 to compare against milliseconds,
 			// so 3600 keeps a server list for one hour.
-			serverListTimeout = 3600;
+			serverListTimeout = com.inspire.rpc.client.Environment.DCE_CLTIMEOUT_DEFAULT;
 			// The default is 2147483 seconds. Times 1000 that is 2147483000, which still fits in
 			// an int, so it can be turned into milliseconds without overflow.
 			socketTimeout = com.inspire.rpc.client.Environment.DCE_CLN_TIMEOUT_DEFAULT;

@@ -181,7 +181,7 @@ namespace com.inspire.rpc.client
 			{
 				try
 				{
-					System.Threading.Thread.Sleep(new System.TimeSpan((System.Int64) 1000000));
+					System.Threading.Thread.Sleep(new System.TimeSpan(1000000));
 				}
 				catch (System.Threading.ThreadInterruptedException e)
 				{
