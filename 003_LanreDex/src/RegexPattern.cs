@@ -8,9 +8,9 @@ namespace LanreDex{
 		/// throws.
 		/// </summary>
 		public int compareExpression(string inputString, string expression){
-			Regex syntax = new Regex(expression, RegexOptions.IgnoreCase);
-			MatchCollection AreaCode = syntax.Matches(inputString);
-			if (AreaCode.Count > 0)return 1;
+			Regex regex = new Regex(expression, RegexOptions.IgnoreCase);
+			MatchCollection matches = regex.Matches(inputString);
+			if (matches.Count > 0)return 1;
 			else return 0;
 		}
 	}
