@@ -186,19 +186,19 @@ namespace com.inspire.rpc.client
 				sbyte[] c = SupportClass.ToSByteArray(SupportClass.ToByteArray(servName));
 				// One char per byte plus one spare slot that stays '\0', so the pushed string ends
 				// in a NUL. For example, 5 bytes give 6 chars.
-				char[] dchar1 = new char[c.Length + 1];
+				char[] chars = new char[c.Length + 1];
 				int ictr;
 				for (ictr = 0; ictr < c.Length; ictr++)
-					dchar1[ictr] = (char) c[ictr];
-				concopy.pushField("interface", new System.String(dchar1));
+					chars[ictr] = (char) c[ictr];
+				concopy.pushField("interface", new System.String(chars));
 				System.String serverDetail = "" + server.getHost() + "+"
 				+ server.getHostName() + "#"
 				+ server.getPort() + "|";
 				c = SupportClass.ToSByteArray(SupportClass.ToByteArray(serverDetail));
-				dchar1 = new char[c.Length + 1];
+				chars = new char[c.Length + 1];
 				for (ictr = 0; ictr < c.Length; ictr++)
-					dchar1[ictr] = (char) c[ictr];
-				concopy.pushField("badservers20", new System.String(dchar1));
+					chars[ictr] = (char) c[ictr];
+				concopy.pushField("badservers20", new System.String(chars));
 				// The local list changes only after this submit and the pop succeed. On any
 				// failure the server stays listed and DceConnectionResetByPeerException is raised.
 				dceTable = concopy.submit("OECbroker", "dce_get_serverlist");
@@ -271,11 +271,11 @@ namespace com.inspire.rpc.client
 				try
 				{
 					sbyte[] c = SupportClass.ToSByteArray(SupportClass.ToByteArray(servName));
-					char[] dchar1 = new char[c.Length + 1];
+					char[] chars = new char[c.Length + 1];
 					int ictr;
 					for (ictr = 0; ictr < c.Length; ictr++)
-						dchar1[ictr] = (char) c[ictr];
-					concopy.pushField("interface", new System.String(dchar1));			
+						chars[ictr] = (char) c[ictr];
+					concopy.pushField("interface", new System.String(chars));			
 					// Details accumulate across passes, so each request resends every server so
 					// far, such as a/x:1|b/y:2| on the second pass. The entry format here is
 					// host/hostname:port|.
@@ -283,10 +283,10 @@ namespace com.inspire.rpc.client
 					+ s.getHostName() + ":"
 					+ s.getPort() + "|";
 					c = SupportClass.ToSByteArray(SupportClass.ToByteArray(serverDetail));
-					dchar1 = new char[c.Length + 1];
+					chars = new char[c.Length + 1];
 					for (ictr = 0; ictr < c.Length; ictr++)
-						dchar1[ictr] = (char) c[ictr];
-					concopy.pushField("badservers20", new System.String(dchar1));
+						chars[ictr] = (char) c[ictr];
+					concopy.pushField("badservers20", new System.String(chars));
 					
 					dceTable = concopy.submit("OECbroker", "dce_get_serverlist");
 				}
@@ -312,16 +312,16 @@ namespace com.inspire.rpc.client
 			try
 			{
 				sbyte[] c = SupportClass.ToSByteArray(SupportClass.ToByteArray(servName));
-				char[] dchar1 = new char[c.Length + 1];
+				char[] chars = new char[c.Length + 1];
 				int ictr;
 				for (ictr = 0; ictr < c.Length; ictr++)
-					dchar1[ictr] = (char) c[ictr];
-				concopy.pushField("interface", new System.String(dchar1));
+					chars[ictr] = (char) c[ictr];
+				concopy.pushField("interface", new System.String(chars));
 				c = SupportClass.ToSByteArray(SupportClass.ToByteArray(serverDetail));
-				dchar1 = new char[c.Length + 1];
+				chars = new char[c.Length + 1];
 				for (ictr = 0; ictr < c.Length; ictr++)
-					dchar1[ictr] = (char) c[ictr];
-				concopy.pushField("badservers20", new System.String(dchar1));
+					chars[ictr] = (char) c[ictr];
+				concopy.pushField("badservers20", new System.String(chars));
 				
 				// Only this connection's cached server leaves the local list, not every server
 				// sent to the broker.
@@ -596,7 +596,7 @@ namespace com.inspire.rpc.client
 				// an IOException) surfaces as DceUnable2ProcessException.
 				System.IO.BufferedStream inStream = new System.IO.BufferedStream(new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read));
 				System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
-				System.IO.BufferedStream fos1 = new System.IO.BufferedStream(memoryStream);
+				System.IO.BufferedStream bufferedOut = new System.IO.BufferedStream(memoryStream);
 				
 				try
 				{
@@ -606,10 +606,10 @@ namespace com.inspire.rpc.client
 					// file is held in memory before pushing.
 					while (!((read = SupportClass.ReadInput(inStream, buffer, 0, buffer.Length)) == - 1))
 					{
-						fos1.Write(SupportClass.ToByteArray(buffer), 0, read);
+						bufferedOut.Write(SupportClass.ToByteArray(buffer), 0, read);
 					}
 					// the buffered bytes must reach the memory stream before it is read
-					fos1.Flush();
+					bufferedOut.Flush();
 					
 					sbyte[] byteArr = SupportClass.ToSByteArray(memoryStream.ToArray());
 					// Same two-field layout as push_object: content under tag, length under
@@ -619,8 +619,8 @@ namespace com.inspire.rpc.client
 				}
 				finally
 				{
-					fos1.Flush();
-					fos1.Close();
+					bufferedOut.Flush();
+					bufferedOut.Close();
 					inStream.Close();
 				}
 			}
